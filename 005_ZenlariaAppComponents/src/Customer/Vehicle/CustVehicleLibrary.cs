@@ -1,0 +1,69 @@
+using Zenlaria.Shared.Api.Models.Customer;
+
+namespace Zenlaria.App.Components.Customer.Vehicle;
+
+public class CustVehicleLibrary
+{
+    public string GetStatusTooltip(CustomerVehicle item)
+    {
+        string status = string.Empty;
+        bool sold = false;
+        bool repoed = false;
+        bool outForPeo = false;
+        if (item.SoldTtlId > 0)
+        {
+            sold = true;
+        }
+        if (item.RepoTransId > 0)
+        {
+            repoed = true;
+        }
+        if (item.OutForRepoTransId is > 0)
+        {
+            outForPeo = true;
+        }
+        var maxDate = new DateTime?[]
+        {
+            item.UpdatedDate, item.RepoDate, item.OutForRepoDate
+        }.Max();
+        if (sold || repoed || outForPeo)
+        {
+            if (sold)
+            {
+                status = "Sold";
+                if (item.UpdatedDate == maxDate)
+                {
+                    status += ": " + item.UpdatedDate; 
+                    repoed = false;
+                    outForPeo = false;
+                }
+            }
+            if (outForPeo)
+            {
+                status = "Out For Repo";
+                if (item.OutForRepoDate == maxDate)
+                {
+                    status += ": " + item.OutForRepoDate;
+                    sold = false;
+                    repoed = false;
+                }
+            }
+            if (repoed)
+            {
+                status = "Repoed";
+                if (item.RepoDate == maxDate)
+                {
+                    status += ": " + item.RepoDate;
+                    sold = false;
+                    outForPeo = false;
+                }
+            }
+        }
+        else
+        {
+            status = "No status";
+        }
+
+        return status;
+    }
+}

@@ -1,0 +1,125 @@
+using System.Net.Http.Json;
+using System.Reflection;
+using Microsoft.AspNetCore.Components;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Telerik.Blazor.Components;
+using Zenlaria.App.Components.Customer.Customer;
+using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Shared.Api.Models.BlackBook;
+using vNext.BlazorComponents.FluentValidation;
+using Console=System.Console;
+
+namespace Zenlaria.App.Components.Customer.Vehicle;
+
+public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
+{
+    private decimal GetUpdatedBBValueByMileage(List<VehicleMileage> vehicleMileages, decimal estimatedValue)
+    {
+        // Mileage must parse as a decimal, or this throws; zero or negative mileage returns the
+        // estimate unchanged.
+        var mileage = decimal.Parse(this.ActiveVehicleProp.Mileage);
+
+        if (mileage > 0)
+        {
+            var adjustValue = "0";
+
+            string adjustField = "clean";
+            // "xclean" is tested before "clean" because "xclean" also contains "clean" and would
+            // otherwise map to the plain clean column. If nothing matches, the clean column is
+            // used.
+            if (blackBookValueField.Contains("xclean"))
+            {
+                adjustField = "extraclean";
+            }
+            else if (blackBookValueField.Contains("clean"))
+            {
+                adjustField = "clean";
+            }
+            else if (blackBookValueField.Contains("avg"))
+            {
+                adjustField = "average";
+            }
+
+            // Both band limits are inclusive. If bands overlap, the first matching band wins.
+            // Every band's limits must parse as decimals.
+            var    vehicleMil = vehicleMileages.FirstOrDefault(x => decimal.Parse(x.Beginrange) <= mileage && mileage <= decimal.Parse(x.Endrange));
+            if (vehicleMil != null)
+            {
+                // The adjustment column is found by its JSON property name. Every public property
+                // of VehicleMileage must carry JsonProperty, because the attribute is read on each
+                // property in turn.
+                adjustValue = vehicleMil.GetType().GetProperties().FirstOrDefault(x => x.GetCustomAttribute<JsonPropertyAttribute>().PropertyName == adjustField).GetValue(vehicleMil).ToString();
+                var mvalue = !string.IsNullOrEmpty(adjustValue) ? decimal.Parse(adjustValue) : 0;
+                // An adjustment larger in magnitude than half the estimate is replaced by half the
+                // estimate. For example, an estimate of 10000 with an adjustment of 7000 gives
+                // 15000.
+                if (Math.Abs(mvalue) > estimatedValue / 2)
+                {
+                    mvalue = estimatedValue / 2;
+                    return  estimatedValue + mvalue;
+                }
+
+                return  estimatedValue + mvalue;
+            }
+
+            return estimatedValue;
+        }
+
+        return estimatedValue;
+    }
+    
+    private async Task SelectBlackbookFieldsAvailableEventHandler(object vehicleType)
+    {
+        Console.WriteLine("SelectBlackbookFieldsAvailablerEventHandler: Beginning");
+        // Vehicle info is fetched first so that GetVehicleType sees the current data.
+        await MaybeFetchVehicleInfo();
+        
+        // Vehicle types not listed here leave the current visibility flags as they are.
+        switch (GetVehicleType())
+        {
+            case VehicleType.Vght:
+                VehicleYearVisible = true;
+                VehicleMakeVisible = true;
+                VehicleModelVisible = true;
+                VehicleSeriesVisible = false;
+                VehicleBodyStyleVisible = true;
+                break;
+            case VehicleType.Suv:
+                VehicleYearVisible = true;
+                VehicleMakeVisible = true;
+                VehicleModelVisible = true;
+                VehicleSeriesVisible = true;
+                VehicleBodyStyleVisible = true;
+                break;
+            case VehicleType.Truck:
+                VehicleYearVisible = true;
+                VehicleMakeVisible = true;
+                VehicleModelVisible = true;
+                VehicleSeriesVisible = false;
+                VehicleBodyStyleVisible = false;
+                break;
+            case VehicleType.Van:
+                VehicleYearVisible = true;
+                VehicleMakeVisible = true;
+                VehicleModelVisible = true;
+                VehicleSeriesVisible = false;
+                VehicleBodyStyleVisible = false;
+                break;
+            case VehicleType.Rv:
+                VehicleYearVisible = true;
+                VehicleMakeVisible = true;
+                VehicleModelVisible = true;
+                VehicleSeriesVisible = false;
+                VehicleBodyStyleVisible = false;
+                break;
+            case VehicleType.Cycle:
+                VehicleYearVisible = true;
+                VehicleMakeVisible = true;
+                VehicleModelVisible = true;
+                VehicleSeriesVisible = false;
+                VehicleBodyStyleVisible = false;
+                break;
+        }
+    }
+}

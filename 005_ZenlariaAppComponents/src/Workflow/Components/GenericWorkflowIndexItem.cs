@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using Telerik.Blazor.Components;
+using Zenlaria.Shared.Workflow.Models;
+
+namespace Zenlaria.App.Components.Workflow.Components
+{
+    /// <summary>
+    /// Index entry whose Status is read live from the supplied function each time, so it always
+    /// reflects the current step state.
+    /// </summary>
+    public class GenericWorkflowIndexItem : IDisposable, IWorkflowIndexItem
+    {
+        public GenericWorkflowIndexItem(List<MultiLingualValue> displayName, string anchorId, Func<WorkflowStepStatus?> statusProviderFunction, EventHandler<EventArgs> propertiesUpdatedEvent, WorkflowIndexItem[] childItems)
+        {
+            DisplayName = displayName;
+            AnchorId = anchorId;
+
+            // Array covariance lets the WorkflowIndexItem array be exposed as IWorkflowIndexItem
+            // without copying.
+            IWorkflowIndexItem[] items = childItems;
+
+            ChildItems = items;
+
+            this.propertiesUpdatedEvent = propertiesUpdatedEvent;
+            // Subscribes to a private copy of the delegate; delegates are immutable, so this
+            // handler is only reached if that stored delegate is invoked.
+            this.propertiesUpdatedEvent += OnPropertiesUpdated;
+            this.statusProviderFunction = statusProviderFunction;
+        }
+
+        /// <summary>
+        /// Leaves ChildItems null, so callers must check it before walking children.
+        /// </summary>
+        public GenericWorkflowIndexItem(List<MultiLingualValue> displayName, string anchorId, Func<WorkflowStepStatus?> statusProviderFunction, EventHandler<EventArgs> propertiesUpdatedEvent)
+        {
+            DisplayName = displayName;
+            AnchorId = anchorId;
+
+            this.propertiesUpdatedEvent = propertiesUpdatedEvent;
+            this.propertiesUpdatedEvent += OnPropertiesUpdated;
+            this.statusProviderFunction = statusProviderFunction;
+        }
+
+
+        public event EventHandler StatusChanged;
+
+        public List<MultiLingualValue> DisplayName { get; set; }
+
+        public string AnchorId { get; set; }
+
+        public WorkflowStepStatus? Status
+        {
+            get
+            {
+                // Throws if a null provider function was passed in.
+                return statusProviderFunction.Invoke();
+            }
+        }
+
+        public IWorkflowIndexItem[] ChildItems { get; set; }
+
+        #region IDisposable
+
+        private Func<WorkflowStepStatus?> statusProviderFunction;
+        private EventHandler<EventArgs> propertiesUpdatedEvent;
+
+        private bool disposedValue;
+
+        public void Dispose()
+        {
+            // Do not change this code. Put cleanup code in 'Dispose(bool disposing)' method
+            Dispose(disposing: true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// The disposing flag is ignored; both paths only detach the handler once, guarded by
+        /// disposedValue.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposedValue)
+            {
+                
+
+                if (propertiesUpdatedEvent != null)
+                {
+                    propertiesUpdatedEvent -= OnPropertiesUpdated;
+                }
+                
+                disposedValue = true;
+            }
+        }
+
+        private void OnPropertiesUpdated(object sender, EventArgs e)
+        {
+            System.Console.WriteLine("Delegated Workflow Index On Status Updated");
+
+            // Forwards the original sender so listeners see the source of the update rather than
+            // this index item.
+            if (StatusChanged != null)
+            {
+                StatusChanged(sender, e);
+            }
+            
+        }
+
+        #endregion
+    }
+}
