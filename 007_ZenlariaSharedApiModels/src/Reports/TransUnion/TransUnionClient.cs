@@ -12,7 +12,7 @@ public class TransUnionClient
     /// omitted unless a ShouldSerialize method says otherwise.
     /// </summary>
     [XmlRoot(ElementName = "transactionControl")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class TransactionControl
     {
         [XmlElement("userRefNumber")]
@@ -32,7 +32,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "clientVendorSoftware")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class ClientVendorSoftware
     {
         [XmlElement("vendor")]
@@ -43,7 +43,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "vendor")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class ClientVendor
     {
         [XmlElement("name")]
@@ -54,7 +54,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "software")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class ClientSoftware
     {
         [XmlElement("version")]
@@ -62,7 +62,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "name")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class ClientName
     {
         /// <summary>
@@ -73,7 +73,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "subscriber")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class TransactionControlSubscriber
     {
         [XmlElement("industryCode")]
@@ -90,7 +90,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "options")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class TransactionControlOptions
     {
         [XmlElement("processingEnvironment")]
@@ -110,7 +110,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "tracking")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class TransactionControlTracking
     {
         /// <summary>
@@ -124,7 +124,7 @@ public class TransUnionClient
 
     //REQUEST
     [XmlRoot(ElementName = "creditBureau", Namespace = "http://www.transunion.com/namespace")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class CreditBureau
     {
         [XmlElement("document")]
@@ -142,7 +142,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "product")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class Product
     {
         [XmlElement("code")]
@@ -169,7 +169,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "custom")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class ProductCustom
     {
         [XmlElement("idManagerVerification")]
@@ -183,7 +183,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "error")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class Error
     {
         [XmlElement("subjectNumber")]
@@ -211,7 +211,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "subjectRecord")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectRecord
     {
         [XmlElement("fileNumber")]
@@ -237,7 +237,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "indicative")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectIndicative
     {
         [XmlElement("name")]
@@ -269,7 +269,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "person")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativePerson
     {
         [XmlElement("first")]
@@ -286,7 +286,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "name")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativeName
     {
         [XmlElement("person")]
@@ -294,7 +294,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "address")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativeAddress
     {
         [XmlElement("status")]
@@ -328,7 +328,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "custom")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativeAddressCustom
     {
         [XmlElement("latitude")]
@@ -360,7 +360,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "street")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativeStreet
     {
         [XmlElement("number")]
@@ -374,7 +374,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "location")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativeLocation
     {
         [XmlElement("city")]
@@ -388,7 +388,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "socialSecurity")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativeSocialSecurity
     {
         [XmlElement("number")]
@@ -396,7 +396,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "consumerFileData")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectConsumerFileData
     {
         [XmlElement("owningBureau")]
@@ -404,7 +404,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "owningBureau")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class RequestOwningBureau
     {
         [XmlElement("returnData")]
@@ -413,7 +413,7 @@ public class TransUnionClient
 
     /// <summary>Area for custom returned REQUEST elements</summary>
     [XmlRoot(ElementName = "custom")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCustom
     {
         [XmlElement("credit")]
@@ -421,7 +421,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "credit")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCredit
     {
         [XmlElement("trade")]
@@ -435,7 +435,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "inquiry")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCustomInquiry
     {
         [XmlElement("ECOADesignator")]
@@ -453,7 +453,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "trade")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCustomTrade
     {
         [XmlElement("subscriber")]
@@ -507,7 +507,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "terms")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCustomTradeTerms
     {
         [XmlElement("paymentScheduleMonthCount")]
@@ -518,7 +518,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "remark")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCustomTradeRemark
     {
         [XmlElement("code")]
@@ -529,7 +529,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "account")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCustomTradeAccount
     {
         [XmlElement("type")]
@@ -537,7 +537,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "mostRecentPayment")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCustomTradeMostRecentPayment
     {
         [XmlElement("type")]
@@ -545,7 +545,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "paymentHistory")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCustomTradePaymentHistory
     {
         [XmlElement("maxDelinquency")]
@@ -559,7 +559,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "maxDelinquency")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class PaymentHistoryMaxDelinquency
     {
         /// <summary>
@@ -571,7 +571,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "paymentPattern")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class PaymentHistoryPaymentPattern
     {
         [XmlElement("startDate")]
@@ -582,7 +582,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "historicalCounters")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class PaymentHistoryHistoricalCounters
     {
         [XmlElement("monthsReviewedCount")]
@@ -599,7 +599,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "creditSummary")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCreditSummary
     {
         /// <summary>
@@ -623,7 +623,7 @@ public class TransUnionClient
 
 
     [XmlRoot(ElementName = "revolvingAmount")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectRevolvingAmount
     {
         [XmlElement("percentAvailableCredit")]
@@ -646,7 +646,7 @@ public class TransUnionClient
     }
     
     [XmlRoot(ElementName = "openAmount")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectOpenAmount
     {
         [XmlElement("percentAvailableCredit")]
@@ -669,7 +669,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "totalAmount")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectTotalAmount
     {
         [XmlElement("highCredit")]
@@ -689,7 +689,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "recordCounts")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectRecordCounts
     {
         [XmlElement("publicRecordCount")]
@@ -730,7 +730,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "addOnProduct")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectAddOnProduct
     {
         [XmlElement("code")]
@@ -765,7 +765,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "militaryLendingActSearch")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class AddOnProductMilitaryLendingAct
     {
         /// <summary>
@@ -778,7 +778,7 @@ public class TransUnionClient
 
 
     [XmlRoot(ElementName = "geoCode")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectGeoCode
     {
         [XmlElement("address")]
@@ -786,7 +786,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "idManagerVerification")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectIdManagerVerification
     {
         [XmlElement("message")]
@@ -794,7 +794,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "message")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectIdManagerVerificationMessage
     {
         [XmlElement("code")]
@@ -802,7 +802,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "creditorContact")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCreditorContact
     {
         [XmlElement("decodeData")]
@@ -813,7 +813,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "subscriber")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectSubscriber
     {
         [XmlElement("contactMethod")]
@@ -840,7 +840,7 @@ public class TransUnionClient
 
 
     [XmlRoot(ElementName = "scoreModel")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectScoreModel
     {
         [XmlElement("score")]
@@ -848,7 +848,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "score")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectScore
     {
         [XmlElement("results")]
@@ -859,7 +859,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "factors")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectFactors
     {
         [XmlElement("factor")]
@@ -867,7 +867,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "factor")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectFactor
     {
         [XmlElement("rank")]
@@ -878,7 +878,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "responseInstructions")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class ResponseInstructions
     {
         //'Return Error Text in Product Output.  1 = True, 0 = False
@@ -906,7 +906,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "permissiblePurpose")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class PermissiblePurpose
     {
         [XmlElement("inquiryECOADesignator")]
@@ -914,7 +914,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "fileSummary")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectFileSummary
     {
         [XmlElement("fileHitIndicator")]
@@ -943,7 +943,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "creditDataStatus")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectCreditDataStatus
     {
         [XmlElement("suppressed")]
@@ -963,7 +963,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "doNotPromote")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectDoNotPromote
     {
         [XmlElement("indicator")]
@@ -971,7 +971,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "freeze")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class SubjectFreeze
     {
         [XmlElement("indicator")]
@@ -979,7 +979,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "phone")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativePhone
     {
         [XmlElement("number")]
@@ -987,7 +987,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "number")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativePhoneNumber
     {
         [XmlElement("qualifier")]
@@ -1007,7 +1007,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "employment")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativeEmployment
     {
         [XmlElement("employer")]
@@ -1030,7 +1030,7 @@ public class TransUnionClient
     }
 
     [XmlRoot(ElementName = "employer")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class IndicativeEmployer
     {
         [XmlElement("unparsed")]
