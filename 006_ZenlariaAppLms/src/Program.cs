@@ -6,8 +6,40 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
+using Flurl.Http;
+using Microsoft.AspNetCore.Components.Web;
+using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
+using Microsoft.AspNetCore.SignalR.Client;
+using Microsoft.Extensions.DependencyInjection;
+using Zenlaria.App.Components;
+using Zenlaria.App.Components.OmniaSignaling;
+using Zenlaria.App.Components.Providers;
+using Zenlaria.App.Components.ServiceLock;
+using Zenlaria.App.Components.Services;
+using Zenlaria.App.Components.Workflow;
+using Zenlaria.App.Lms.Core;
+using Zenlaria.App.Lms.Providers;
+using Zenlaria.App.Lms.Services;
 
 namespace Zenlaria.App.Lms;
+
+public class Program
+{
+    public static async Task Main(string[] args)
+    {
+        var builder = WebAssemblyHostBuilder.CreateDefault(args);
+        builder.RootComponents.Add<App>("#app");
+        builder.RootComponents.Add<HeadOutlet>("head::after");
+
+        FlurlHttp.Configure(settings => settings.HttpClientFactory = new HttpClientFactoryForBlazor());
+        Startup.AddAppServices(builder.Services, builder.HostEnvironment.BaseAddress);
+        Startup.SetupComponentWorkflow();
+
+        var host = builder.Build();
+        await host.Services.GetRequiredService<SessionContext>().Prepare();
+        await host.RunAsync();
+    }
+}
 
 /// <summary>
 /// Wraps browser JavaScript calls: localStorage reads and writes under fixed keys, plus page
@@ -141,6 +173,75 @@ public class HttpClientFactoryForBlazor : DefaultHttpClientFactory
 
 public static class Startup
 {
+    /// <summary>
+    /// Registers every service the app's pages and components inject; the tests build the same.
+    /// The hub connections are made when first asked for, after SessionContext.Prepare has read the
+    /// products document.
+    /// </summary>
+    public static void AddAppServices(IServiceCollection services, string baseAddress)
+    {
+        services.AddScoped(sp => new HttpClient { BaseAddress = new Uri(baseAddress) });
+        services.AddLocalization();
+        services.AddInstrumentationTracker();
+        services.AddScoped<AppJavascript>();
+        services.AddScoped<SessionContext>();
+        services.AddScoped<SessionExtender>();
+        services.AddScoped<IProductsProvider, ProductsProvider>();
+        services.AddScoped<ProfileProvider>();
+        services.AddScoped<HandoffProvider>();
+        services.AddScoped<ErrorProvider>();
+        services.AddScoped<CustomerProvider>();
+        services.AddScoped<StoreProvider>();
+        services.AddScoped<PhoneVerifyProvider>();
+        services.AddScoped<RulesProvider>();
+        services.AddScoped<IActivityQueueProvider, ActivityQueueProvider>();
+        services.AddScoped<IAppointmentProvider, AppointmentProvider>();
+        services.AddScoped<IBankProvider, BankProvider>();
+        services.AddScoped<IBlackBookProvider, BlackBookProvider>();
+        services.AddScoped<IChangeLogProvider, ChangeLogProvider>();
+        services.AddScoped<ICommunicationProvider, CommunicationProvider>();
+        services.AddScoped<ICustomFieldProvider, CustomFieldProvider>();
+        services.AddScoped<IDecisionEngineProvider, DecisionEngineProvider>();
+        services.AddScoped<IDocumentProvider, DocumentProvider>();
+        services.AddScoped<ILoanApplicationProvider, LoanApplicationProvider>();
+        services.AddScoped<ILoanProvider, LoanProvider>();
+        services.AddScoped<INoteProvider, NoteProvider>();
+        services.AddScoped<IOfacProvider, OfacProvider>();
+        services.AddScoped<IPlaidProvider, PlaidProvider>();
+        services.AddScoped<IReportProvider, ReportProvider>();
+        services.AddScoped<ISFTPDataProvider, SFTPDataProvider>();
+        services.AddScoped<IServiceLockProvider, ServiceLockProvider>();
+        services.AddScoped<ISystemProvider, SystemProvider>();
+        services.AddScoped<ITeamProvider, TeamProvider>();
+        services.AddScoped<IUserPreferenceProvider, UserPreferenceProvider>();
+        services.AddScoped<IUserProvider, UserProvider>();
+        services.AddScoped<IWorkflowDefinitionProvider, WorkflowDefinitionProvider>();
+        services.AddScoped<IWorkflowMessageSender, WorkflowMessageSender>();
+        services.AddScoped<IWorkflowProvider, WorkflowProvider>();
+        services.AddScoped<IWorkflowStepProvider, WorkflowStepProvider>();
+        services.AddScoped<IActivityQueueService, ActivityQueueService>();
+        services.AddScoped<ICustomerService, CustomerService>();
+        services.AddScoped<IErrorService, ErrorService>();
+        services.AddScoped<IPhoneVerificationService, PhoneVerificationService>();
+        services.AddScoped<IProcessEventService, ProcessEventService>();
+        services.AddScoped<IReportService, ReportService>();
+        services.AddScoped<IRulesService, RulesService>();
+        services.AddScoped<IStoreService, StoreService>();
+        services.AddScoped<ISystemRequiredFieldsService, SystemRequiredFieldsService>();
+        services.AddScoped<ISystemService, SystemService>();
+        services.AddScoped<IUserService, UserService>();
+        services.AddScoped<ServiceResourceLocker>();
+        services.AddScoped<WorkflowNavigator>();
+        services.AddTransient(sp => new WorkflowConnection(BuildHub(sp, "hubs/workflow")));
+        services.AddScoped(sp => new OmniaSignalingConnection(BuildHub(sp, "hubs/omnia")));
+    }
+
+    private static HubConnection BuildHub(IServiceProvider sp, string path) =>
+        new HubConnectionBuilder()
+            .WithUrl(new Uri(new Uri(sp.GetRequiredService<SessionContext>().RelatedProducts.ApiUrl), path))
+            .WithAutomaticReconnect()
+            .Build();
+
     /// <summary>
     /// Both configuration calls are made once at startup, in this order.
     /// </summary>
