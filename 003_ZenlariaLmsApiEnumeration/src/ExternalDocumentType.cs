@@ -293,5 +293,8 @@ public enum ExternalDocumentType
     /// OFAC Verification
     /// </summary>
     [Description("OFAC Verification")]
-    OfacVerification = 54
+    OfacVerification = 54,
+
+    [Description("Bank Verification")]
+    Bank_Verification = 55
 }

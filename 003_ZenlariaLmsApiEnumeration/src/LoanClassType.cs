@@ -46,5 +46,9 @@ public enum LoanClassType
     /// Any/All
     /// </summary>
     [Description("workflow_definition_condition_value_all_installment")]
-    AlInstallment = 10
+    AlInstallment = 10,
+    Assessment,
+    Retention,
+    Rehabilitation,
+    OtherAssessment
 }

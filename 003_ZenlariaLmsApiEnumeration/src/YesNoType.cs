@@ -18,5 +18,6 @@ public enum YesNoType
     /// <summary>
     /// Not applicable
     /// </summary>
-    NA = 3
+    NA = 3,
+    PaperFile = 4
 }

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Zenlaria.Shared.Api.Models.Paginate;
 
 namespace Zenlaria.Shared.Workflow.Models
 {

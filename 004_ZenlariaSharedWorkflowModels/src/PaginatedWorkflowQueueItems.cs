@@ -1,4 +1,3 @@
-using Zenlaria.Shared.Api.Models.Paginate;
 
 namespace Zenlaria.Shared.Workflow.Models;
 

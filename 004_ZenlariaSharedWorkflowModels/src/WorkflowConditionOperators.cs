@@ -30,6 +30,9 @@ namespace Zenlaria.Shared.Workflow.Models
         Entered = 16,
 
         [Description("workflow_condition_operator_notentered")]
-        NotEntered = 32
+        NotEntered = 32,
+
+        [Description("workflow_condition_operator_regexmatch")]
+        RegexMatch = 64
     }
 }

@@ -25,7 +25,7 @@ public class WorkflowInstanceProperties
     /// <summary>
     /// A unique customer identifier for the customer that is associated with the instance.
     /// </summary>
-    public uint CustomerId => this.AttachmentPoints.FirstOrDefault(x => x is { AttachmentType: WorkflowAttachmentType.Customer, Priority: 0 })?.AttachmentId ?? 0;
+    public uint CustomerId => this.AttachmentPoints.FirstOrDefault(x => x is { AttachmentType: WorkflowAttachmentType.CustomerId, Priority: 0 })?.AttachmentId ?? 0;
 
     /// <summary>
     /// A unique user identifier for the user that the workflow instance is currently assigned to.
@@ -35,7 +35,7 @@ public class WorkflowInstanceProperties
     /// <summary>
     /// The type of user the <see cref="UserId"/> is referencing.
     /// </summary>
-    public UserKind UserKind { get; set; } = UserKind.Customer;
+    public UserKind UserKind { get; set; } = UserKind.CustomerPortalUser;
 
     /// <summary>
     /// Gets the user that the workflow instance is currently assigned to.
@@ -47,13 +47,13 @@ public class WorkflowInstanceProperties
     /// A unique identifier for the loan that the workflow instance may be a child of.
     /// </summary>
     [JsonIgnore]
-    public uint? LoanId => this.AttachmentPoints.FirstOrDefault(x => x is { AttachmentType: WorkflowAttachmentType.Loan, Priority: 0 })?.AttachmentId;
+    public uint? LoanId => this.AttachmentPoints.FirstOrDefault(x => x is { AttachmentType: WorkflowAttachmentType.TransactionHeaderId, Priority: 0 })?.AttachmentId;
 
     /// <summary>
     /// A unique identifier for the application that the workflow instance is a child of.
     /// </summary>
     [JsonIgnore]
-    public uint? ApplicationId => this.AttachmentPoints.FirstOrDefault(x => x is { AttachmentType: WorkflowAttachmentType.Application, Priority: 0 })?.AttachmentId;
+    public uint? ApplicationId => this.AttachmentPoints.FirstOrDefault(x => x is { AttachmentType: WorkflowAttachmentType.LoanApplicationId, Priority: 0 })?.AttachmentId;
 
     /// <summary>
     /// A unique workflow identifier for the instance of the <see cref="WorkflowDefinition"/> attached to the journey.

@@ -133,7 +133,7 @@ public class Customer
     /// </summary>
     [Column("customer_type")]
     public CustomerType CustomerType { get; set; } =
-        CustomerType.Person;
+        CustomerType.Individual;
     /// <summary>
     /// These strings default to empty rather than null. Code that reads them can skip null checks,
     /// but empty and missing look the same.

@@ -108,7 +108,7 @@ public class ExternalDocument
     /// Unknown only when parsing fails, such as for a uint above the enum's range.
     /// </summary>
     [NotMapped]
-    public ExternalDocumentType DocumentType => Enum.TryParse(DocumentTypeId.ToString(), out ExternalDocumentType docType) ? docType : ExternalDocumentType.Unknown;
+    public ExternalDocumentType DocumentType => Enum.TryParse(DocumentTypeId.ToString(), out ExternalDocumentType docType) ? docType : ExternalDocumentType.None;
 
     /// <summary>
     /// For internal use to associate with a resource in post-processing

@@ -116,7 +116,7 @@ public class ExternalDocumentEx
     /// fails.
     /// </summary>
     [NotMapped]
-    public ExternalDocumentType DocumentType => Enum.TryParse(DocumentTypeId.ToString(), out ExternalDocumentType docType) ? docType : ExternalDocumentType.Unknown;
+    public ExternalDocumentType DocumentType => Enum.TryParse(DocumentTypeId.ToString(), out ExternalDocumentType docType) ? docType : ExternalDocumentType.None;
 
     /// <summary>
     /// For internal use to associate with a resource in post-processing

@@ -110,7 +110,7 @@ public class ExternalDocumentQuery
     /// Any numeric id parses, defined or not. Unknown is returned only on a parse failure.
     /// </summary>
     [NotMapped]
-    public ExternalDocumentType DocumentType => Enum.TryParse(DocumentTypeId.ToString(), out ExternalDocumentType docType) ? docType : ExternalDocumentType.Unknown;
+    public ExternalDocumentType DocumentType => Enum.TryParse(DocumentTypeId.ToString(), out ExternalDocumentType docType) ? docType : ExternalDocumentType.None;
 
     /// <summary>
     /// Nullable because documents without an application have no key.

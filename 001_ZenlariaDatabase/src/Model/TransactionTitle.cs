@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics.CodeAnalysis;
 using Zenlaria.Lms.Api.Enumeration.Loan;
-using static Zenlaria.Lms.Api.Enumeration.Utility.Common;
 
 namespace Zenlaria.Database.Model
 {

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations.Schema;
-using static Zenlaria.Lms.Api.Enumeration.Utility.Common;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Zenlaria.Database.Model

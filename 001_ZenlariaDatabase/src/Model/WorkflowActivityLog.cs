@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics.CodeAnalysis;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
-using static Zenlaria.Lms.Api.Enumeration.Utility.Common;
 
 namespace Zenlaria.Database.Model
 {
@@ -35,7 +34,7 @@ namespace Zenlaria.Database.Model
         public uint? UserId { get; set; }
 
         [Column("user_kind")]
-        public UserKind UserKind { get; set; } = UserKind.Agent;
+        public UserKind UserKind { get; set; } = UserKind.LoanManagementSystemUser;
 
         [Column("component_guid")]
         public Guid? ComponentGuid { get; set; }

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Zenlaria.Database.Model;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Shared.Api.Models.Customer;
 
 namespace Zenlaria.Database.Repository
 {
+    // Inside the namespace, so the table models win over the API models of the same name.
+    using Zenlaria.Database.Model;
     /// <summary>
     /// Core customer data, history, communication options and loan-related calls.
     /// </summary>

@@ -46,7 +46,7 @@ namespace Zenlaria.Database.Repository
         /// New requests default to not submitted; application and component ids link the request to
         /// its source.
         /// </summary>
-        uint CreateCustomersRequestedDocument(uint userId, uint companyId, uint customerId, ExternalDocumentType documentType, uint? applicationId, string componentId, bool isIBVOpted = false, CustomerRequestedDocumentStatus status = CustomerRequestedDocumentStatus.NOT_SUBMITTED);
+        uint CreateCustomersRequestedDocument(uint userId, uint companyId, uint customerId, ExternalDocumentType documentType, uint? applicationId, string componentId, bool isIBVOpted = false, CustomerRequestedDocumentStatus status = CustomerRequestedDocumentStatus.Requested);
         
         /// <summary>
         /// This method will set the customer requested document to submission failure

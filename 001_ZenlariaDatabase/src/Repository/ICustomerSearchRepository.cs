@@ -1,9 +1,10 @@
 using System.Collections.Generic;
-using Zenlaria.Database.Model;
 using Zenlaria.Shared.Api.Models.Customer;
 
 namespace Zenlaria.Database.Repository
 {
+    // Inside the namespace, so the table models win over the API models of the same name.
+    using Zenlaria.Database.Model;
     /// <summary>
     /// Customer search within the caller's hierarchy scope.
     /// </summary>

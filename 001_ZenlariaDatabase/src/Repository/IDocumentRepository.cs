@@ -1,9 +1,10 @@
-using Zenlaria.Database.Model;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Shared.Api.Models.Document;
 
 namespace Zenlaria.Database.Repository
 {
+	// Inside the namespace, so the table models win over the API models of the same name.
+	using Zenlaria.Database.Model;
 	/// <summary>
 	/// Document contracts are async and take an optional cancellation token, except the
 	/// scanned-document insert.

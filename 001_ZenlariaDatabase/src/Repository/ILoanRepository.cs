@@ -1,9 +1,10 @@
-using Zenlaria.Database.Model;
-using Zenlaria.Database.Model.DerivedModels;
 using Zenlaria.Shared.Api.Models.Loan;
 
 namespace Zenlaria.Database.Repository
 {
+	// Inside the namespace, so the table models win over the API models of the same name.
+	using Zenlaria.Database.Model;
+	using Zenlaria.Database.Model.DerivedModels;
 	/// <summary>
 	/// Loan reads are keyed by transaction header id; most other calls are also scoped by company.
 	/// </summary>

@@ -1,9 +1,10 @@
-using Zenlaria.Database.Model;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Shared.Api.Models.System;
 
 namespace Zenlaria.Database.Repository
 {
+	// Inside the namespace, so the table models win over the API models of the same name.
+	using Zenlaria.Database.Model;
 	/// <summary>
 	/// Option and feature flag reads, scoped by company except class, business type and global flag
 	/// lookups.

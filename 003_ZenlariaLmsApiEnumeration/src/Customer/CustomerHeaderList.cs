@@ -17,6 +17,10 @@ namespace Zenlaria.Lms.Api.Enumeration.Customer
         [Description("customer_info_email_address")]
         EmailAddress = 3,
         [Description("customer_info_primary_phone_no")]
-        PrimaryPhoneNumber = 4
+        PrimaryPhoneNumber = 4,
+        [Description("customer_info_primary_bank_act")]
+        BankAct = 5,
+        [Description("customer_info_active_cards")]
+        CardName = 6
     }
 }

@@ -94,5 +94,7 @@ public enum LoanStatus
 	/// by number.
 	/// </summary>
 	[Description("Pending")]
-	Pending = 35
+	Pending = 35,
+	[Description("Approved")]
+	Approved = 36
 }

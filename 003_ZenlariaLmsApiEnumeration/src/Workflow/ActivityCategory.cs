@@ -37,6 +37,10 @@ namespace Zenlaria.Lms.Api.Enumeration.Workflow
         /// Activity for workflow status being updated
         /// </summary>
         [Description("Workflow status has been Updated")]
-        WorkflowStatusUpdated
+        WorkflowStatusUpdated,
+        [Description("Funding Activity")]
+        FundingActivity,
+        [Description("Loan Activity")]
+        LoanActivity
     }
 }

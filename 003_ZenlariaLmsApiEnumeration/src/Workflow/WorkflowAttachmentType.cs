@@ -21,5 +21,6 @@ namespace Zenlaria.Lms.Api.Enumeration.Workflow
         MobileMoneyApprovalId = 5,
 
         VehicleId = 6,
+        Document = 7,
     }
 }

@@ -16,7 +16,7 @@ namespace Zenlaria.Shared.Api.Models.Customer
         /// </summary>
         public CustomerSearchCustomFieldCriteria()
         {
-            Category = Enumeration.CustomFieldCategory.Main;
+            Category = Enumeration.CustomFieldCategory.Customer;
             CustomFieldId = 0;
         }
 

@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using Zenlaria.Shared.Api.Models.Models;
 
 namespace Zenlaria.Shared.Api.Models.System
 {

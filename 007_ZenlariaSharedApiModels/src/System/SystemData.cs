@@ -1,4 +1,3 @@
-using Zenlaria.Shared.Api.Models.Models;
 using System.Text.Json.Serialization;
 
 namespace Zenlaria.Shared.Api.Models.System

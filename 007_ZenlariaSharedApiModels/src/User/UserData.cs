@@ -101,6 +101,6 @@ namespace Zenlaria.Shared.Api.Models.User
         /// <summary>
         /// Builds a new instance each time; compare by value, not by reference.
         /// </summary>
-        public static UserId Empty => new UserId(0, UserKind.NULL);
+        public static UserId Empty => new UserId(0, UserKind.None);
     }
 }

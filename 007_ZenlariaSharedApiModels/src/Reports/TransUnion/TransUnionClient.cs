@@ -1056,7 +1056,7 @@ public class TransUnionClient
         // certData must be base64 of a password-protected certificate container holding the
         // private key; bad base64 throws FormatException and a wrong password throws a
         // CryptographicException before any request is made.
-        var cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(certBytes, certPwd);
+        var cert = new global::System.Security.Cryptography.X509Certificates.X509Certificate2(certBytes, certPwd);
 
         // Create the HttpClientHandler and add the certificate
         var handler = new HttpClientHandler();

@@ -294,7 +294,7 @@ namespace Zenlaria.Shared.Api.Models.System.CustomFields
                 {
                     CustomFieldTypeEnum.Amount => this.DecimalValue.HasValue,
                     CustomFieldTypeEnum.Date => this.DateValue.HasValue && this.DateValue > DateTime.MinValue,
-                    CustomFieldTypeEnum.MultiSelect => this.ActiveMultiItems.Count > 0,
+                    CustomFieldTypeEnum.List => this.ActiveMultiItems.Count > 0,
                     _ => !string.IsNullOrWhiteSpace(this.Value)
                 };
             }

@@ -1,5 +1,4 @@
 using Zenlaria.Database.Model;
-using Zenlaria.Database.Repository.Workflow.Models;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Shared.Workflow.Models;
@@ -9,6 +8,8 @@ using System.Threading.Tasks;
 
 namespace Zenlaria.Database.Repository.Workflow.Interfaces
 {
+	// Inside the namespace, so the table models win over the API models of the same name.
+	using Zenlaria.Database.Repository.Workflow.Models;
 	/// <summary>
 	/// Workflows, their details, activity, events and assignment slots, mostly scoped by company.
 	/// </summary>

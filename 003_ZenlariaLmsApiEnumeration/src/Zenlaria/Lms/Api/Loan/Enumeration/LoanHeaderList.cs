@@ -14,6 +14,12 @@ namespace Zenlaria.Lms.Api.Loan.Enumeration
         IsAutopay,
 
         [Description("loaninformation_requestedamount")]
-        LoanAmount
+        LoanAmount,
+
+        [Description("loaninformation_availablecash")]
+        LoanCashAvailable,
+
+        [Description("loaninformation_availablecredit")]
+        LoanCreditAvailable
     }
 }
