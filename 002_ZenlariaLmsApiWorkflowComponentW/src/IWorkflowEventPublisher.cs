@@ -5,6 +5,6 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow;
 /// </summary>
 public interface IWorkflowEventPublisher
 {
-    Task Publish<TWorkflowEvent>(TWorkflowEvent item, CancellationToken cancellationToken)
+    Task Publish<TWorkflowEvent>(TWorkflowEvent item, CancellationToken cancellationToken = default)
         where TWorkflowEvent : class, IWorkflowEvent;
 }

@@ -14,17 +14,17 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
 {
     [Serializable]
     [WorkflowConfiguration(
-        DisplayName: "Customer Vehicle/Property Header",
-        Description: "A header showing customer vehicle/property information."
+        componentTitle: "Customer Vehicle/Property Header",
+        componentDescription: "A header showing customer vehicle/property information."
         )]
-    public class VehiclePropertyHeader : WorkflowComponent, IWorkflowHeaderV2
+    public class VehiclePropertyHeader : WorkflowComponent, IWorkflowHeaderV2, Zenlaria.Abstractions.IRequestData
     {
         /// <summary>
         /// The selected fields to display
         /// </summary>
         [ConfigurableProperty(
             "workflow_definition_defails_description_header",
-            ConfigurablePropertyDisplayType.MultiSelect,
+            ConfigurablePropertyDisplayType.DropDownList,
             typeof(VehiclePropertyHeaderList))]
         public List<IHeaderDetailItem> DetailSelections { get; set; } = new List<IHeaderDetailItem>();
 

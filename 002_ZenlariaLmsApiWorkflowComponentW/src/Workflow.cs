@@ -18,6 +18,8 @@ using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Shared.Api.Models.Workflow;
 using Zenlaria.Shared.Workflow.Models;
+using WorkflowAssignmentSlot = Zenlaria.Shared.Workflow.Models.WorkflowAssignmentSlot;
+using WorkflowAttachmentPoint = Zenlaria.Shared.Api.Models.Workflow.WorkflowAttachmentPoint;
 
 namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
 {
@@ -97,6 +99,13 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
     [JsonIgnore][field: NonSerialized] public IWorkflowEventPublisher Publisher { get; set; }
 
     /// <summary>
+    /// Set while Finish or CloseWithoutFinish runs. The controller saves the workflow from inside
+    /// them (Save -> Finish -> FinishWorkflow -> Save); those inner saves are left to the one save
+    /// made when the close is done.
+    /// </summary>
+    [field: NonSerialized] private bool isClosing;
+
+    /// <summary>
     /// Loads a <see cref="Workflow"/> object from the database and populates it appropriately.
     /// </summary>
     /// <param name="scope">The injected scope.</param>
@@ -161,7 +170,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
       newWorkflow.CheckConditions();
 
       // Let the controller know that the component properties have changed.
-      newWorkflow.Controller?.OnComponentPropertiesUpdated(sender: newWorkflow, e: new EventArgs());
+      newWorkflow.Controller?.OnComponentPropertiesUpdated(sender: newWorkflow, args: new EventArgs());
 
       // Clear the initial complete states to prepare for the workflow save.
       newWorkflow.ComponentInitialCompleteState.Clear();
@@ -311,6 +320,11 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
         throw new InvalidOperationException("Cannot save a workflow without a data accessor.");
       }
 
+      if (this.isClosing)
+      {
+        return this.Id;
+      }
+
       uint companyId = this.InstanceProperties.CompanyId;
 
       var workflowRepository = scope.Resolve<IWorkflowRepository>();
@@ -362,7 +376,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
           model.WorkflowType = WorkflowConfiguration.GetDisplayName(this.Controller);
         }
 
-        resultModel = workflowRepository.Create(companyId: companyId, user: userId, workflow: model);
+        resultModel = workflowRepository.Create(companyId: companyId, userId: userId, workflow: model);
 
         if (resultModel == null)
         {
@@ -395,7 +409,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
           msg = $"Loan Terms have changed. The previous loan id {resultModel.LoanId} has been voided and replaced with loan id {this.InstanceProperties.LoanId}.";
         }
 
-        this.WorkflowDataAccessor.AddActivityLog(this.InstanceProperties.WorkflowId.Value, this.InstanceProperties.CompanyId, DateTime.UtcNow, userId, null, "Workflow", ActivityCategory.WorkflowStatus, msg, ipAddress);
+        this.WorkflowDataAccessor.AddActivityLog(this.InstanceProperties.WorkflowId.Value, this.InstanceProperties.CompanyId, DateTime.UtcNow, userId, null, "Workflow", ActivityCategory.WorkflowStatusUpdated, msg, ipAddress);
       }
 
       // Logging for Workflow Steps.
@@ -408,7 +422,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
 
         if (wasComplete != step.Status.IsComplete)
         {
-          workflowRepository.AddActivityLog(this.InstanceProperties.WorkflowId.Value, companyId, DateTime.UtcNow, userId, step.WorkflowComponentId, WorkflowConfiguration.GetDisplayName(step), step.Status.IsComplete ? ActivityCategory.ComponentComplete : ActivityCategory.ComponentIncomplete, string.Empty, ipAddress);
+          workflowRepository.AddActivityLog(this.InstanceProperties.WorkflowId.Value, companyId, DateTime.UtcNow, userId, step.WorkflowComponentId, WorkflowConfiguration.GetDisplayName(step), step.Status.IsComplete ? ActivityCategory.StepCompleted : ActivityCategory.StepUncompleted, string.Empty, ipAddress);
         }
       }
 
@@ -430,11 +444,11 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
         resultModel.WorkflowStatusId = this.InstanceProperties.WorkflowStatusId;
         resultModel.StatusUpdatedUTC = DateTime.UtcNow;
 
-        this.WorkflowDataAccessor.AddActivityLog(workflowId: this.InstanceProperties.WorkflowId.Value, companyId: this.InstanceProperties.CompanyId, whenUTC: DateTime.UtcNow, user: userId, guid: null, source: "Workflow", activityCategory: ActivityCategory.WorkflowStatus, description: $"The workflow status has been updated from {oldStatus.DisplayName} to {newStatus.DisplayName}.", ipAddress: ipAddress);
+        this.WorkflowDataAccessor.AddActivityLog(workflowId: this.InstanceProperties.WorkflowId.Value, companyId: this.InstanceProperties.CompanyId, eventDateUTC: DateTime.UtcNow, userId: userId, componentGuid: null, componentName: "Workflow", activityCategory: ActivityCategory.WorkflowStatusUpdated, description: $"The workflow status has been updated from {oldStatus.DisplayName} to {newStatus.DisplayName}.", ipAddress: ipAddress);
 
         if (newStatus.IsClosed != oldStatus.IsClosed)
         {
-          this.WorkflowDataAccessor.AddActivityLog(workflowId: this.InstanceProperties.WorkflowId.Value, companyId: this.InstanceProperties.CompanyId, whenUTC: DateTime.UtcNow, user: userId, guid: null, source: "Workflow", activityCategory: newStatus.IsClosed == true ? ActivityCategory.WorkflowComplete : ActivityCategory.WorkflowUncomplete, description: "The workflow has been " + (newStatus.IsClosed == true ? "completed" : "uncompleted") + ".", ipAddress: ipAddress);
+          this.WorkflowDataAccessor.AddActivityLog(workflowId: this.InstanceProperties.WorkflowId.Value, companyId: this.InstanceProperties.CompanyId, eventDateUTC: DateTime.UtcNow, userId: userId, componentGuid: null, componentName: "Workflow", activityCategory: newStatus.IsClosed == true ? ActivityCategory.WorkflowCompleted : ActivityCategory.WorkflowUncompleted, description: "The workflow has been " + (newStatus.IsClosed == true ? "completed" : "uncompleted") + ".", ipAddress: ipAddress);
         }
 
         // Publish workflow status change
@@ -447,7 +461,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
             OldStatusId = oldStatus.StatusId,
           };
 
-          await this.Publisher.Publish(message: message);
+          await this.Publisher.Publish(item: message);
         }
       }
 
@@ -471,7 +485,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
       // Update the workflow details...
       if (this.Controller is not null)
       {
-        List<WorkflowQueueDetail> controllerDetails = this.Controller.SaveDetails(scope: scope, companyId: this.InstanceProperties.CompanyId, userId: userId);
+        List<WorkflowQueueDetail> controllerDetails = this.Controller.SaveDetails(lifetimeScope: scope, companyId: this.InstanceProperties.CompanyId, userId: userId);
         details.AddRange(controllerDetails); // Update the rest of the details.
       }
 
@@ -507,6 +521,108 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
           await CloseWithoutFinish(scope, logger, userId, ipAddress, newStatus, false);
         }
       }
+    }
+
+    /// <summary>
+    /// Finishes the workflow through its controller and lets every included step finish. The
+    /// workflow is saved once afterwards, unless doNotSave says the caller saves it.
+    /// </summary>
+    public async Task<FinishWorkflowResult> Finish(ILifetimeScope scope, ILogger logger, UserId userId, string ipAddress, bool doNotSave = false)
+    {
+      if (this.Controller is null || this.InstanceProperties is null)
+      {
+        return new FinishWorkflowResult(false, "Workflow is not in a configured state and cannot be finished.");
+      }
+
+      if (this.isClosing || this.InstanceProperties.WorkflowStatus.IsClosed)
+      {
+        return new FinishWorkflowResult(false, "workflow_common_finish_error_alreadyfinished");
+      }
+
+      if (!this.Controller.IsReadyToComplete)
+      {
+        return new FinishWorkflowResult(false, "The workflow has incomplete steps and cannot be finished.");
+      }
+
+      FinishWorkflowResult result;
+      this.isClosing = true;
+      try
+      {
+        result = await this.Controller.FinishWorkflow(scope, logger, ipAddress);
+
+        if (result.IsSuccessful)
+        {
+          foreach (IWorkflowStep step in this.IncludedWorkflowComponents.OfType<IWorkflowStep>())
+          {
+            step.Finish();
+          }
+        }
+      }
+      finally
+      {
+        this.isClosing = false;
+      }
+
+      // A failed finish may still have changed the status (e.g. a funding error), so it is saved too.
+      if (!doNotSave)
+      {
+        await this.Save(scope, logger, userId, ipAddress);
+      }
+
+      return result;
+    }
+
+    /// <summary>
+    /// Closes the workflow without finishing it: the status becomes endingStatus (Withdrawn when
+    /// none is given), the controller and every included step close, and the workflow is saved
+    /// once unless doNotSave says the caller saves it.
+    /// </summary>
+    public async Task<FinishWorkflowResult> CloseWithoutFinish(ILifetimeScope scope, ILogger logger, UserId userId, string ipAddress, WorkflowStatus? endingStatus, bool doNotSave = false)
+    {
+      if (this.Controller is null || this.InstanceProperties is null)
+      {
+        return new FinishWorkflowResult(false, "Workflow is not in a configured state and cannot be closed without finishing.");
+      }
+
+      if (this.isClosing)
+      {
+        return new FinishWorkflowResult(false, "workflow_common_finish_error_alreadyfinished");
+      }
+
+      if (endingStatus.HasValue)
+      {
+        this.InstanceProperties.WorkflowStatus = endingStatus.Value;
+      }
+      else if (!this.InstanceProperties.WorkflowStatus.IsClosed)
+      {
+        this.InstanceProperties.WorkflowStatus = WorkflowStatus.ChecklistStatuses.Withdrawn;
+      }
+
+      FinishWorkflowResult result;
+      this.isClosing = true;
+      try
+      {
+        result = await this.Controller.CloseWorkflowWithoutFinishing(scope, logger, ipAddress);
+
+        if (result.IsSuccessful)
+        {
+          foreach (IWorkflowStep step in this.IncludedWorkflowComponents.OfType<IWorkflowStep>())
+          {
+            await step.ClosedWithoutFinish();
+          }
+        }
+      }
+      finally
+      {
+        this.isClosing = false;
+      }
+
+      if (!doNotSave)
+      {
+        await this.Save(scope, logger, userId, ipAddress);
+      }
+
+      return result;
     }
 
     /// <summary>
@@ -580,7 +696,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
             if (result == true)
             {
               eventsProcessed = true;
-              lastEventUserId = new UserId(value: eventToProcess.UserId ?? 0, kind: eventToProcess.UserKind ?? 0);
+              lastEventUserId = new UserId(Value: eventToProcess.UserId ?? 0, Kind: eventToProcess.UserKind ?? 0);
               // The next claim happens only after the current event has been finished, so events
               // for this workflow are handled one at a time in the order the repository hands them
               // out.
@@ -678,19 +794,19 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
       }
 
       // A missing user value or kind defaults to zero.
-      var userId = new UserId(value: eventToProcess.UserId ?? 0, eventToProcess.UserKind ?? 0);
-      var response = await eventHandler.ProcessEvent(scope: scope, logger: logger, companyId: eventToProcess.CompanyId, user: userId, workflow: workflow, componentGuid: eventToProcess.ComponentGuid, ipAddress: ipAddress);
+      var userId = new UserId(Value: eventToProcess.UserId ?? 0, eventToProcess.UserKind ?? 0);
+      var response = await eventHandler.ProcessEvent(scope: scope, logger: logger, companyId: eventToProcess.CompanyId, userId: userId, workflow: workflow, componentGuid: eventToProcess.ComponentGuid, ipAddress: ipAddress);
 
       // The event is marked finished only after the handler succeeds. If the handler throws, this
       // line is skipped, and ProcessEvent releases the claim instead.
-      workflowRepository.FinishProcessEvent(companyId: companyId, workflowEventHistoryId: eventId, processId: processId, eventResponse: response);
+      workflowRepository.FinishProcessEvent(companyId: companyId, workflowEventHistoryId: eventId, processId: processId, response: response);
 
       return true;
     }
 
     private static Workflow BuildFromDefinition(IWorkflowDataAccessor accessor, uint companyId, uint defintionId)
     {
-      var json = accessor.GetDefinitionConfiguration(companyId: companyId, defintionId: defintionId);
+      var json = accessor.GetDefinitionConfiguration(companyId: companyId, definitionId: defintionId);
 
       if (json == null)
       {

@@ -33,5 +33,6 @@ public enum ChangeLogTopic
     [Description("customer_comm_opts")]
     CustomerCommunicationPreferences,
     [Description("customer_card")]
-    CustomerCard
+    CustomerCard,
+    Team
 }

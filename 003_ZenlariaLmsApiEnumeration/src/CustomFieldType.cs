@@ -23,5 +23,7 @@ public enum CustomFieldType
     List = 5,
     
     [Description("Lookup")]
-    Lookup = 6
+    Lookup = 6,
+    CheckBox = 7,
+    ObjectList = 8
 }

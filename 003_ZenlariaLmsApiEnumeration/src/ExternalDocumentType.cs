@@ -296,5 +296,6 @@ public enum ExternalDocumentType
     OfacVerification = 54,
 
     [Description("Bank Verification")]
-    Bank_Verification = 55
+    Bank_Verification = 55,
+    IdBackPhoto = 56
 }

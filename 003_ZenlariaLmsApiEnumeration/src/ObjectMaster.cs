@@ -16,5 +16,6 @@ public enum ObjectMaster
     Maker,
     Store,
     LoanNote,
-    Workflow
+    Workflow,
+    CustomerRequest
 }

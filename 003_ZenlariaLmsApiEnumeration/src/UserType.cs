@@ -32,5 +32,9 @@ public enum UserType : uint
     [Description("Agent Manager")]
     AgentManager = 19,
     [Description("Loan Finder")]
-    LoanFinder = 20
+    LoanFinder = 20,
+    Affiliate = 21,
+    Distributor = 22,
+    CsrCcDirect = 23,
+    TsrCcDirect = 24
 }

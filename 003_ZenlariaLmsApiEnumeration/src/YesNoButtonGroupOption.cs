@@ -23,5 +23,6 @@ public enum YesNoButtonGroupOption
     /// Display a "Yes", "No", and "N/A" option.
     /// </summary>
     [Description("generic_yes_no_na_capitalized")]
-    YesNoNA
+    YesNoNA,
+    Toggle = 4
 }

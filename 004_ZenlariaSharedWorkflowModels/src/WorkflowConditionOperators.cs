@@ -10,6 +10,8 @@ namespace Zenlaria.Shared.Workflow.Models
     [Flags]
     public enum WorkflowConditionOperators
     {
+        None = 0,
+
         [Description("workflow_condition_operator_equals")]
         Equals = 1,
 
@@ -33,6 +35,14 @@ namespace Zenlaria.Shared.Workflow.Models
         NotEntered = 32,
 
         [Description("workflow_condition_operator_regexmatch")]
-        RegexMatch = 64
+        RegexMatch = 64,
+
+        IsEmptyString = 128,
+
+        IsEqualsCaseInsensitiveString = 256,
+
+        IsWithinDouble = 512,
+
+        IsNotWithinDouble = 1024
     }
 }

@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Shared.Api.Models.User;
+using Zenlaria.Shared.Api.Models.Workflow;
 
 namespace Zenlaria.Shared.Workflow.Models;
 

@@ -43,7 +43,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                 // A log entry is written only when completion flips, not for every changed field.
                 if (wasComplete != bankVerificationStep.Status.IsComplete)
                 {
-                    webClient.AddActivityLog(workflow.Id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.Informational, $"Bank verification step completion status set to {bankVerificationStep.Status.IsComplete}.", ipAddress);
+                    webClient.AddActivityLog(workflow.Id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.PropertiesUpdates, $"Bank verification step completion status set to {bankVerificationStep.Status.IsComplete}.", ipAddress);
                 }
             }
             // A component that is not a bank verification step is ignored without error, unlike

@@ -36,18 +36,18 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                 //Log if SSB verification has changed.
                 if (belizeIdentificationStep.VerifiedBySSB != true && StepData.VerifiedBySSB == true)
                 {
-                    workflowRepo.AddActivityLog(id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.Informational, $"Identity verified by the SSB.", ipAddress);
+                    workflowRepo.AddActivityLog(id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.PropertiesUpdates, $"Identity verified by the SSB.", ipAddress);
                 }
 
                 if (belizeIdentificationStep.VerifiedBySSB != false && StepData.VerifiedBySSB == false)
                 {
-                    workflowRepo.AddActivityLog(id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.Informational, $"The Identity could Not be verified by the SSB.", ipAddress);
+                    workflowRepo.AddActivityLog(id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.PropertiesUpdates, $"The Identity could Not be verified by the SSB.", ipAddress);
                 }
 
                 //Log if verification method is different.
                 if (StepData.VerificationMethod != string.Empty && StepData.VerificationMethod != "API")
                 {
-                    workflowRepo.AddActivityLog(id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.Informational, $"Error when verifying the identity with SSB.", ipAddress);
+                    workflowRepo.AddActivityLog(id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.PropertiesUpdates, $"Error when verifying the identity with SSB.", ipAddress);
                 }
 
                 // Completion is captured after the logging above but before the assignments, which
@@ -60,7 +60,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                 belizeIdentificationStep.DocumentVerifiedNA = StepData.DocumentVerifiedNA;
                 if (wasComplete != belizeIdentificationStep.Status.IsComplete)
                 {
-                    workflowRepo.AddActivityLog(id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.Informational, $"Identification Verification for Belize step completion status set to {belizeIdentificationStep.Status.IsComplete}.", ipAddress);
+                    workflowRepo.AddActivityLog(id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.PropertiesUpdates, $"Identification Verification for Belize step completion status set to {belizeIdentificationStep.Status.IsComplete}.", ipAddress);
                 }
             }
             else

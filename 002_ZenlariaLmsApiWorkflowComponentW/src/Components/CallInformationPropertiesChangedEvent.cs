@@ -86,7 +86,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                 }
                 var ActivityLog = activityLog.ToString();
 
-                workflowRepo.AddActivityLog(workflow.Id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.Informational, ActivityLog, ipAddress);
+                workflowRepo.AddActivityLog(workflow.Id, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), Enumeration.Workflow.ActivityCategory.PropertiesUpdates, ActivityLog, ipAddress);
             }
             else
             {

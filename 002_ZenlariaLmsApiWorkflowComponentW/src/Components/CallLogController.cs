@@ -166,7 +166,7 @@ public class CallLogController : WorkflowController
         var newCallLog = new Shared.Api.Models.Customer.CustomerCallLog
         {
             AppointmentId = null,
-            AutopayAction = AutopayAction.None,
+            AutopayAction = AutopayAction.Unknown,
             CallDate_UTC = DateTime.UtcNow,
             CallDispositionId = callResult,
             CollectionsDispositionId = null,

@@ -23,22 +23,22 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 
         #region ConfigurableProperties
         [ConfigurableProperty("workflow_definition_defails_checklist_step_status",
-            ConfigurablePropertyDisplayType.Text)]
+            ConfigurablePropertyDisplayType.TextBox)]
         public uint ExpectedChecklistStatusId { get; set; } = 0;
 
         [OperatorFor(nameof(ExpectedChecklistStatusId), WorkflowConditionOperators.Equals)]
         public WorkflowConditionOperators ChecklistStepOperator { get; set; }
 
         [ConfigurableProperty("workflow_definition_defails_checklist_text_header",
-            ConfigurablePropertyDisplayType.Text)]
+            ConfigurablePropertyDisplayType.TextBox)]
         public List<MultiLingualValue> CheckListText { get; set; } = new List<MultiLingualValue>();
 
-        [ConfigurableProperty("workflow_definition_defails_description_header", ConfigurablePropertyDisplayType.HTML)]
+        [ConfigurableProperty("workflow_definition_defails_description_header", ConfigurablePropertyDisplayType.TextArea)]
         public List<MultiLingualValue> Description { get; set; } = new List<MultiLingualValue>();
 
         [ConfigurableProperty("workflow_definition_defails_answer_type_header",
-            ConfigurablePropertyDisplayType.EnumDropdown, typeof(YesNoButtonGroupOption))]
-        public YesNoButtonGroupOption? AnswerType { get; set; } = YesNoButtonGroupOption.Yes;
+            ConfigurablePropertyDisplayType.DropDownList, typeof(YesNoButtonGroupOption))]
+        public YesNoButtonGroupOption? AnswerType { get; set; } = YesNoButtonGroupOption.YesOnly;
         #endregion ConfigurableProperties
 
         #region PublishedProperties
@@ -49,7 +49,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
         /// </summary>
         private YesNoType? answerValue;
         [PublishedProperty(AnswerValuePublishedKey, "workflow_definition_checklist_property_answervalue",
-            WorkflowConditionOperators.Equals, ConfigurablePropertyDisplayType.EnumDropdown)]
+            WorkflowConditionOperators.Equals, ConfigurablePropertyDisplayType.DropDownList)]
         public YesNoType? AnswerValue
         {
             get => answerValue;

@@ -2,9 +2,7 @@ using Autofac;
 using Serilog;
 using Zenlaria.Database.Repository.Workflow.Interfaces;
 using Zenlaria.Lms.Api.Enumeration;
-using Zenlaria.Lms.Api.Enumeration.Location;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
-using Zenlaria.Lms.Api.Utility.WorkflowAnalytics;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Shared.Workflow.Models;
@@ -46,7 +44,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 			var workflowRepository = scope.Resolve<IWorkflowRepository>();
 			// The log text comes from ToString, so it records the requested status, and that part
 			// is empty when NewVerificationStatus is null.
-			workflowRepository.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), ActivityCategory.Automatic, this.ToString(), ipAddress);
+			workflowRepository.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), ActivityCategory.PropertiesUpdates, this.ToString(), ipAddress);
 
 			// No response is produced, so a caller waiting on this event receives null.
 			return Task.FromResult<IEventResponse?>(null);

@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using Dawn;
 using Zenlaria.Abstractions;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;

@@ -1,4 +1,3 @@
-using Dawn;
 using Flurl.Http;
 using Newtonsoft.Json;
 using Serilog;

@@ -2,7 +2,6 @@ using Autofac;
 using Serilog;
 using Zenlaria.Database.Repository.Workflow.Interfaces;
 using Zenlaria.Lms.Api.Enumeration;
-using Zenlaria.Lms.Api.Enumeration.Location;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
@@ -59,7 +58,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 			var workflowRepository = scope.Resolve<IWorkflowRepository>();
 			// The log records only the status from ToString. The entered value and the custom text
 			// are not included.
-			workflowRepository.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), ActivityCategory.Automatic, this.ToString(), ipAddress);
+			workflowRepository.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), ActivityCategory.PropertiesUpdates, this.ToString(), ipAddress);
 
 			return Task.FromResult<IEventResponse?>(null);
 		}

@@ -29,43 +29,43 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 		/// <summary>
 		/// Gets or sets the Expected Generic DataInput value.
 		/// </summary>
-		[ConfigurableProperty("workflow_definition_defails_checklist_step_status", ConfigurablePropertyDisplayType.Text)]
+		[ConfigurableProperty("workflow_definition_defails_checklist_step_status", ConfigurablePropertyDisplayType.TextBox)]
 		public uint? ExpectedGenericDataInputValue { get; set; }
 
 		/// <summary>
 		/// Gets or sets the LabelText for the Generic Input Step Front End.
 		/// </summary>
-		[ConfigurableProperty("workflow_definition_details_multichecklist_label_header", ConfigurablePropertyDisplayType.Text, "")]
+		[ConfigurableProperty("workflow_definition_details_multichecklist_label_header", ConfigurablePropertyDisplayType.TextBox, "")]
 		public List<MultiLingualValue>? LabelText { get; set; } = [];
 
 		/// <summary>
 		/// Gets or sets the UI mapping topic.
 		/// </summary>
-		[ConfigurableProperty("workflow_definition_details_topic", ConfigurablePropertyDisplayType.List, ListEnumType = typeof(TopicList))]
+		[ConfigurableProperty("workflow_definition_details_topic", ConfigurablePropertyDisplayType.DropDownList, ListEnumType = typeof(TopicList))]
 		public TopicList Topic { get; set; }
 
 		/// <summary>
 		/// Gets or sets the data type.
 		/// </summary>
-		[ConfigurableProperty("workflow_definition_details_datatype", ConfigurablePropertyDisplayType.List)]
+		[ConfigurableProperty("workflow_definition_details_datatype", ConfigurablePropertyDisplayType.DropDownList)]
 		public uint? DataType { get; set; }
 
 		/// <summary>
 		/// Gets or sets the custom field to map results to when DataType is 1.
 		/// </summary>
-		[ConfigurableProperty("workflow_definition_details_customfields", ConfigurablePropertyDisplayType.List, "custom_field")]
+		[ConfigurableProperty("workflow_definition_details_customfields", ConfigurablePropertyDisplayType.DropDownList, "custom_field")]
 		public uint? CustomField { get; set; }
 
 		/// <summary>
 		/// Gets or sets the Checklist Step operator.
 		/// </summary>
-		[OperatorFor(nameof(ExpectedGenericDataInputValue), WorkflowConditionOperators.Equality)]
+		[OperatorFor(nameof(ExpectedGenericDataInputValue), WorkflowConditionOperators.Equals)]
 		public WorkflowConditionOperators ChecklistStepOperator { get; set; }
 
 		/// <summary>
 		/// Gets or sets or sets the answer value.
 		/// </summary>
-		[PublishedProperty(AnswerValuePublishedKey, "workflow_definition_genericdatainput_property_answervalue", WorkflowConditionOperators.Contains | WorkflowConditionOperators.Equality | WorkflowConditionOperators.RegexMatch, ConfigurablePropertyDisplayType.Text)]
+		[PublishedProperty(AnswerValuePublishedKey, "workflow_definition_genericdatainput_property_answervalue", WorkflowConditionOperators.Contains | WorkflowConditionOperators.Equals | WorkflowConditionOperators.RegexMatch, ConfigurablePropertyDisplayType.TextBox)]
 		public string AnswerValue { get; set; }
 
 		/// <summary>
@@ -114,7 +114,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 			{
 				// Status depends only on the verification status, not on StepComplete or
 				// GenericValue. A null status counts as incomplete.
-				if (this.genericValueVerified == YesNoType.Yes || this.genericValueVerified == YesNoType.NotApplicable)
+				if (this.genericValueVerified == YesNoType.Yes || this.genericValueVerified == YesNoType.NA)
 				{
 					return WorkflowStepStatus.Complete;
 				}

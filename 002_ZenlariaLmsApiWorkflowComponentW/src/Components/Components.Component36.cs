@@ -15,7 +15,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 		/// <summary>
 		/// Gets or sets the AdditionalText property.
 		/// </summary>
-		[ConfigurableProperty("workflow_definition_details_additional_text_header", ConfigurablePropertyDisplayType.MultiLingual)]
+		[ConfigurableProperty("workflow_definition_details_additional_text_header", ConfigurablePropertyDisplayType.TextBox)]
 		public List<MultiLingualValue>? AdditionalText { get; set; } = [];
 	}
 }

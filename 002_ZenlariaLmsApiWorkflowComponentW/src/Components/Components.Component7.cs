@@ -5,9 +5,7 @@ using Newtonsoft.Json;
 using Serilog;
 using Zenlaria.Database.Repository.Workflow.Interfaces;
 using Zenlaria.Lms.Api.Enumeration;
-using Zenlaria.Lms.Api.Enumeration.Location;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
-using Zenlaria.Lms.Api.Utility.WorkflowAnalytics;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Shared.Workflow.Models;
@@ -99,7 +97,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 			var workflowRepository = scope.Resolve<IWorkflowRepository>();
 			// The entry is written after all properties are applied, so it reflects the final
 			// state of this event.
-			workflowRepository.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), ActivityCategory.Automatic, sb.ToString(), ipAddress);
+			workflowRepository.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId, componentGuid, WorkflowConfiguration.GetDisplayName(component), ActivityCategory.PropertiesUpdates, sb.ToString(), ipAddress);
 
 			return Task.FromResult<IEventResponse?>(null);
 		}

@@ -1,7 +1,6 @@
 using Autofac;
 using Serilog;
 using Zenlaria.Database.Repository.Workflow.Interfaces;
-using Zenlaria.Lms.Api.Enumeration.Location;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Shared.Workflow.Models;

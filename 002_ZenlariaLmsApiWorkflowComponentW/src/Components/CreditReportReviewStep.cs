@@ -21,10 +21,10 @@ public class CreditReportReviewStep : WorkflowStep
     private YesNoType? tradelinesVerifiedType;
     private YesNoType? incomeExpenseVerifiedType;
 
-    [ConfigurableProperty("workflow_definition_provider_dropdown", ConfigurablePropertyDisplayType.Dropdown, ListEnumType = typeof(Provider))]
+    [ConfigurableProperty("workflow_definition_provider_dropdown", ConfigurablePropertyDisplayType.DropDownList, ListEnumType = typeof(Provider))]
     public uint ProviderId { get; set; }
 
-    [ConfigurableProperty("workflow_definition_automatically_pull_credit", ConfigurablePropertyDisplayType.Toggle)]
+    [ConfigurableProperty("workflow_definition_automatically_pull_credit", ConfigurablePropertyDisplayType.CheckBox)]
     public bool AutomaticallyPullCredit { get; set; }
 
     /// <summary>

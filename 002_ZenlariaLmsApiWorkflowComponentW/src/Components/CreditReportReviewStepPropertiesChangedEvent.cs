@@ -43,7 +43,7 @@ public class CreditReportReviewStepPropertiesChangedEvent : ComponentEventHandle
             var workflowRepository = scope.Resolve<IWorkflowRepository>();
             // The activity log is written only after the answers are applied, using ToString() of
             // this event as the entry text.
-            workflowRepository.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId, componentGuid, component.GetDisplayName(), ActivityCategory.WorkflowMisc, ToString(), ipAddress);
+            workflowRepository.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId, componentGuid, component.GetDisplayName(), ActivityCategory.PropertiesUpdates, ToString(), ipAddress);
         }
         else
         {

@@ -19,7 +19,7 @@ public class CustomerEmployerHeader : WorkflowComponent, IWorkflowHeader, IReque
     /// Keys and values come from the multi-select configuration built on
     /// CustomerEmployerHeaderList.
     /// </summary>
-    [ConfigurableProperty("workflow_definition_defails_description_header", ConfigurablePropertyDisplayType.MultiSelect, typeof(CustomerEmployerHeaderList))]
+    [ConfigurableProperty("workflow_definition_defails_description_header", ConfigurablePropertyDisplayType.DropDownList, typeof(CustomerEmployerHeaderList))]
     public Dictionary<string, int> DisplayDetails { get; set; } = new Dictionary<string, int>();
 
     /// <summary>

@@ -20,7 +20,7 @@ public class CustomerHeader : WorkflowComponent, IWorkflowHeaderV2, IRequestData
     /// <summary>
     /// Allows the dynamic configuration of the headers details.
     /// </summary>
-    [ConfigurableProperty("workflow_definition_defails_description_header", ConfigurablePropertyDisplayType.MultiSelect, typeof(CustomerHeaderList), CustomFieldCategory = CustomFieldCategory.Customer)]
+    [ConfigurableProperty("workflow_definition_defails_description_header", ConfigurablePropertyDisplayType.DropDownList, typeof(CustomerHeaderList), CustomFieldCategory = CustomFieldCategory.Customer)]
     public List<IHeaderDetailItem>? DetailSelections { get; set; }
 
     /// <summary>
@@ -131,12 +131,12 @@ public class CustomerHeader : WorkflowComponent, IWorkflowHeaderV2, IRequestData
             },
             EnumHeaderDetailItem<CustomerHeaderList> enumDetail => enumDetail.Value switch
             {
-                CustomerHeaderList.Name => new HeaderDetail
+                CustomerHeaderList.CustomerName => new HeaderDetail
                 {
                     Configuration = enumDetail,
                     Value = $"{LastName ?? string.Empty}, {FirstName ?? string.Empty}",
                 },
-                CustomerHeaderList.NIN => new HeaderDetail
+                CustomerHeaderList.SSN => new HeaderDetail
                 {
                     Configuration = enumDetail,
                     Label = "customer_info_ssn",
@@ -149,13 +149,13 @@ public class CustomerHeader : WorkflowComponent, IWorkflowHeaderV2, IRequestData
                     Label = "customer_info_dob",
                     Value = DateOfBirth?.ToShortDateString() ?? string.Empty,
                 },
-                CustomerHeaderList.Email => new HeaderDetail
+                CustomerHeaderList.EmailAddress => new HeaderDetail
                 {
                     Configuration = enumDetail,
                     Label = "customer_info_email_address",
                     Value = Email ?? string.Empty,
                 },
-                CustomerHeaderList.PrimaryPhone => new HeaderDetail
+                CustomerHeaderList.PrimaryPhoneNumber => new HeaderDetail
                 {
                     Configuration = enumDetail,
                     Label = PrimaryPhoneType ?? "workflow_headers_customerinfo_defaultphoneheader",

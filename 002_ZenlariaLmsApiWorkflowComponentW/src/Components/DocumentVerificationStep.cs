@@ -21,7 +21,7 @@ public class DocumentVerificationStep : WorkflowStep
     /// <summary>
     /// Gets or sets the type of document that is being managed.
     /// </summary>
-    [ConfigurableProperty("workflow_definition_details_document_types", ConfigurablePropertyDisplayType.Dropdown, "ext_doc_type")]
+    [ConfigurableProperty("workflow_definition_details_document_types", ConfigurablePropertyDisplayType.DropDownList, "ext_doc_type")]
     public uint DocumentType { get; set; }
 
     /// <summary>

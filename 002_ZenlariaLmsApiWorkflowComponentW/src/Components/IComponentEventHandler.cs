@@ -23,5 +23,5 @@ public interface IComponentEventHandler
     /// Returns null when the event has no response.
     /// </summary>
     Task<IEventResponse?> ProcessEvent(ILifetimeScope scope, ILogger logger, uint companyId, UserId userId,
-        IWorkflow workflowId, Guid? componentGuid, string ipAddress);
+        IWorkflow workflow, Guid? componentGuid, string ipAddress);
 }

@@ -63,7 +63,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                 WorkflowActionItems.Add(new CreateAppointmentActionItem(new AlwaysTrue()));
                 WorkflowActionItems.Add(new WithdrawApplicationActionItem(new AlwaysTrue()));
                 WorkflowActionItems.Add(new InitiateDenialActionItem(new AlwaysTrue()));
-                WorkflowActionItems.Add(new RequestDocumentsActionItem(new RuleCondition { RuleId = 957, RuleOperator = WorkflowConditionOperators.EqualTo, ConditionValue = true }));
+                WorkflowActionItems.Add(new RequestDocumentsActionItem(new RuleCondition { RuleId = 957, RuleOperator = WorkflowConditionOperators.Equals, ConditionValue = true }));
             }
             // Each denial condition must share this component's instance properties before
             // GetDenialReasons evaluates it. Rules added after this call do not get them.
@@ -313,7 +313,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                         if (result.LoanId.Value != 0)
                         {
                             Workflow.InstanceProperties.AppendAttachmentPoint(
-                                WorkflowAttachmentType.TransactionHeaderAttachment,
+                                WorkflowAttachmentType.TransactionHeaderId,
                                 result.LoanId.Value,
                                 0);
                         }
@@ -323,26 +323,26 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                     {
                         // No activity log is written for the Funded case, unlike the other
                         // outcomes.
-                        case FundLoanResultStatus.Funded:
+                        case FundLoanResultStatus.Success:
                             Workflow.InstanceProperties.WorkflowStatus = WorkflowStatus.LoanFundingStatuses.LoanApprovedForFunding;
                             return new FinishWorkflowResult(true, null, "workflow_loanfunding_finish_approvedforfunding");
                         // Expired leaves the workflow status unchanged.
-                        case FundLoanResultStatus.Expired:
+                        case FundLoanResultStatus.LoanExpired:
                             DataAccessor.AddActivityLog(Workflow.Id, Workflow.InstanceProperties.CompanyId, DateTime.UtcNow, null, null, string.Empty, ActivityCategory.FundingActivity, "Funding Failed - Loan reached final expiration.", ipAddress);
                             return new FinishWorkflowResult(false, "workflow_loanfunding_finish_loanexpirederror");
                         // Already funded counts as success, so retrying a completed funding
                         // finishes the workflow instead of failing it.
-                        case FundLoanResultStatus.AlreadyFunded:
+                        case FundLoanResultStatus.LoanAlreadyFunded:
                             Workflow.InstanceProperties.WorkflowStatus = WorkflowStatus.LoanFundingStatuses.LoanFunded;
                             DataAccessor.AddActivityLog(Workflow.Id, Workflow.InstanceProperties.CompanyId, DateTime.UtcNow, null, null, string.Empty, ActivityCategory.FundingActivity, "Workflow Completed - Loan was previously funded.", ipAddress);
                             return new FinishWorkflowResult(true, null, "workflow_loanfunding_finish_loanalreadyfunded");
                         // Waiting on e-signature also returns success, with the status set to
                         // pending e-sign.
-                        case FundLoanResultStatus.WaitingOnESignature:
+                        case FundLoanResultStatus.LoanRequiresSignature:
                             Workflow.InstanceProperties.WorkflowStatus = WorkflowStatus.LoanFundingStatuses.PendingESign;
                             DataAccessor.AddActivityLog(Workflow.Id, Workflow.InstanceProperties.CompanyId, DateTime.UtcNow, null, null, string.Empty, ActivityCategory.LoanActivity, $"Approved for Funding - Pending ESign.", ipAddress);
                             return new FinishWorkflowResult(true, null, "workflow_loanfunding_finish_loanpendingesign");
-                        case FundLoanResultStatus.LoanCreationError:
+                        case FundLoanResultStatus.VeritecFailed:
                             Workflow.InstanceProperties.WorkflowStatus = WorkflowStatus.LoanFundingStatuses.VeritecFailed;
                             DataAccessor.AddActivityLog(Workflow.Id, Workflow.InstanceProperties.CompanyId, DateTime.UtcNow, null, null, string.Empty, ActivityCategory.LoanActivity, $"Funding Failed - Opening the loan in veritec failed. ({result.ErrorMessage})", ipAddress);
                             return new FinishWorkflowResult(false, "workflow_loanfunding_finish_veritecerror");

@@ -21,13 +21,13 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
     /// </summary>
     [WorkflowConfiguration("Loan Header", "A header showing basic loan information.")]
     [Serializable]
-    public class LoanHeader : WorkflowComponent, IWorkflowHeaderV2
+    public class LoanHeader : WorkflowComponent, IWorkflowHeaderV2, IRequestData
     {
         /// <summary>
         /// Configured header items, which may mix enum-based loan details and custom fields; order
         /// here is the display order used by GetDetails.
         /// </summary>
-        [ConfigurableProperty("workflow_definition_defails_description_header", ConfigurablePropertyDisplayType.MultiLingualTextArea,
+        [ConfigurableProperty("workflow_definition_defails_description_header", ConfigurablePropertyDisplayType.TextArea,
                               typeof(LoanHeaderList), CustomFieldCategory = CustomFieldCategory.Loan)]
         public List<IHeaderDetailItem> DetailSelections { get; set; }
 
@@ -156,7 +156,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                                                                                                               Value = PublicLoanId ??
                                                                                                                   string.Empty
                                                                                                           },
-                                                                                 LoanHeaderList.LoanAutopay => new HeaderDetail
+                                                                                 LoanHeaderList.IsAutopay => new HeaderDetail
                                                                                                                {
                                                                                                                    Configuration
                                                                                                                        =

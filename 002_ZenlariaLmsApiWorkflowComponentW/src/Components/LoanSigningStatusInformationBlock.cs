@@ -19,10 +19,10 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
     [WorkflowConfiguration("workflow_definition_component_block_loan_signing_status",
                            "An information block containing generic user provided text.")]
     [Serializable]
-    public class LoanSigningStatusInformationBlock : WorkflowInformationBlock
+    public class LoanSigningStatusInformationBlock : WorkflowInformationBlock, IRequestData
     {
         [ConfigurableProperty("workflow_definition_details_additional_text_header",
-                              ConfigurablePropertyDisplayType.MultiLingualTextArea)]
+                              ConfigurablePropertyDisplayType.TextArea)]
         public List<MultiLingualValue> AdditionalText { get; set; } = new();
 
         public LoanSigningSignerInfo LoanSigningSignerInfo { get; set; } = new LoanSigningSignerInfo();

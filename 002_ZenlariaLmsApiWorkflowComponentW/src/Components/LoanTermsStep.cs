@@ -15,7 +15,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
     [WorkflowConfiguration("workflow_definition_component_step_loantermsname",
                            "workflow_definition_component_step_loantermsdescription")]
     [Serializable]
-    public class LoanTermsStep : WorkflowStep
+    public class LoanTermsStep : WorkflowStep, IRequestData
     {
         public bool? IsExpired { get; set; }
 
@@ -76,7 +76,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                         {
                             // Refresh is allowed only while the loan is pending e-sign or
                             // approved. Any other status, or no loan info, disables it.
-                            IsInRefreshableStatus = (response.LoanStatus is Enumeration.Loan.LoanStatus.PendingESign ||
+                            IsInRefreshableStatus = (response.LoanStatus is Enumeration.Loan.LoanStatus.Pending ||
                                                      response.LoanStatus is Enumeration.Loan.LoanStatus.Approved);
                         }
                     });
@@ -170,7 +170,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                                                                                        .Value);
 
                 // Update the loan id attachment point
-                loanTermsStep.InstanceProperties.AppendAttachmentPoint(WorkflowAttachmentType.Loan, newLoanId);
+                loanTermsStep.InstanceProperties.AppendAttachmentPoint(WorkflowAttachmentType.TransactionHeaderId, newLoanId);
             }
             return default;
         }

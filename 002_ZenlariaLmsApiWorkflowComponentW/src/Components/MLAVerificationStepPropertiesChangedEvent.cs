@@ -46,7 +46,7 @@ public class MLAVerificationStepPropertiesChangedEvent : ComponentEventHandler
             var repo = scope.Resolve<IWorkflowRepository>();
             repo.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId,
                                 componentGuid, WorkflowConfiguration.GetDisplayName(component),
-                                ActivityCategory.Info, ToString(), ipAddress);
+                                ActivityCategory.PropertiesUpdates, ToString(), ipAddress);
         }
         else
         {

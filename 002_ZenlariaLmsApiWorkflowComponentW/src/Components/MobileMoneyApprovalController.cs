@@ -50,7 +50,7 @@ public class MobileMoneyApprovalController : WorkflowController
         // Only converged onboarding installs carry this attachment; legacy ones leave the mobile
         // money item null.
         var acvOnboardAttachmentPointId = InstanceProperties.GetAttachmentPointId(WorkflowAttachmentType
-                                                                                      .ACVOnboardingItem);
+                                                                                      .ACVOnboardingItemId);
         if (acvOnboardAttachmentPointId.HasValue)
         {
             mobileMoneyItem = mobileMoneyRepository.GetPendingItemByACVOnboardingItemId(
@@ -64,7 +64,7 @@ public class MobileMoneyApprovalController : WorkflowController
         // A vehicle attached directly to the workflow wins; the vehicle on the pending item is
         // used only when no such attachment exists.
         var vehicleAttachmentPointId = InstanceProperties.GetAttachmentPointId(WorkflowAttachmentType
-                                                                                   .Vehicle) ??
+                                                                                   .VehicleId) ??
                                        mobileMoneyItem?.VehicleId;
         if (vehicleAttachmentPointId.HasValue)
         {
@@ -143,7 +143,7 @@ public class MobileMoneyApprovalController : WorkflowController
     {
         // The approval is completed by the mobile money item attachment, not by the onboarding or
         // vehicle attachment used for the details.
-        var mobileMoneyItemId = InstanceProperties?.GetAttachmentPointId(WorkflowAttachmentType.MobileMoneyItem);
+        var mobileMoneyItemId = InstanceProperties?.GetAttachmentPointId(WorkflowAttachmentType.MobileMoneyApprovalId);
         // Without the item id or a data accessor, the method fails with a result and does not
         // throw.
         if (mobileMoneyItemId == null || DataAccessor == null)

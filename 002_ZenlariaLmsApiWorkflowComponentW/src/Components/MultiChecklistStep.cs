@@ -14,7 +14,7 @@ public class MultiCheckboxStepItem
     /// <summary>
     /// DescriptionField
     /// </summary>
-    [ConfigurableProperty("Description", ConfigurablePropertyDisplayType.Html)]
+    [ConfigurableProperty("Description", ConfigurablePropertyDisplayType.TextArea)]
     public List<MultiLingualValue> CheckListItemText { get; set; } = new();
 
     /// <summary>
@@ -48,7 +48,7 @@ public class MultiChecklistStep : WorkflowStep
     /// <summary>
     /// Step Description
     /// </summary>
-    [ConfigurableProperty("StepDescription", ConfigurablePropertyDisplayType.Html)]
+    [ConfigurableProperty("StepDescription", ConfigurablePropertyDisplayType.TextArea)]
     public List<MultiLingualValue> Description { get; set; } = new();
 
     /// <summary>
@@ -71,12 +71,12 @@ public class MultiChecklistStep : WorkflowStep
         }
 
         // Determine if this completes the step.
-        if (CompletionCriteria == MultiChecklistCompletionCriteria.RequireAllComplete)
+        if (CompletionCriteria == MultiChecklistCompletionCriteria.AllChecked)
         {
             // Complete if the user has clicked each item.
             StepComplete = !CheckboxStepItems.Any(i => !i.IsChecked);
         }
-        else if (CompletionCriteria == MultiChecklistCompletionCriteria.AnyComplete)
+        else if (CompletionCriteria == MultiChecklistCompletionCriteria.SingleChecked)
         {
             // Complete if the user has clicked any item.
             StepComplete = CheckboxStepItems.Any(i => i.IsChecked);
@@ -97,12 +97,12 @@ public class MultiChecklistStep : WorkflowStep
         item.IsChecked = newValue;
 
         // Determine if this completes the step.
-        if (CompletionCriteria == MultiChecklistCompletionCriteria.RequireAllComplete)
+        if (CompletionCriteria == MultiChecklistCompletionCriteria.AllChecked)
         {
             // Complete if the user has clicked each item.
             StepComplete = !CheckboxStepItems.Any(i => !i.IsChecked);
         }
-        else if (CompletionCriteria == MultiChecklistCompletionCriteria.AnyComplete)
+        else if (CompletionCriteria == MultiChecklistCompletionCriteria.SingleChecked)
         {
             // Complete if the user has clicked any item.
             StepComplete = CheckboxStepItems.Any(i => i.IsChecked);

@@ -59,7 +59,7 @@ public class MultiChecklistStepCheckBoxChangedEvent : ComponentEventHandler
             // items to:".
             repo.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId,
                                 componentGuid, WorkflowConfiguration.GetDisplayName(component),
-                                ActivityCategory.Info, stringBuilder.ToString(), ipAddress);
+                                ActivityCategory.PropertiesUpdates, stringBuilder.ToString(), ipAddress);
         }
         else
         {

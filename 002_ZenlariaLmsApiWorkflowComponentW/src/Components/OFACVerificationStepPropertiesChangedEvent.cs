@@ -51,7 +51,7 @@ public class OFACVerificationStepPropertiesChangedEvent : ComponentEventHandler,
             // The log message gives only the verification status, not the whitelist flag.
             repo.AddActivityLog(workflowId, companyId, DateTime.UtcNow, userId,
                                 componentGuid, WorkflowConfiguration.GetDisplayName(component),
-                                ActivityCategory.Info, ToString(), ipAddress);
+                                ActivityCategory.PropertiesUpdates, ToString(), ipAddress);
         }
         else
         {

@@ -65,7 +65,7 @@ public class PhoneNumberVerificationStepPropertiesChangedEvent : ComponentEventH
             // new state is applied.
             repo.AddActivityLog(workflow.Id, companyId, DateTime.UtcNow, userId,
                                 componentGuid, WorkflowConfiguration.GetDisplayName(component),
-                                ActivityCategory.Info, ToString(), ipAddress);
+                                ActivityCategory.PropertiesUpdates, ToString(), ipAddress);
         }
         else
         {

@@ -22,13 +22,13 @@ public class ApplicationIntent : WorkflowCondition, IRequestData
 	/// <summary>
 	/// The application intent to test. 
 	/// </summary>
-	[ConfigurableProperty("Application Intent", ConfigurablePropertyDisplayType.Select)]
+	[ConfigurableProperty("Application Intent", ConfigurablePropertyDisplayType.DropDownList)]
 	public Enumeration.LoanApplication.ApplicationIntent? ProvidedApplicationIntent { get; set; }
 	
 	/// <summary>
 	/// The operator used to compare the application intent. 
 	/// </summary>
-	[OperatorFor(nameof(ProvidedApplicationIntent), WorkflowConditionOperators.ConditionOperatorEqualIs | WorkflowConditionOperators.ConditionOperatorEqualIsNot)]
+	[OperatorFor(nameof(ProvidedApplicationIntent), WorkflowConditionOperators.Equals | WorkflowConditionOperators.NotEquals)]
 	public WorkflowConditionOperators ApplicationIntentOperator { get; set; }
 
 	/// <summary>
@@ -59,7 +59,7 @@ public class ApplicationIntent : WorkflowCondition, IRequestData
 
 		var result = CurrentApplicationIntent == ProvidedApplicationIntent;
 		// Any operator other than EqualIs is treated as EqualIsNot and inverts the match.
-		return ApplicationIntentOperator == WorkflowConditionOperators.ConditionOperatorEqualIs ? result : !result;
+		return ApplicationIntentOperator == WorkflowConditionOperators.Equals ? result : !result;
 	}
 
 	public override Task<Dictionary<string, string>> GetValues(IWorkflowDataAccessor accessor, uint companyId)

@@ -20,7 +20,7 @@ public class BankCardOnFile : WorkflowCondition, IRequestData
 	/// <summary>
 	/// The status of the condition.
 	/// </summary>
-	[ConfigurableProperty("Provided Bank Card on File", ConfigurablePropertyDisplayType.Select)]
+	[ConfigurableProperty("Provided Bank Card on File", ConfigurablePropertyDisplayType.DropDownList)]
 	public string ProvidedBankCardStatus { get; set; } = string.Empty;
 
 	/// <summary>

@@ -20,7 +20,7 @@ public class CustomerState : WorkflowCondition, IRequestData
 	/// <summary>
 	/// The state id of the state to test.
 	/// </summary>
-	[ConfigurableProperty("State", ConfigurablePropertyDisplayType.Select)]
+	[ConfigurableProperty("State", ConfigurablePropertyDisplayType.DropDownList)]
 	public uint ExpectedStateId { get; set; }
 
 	/// <summary>
@@ -28,7 +28,7 @@ public class CustomerState : WorkflowCondition, IRequestData
 	/// </summary>
 	public State? CurrentCustomerState { get; set; }
 
-	[OperatorFor(nameof(ExpectedStateId), WorkflowConditionOperators.ConditionOperatorEqualIs | WorkflowConditionOperators.ConditionOperatorEqualIsNot)]
+	[OperatorFor(nameof(ExpectedStateId), WorkflowConditionOperators.Equals | WorkflowConditionOperators.NotEquals)]
 	public WorkflowConditionOperators CustomerStateOperator { get; set; }
 
 	/// <summary>
@@ -42,7 +42,7 @@ public class CustomerState : WorkflowCondition, IRequestData
 
 		var result = ExpectedStateId == CurrentCustomerState.StateId;
 		// Any operator other than EqualIs inverts the match.
-		return CustomerStateOperator == WorkflowConditionOperators.ConditionOperatorEqualIs ? result : !result;
+		return CustomerStateOperator == WorkflowConditionOperators.Equals ? result : !result;
 	}
 
 	public override async Task<Dictionary<string, string>> GetValues(IWorkflowDataAccessor accessor, uint companyId)

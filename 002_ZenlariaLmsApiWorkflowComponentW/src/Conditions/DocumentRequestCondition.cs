@@ -32,13 +32,13 @@ public class DocumentRequestCondition : WorkflowCondition, IRequestData
 	/// <summary>
 	/// The document type to test.
 	/// </summary>
-	[ConfigurableProperty("Document Type", ConfigurablePropertyDisplayType.Select)]
+	[ConfigurableProperty("Document Type", ConfigurablePropertyDisplayType.DropDownList)]
 	public uint DocumentType { get; set; }
 
 	/// <summary>
 	/// Only Contains inverts nothing; any other operator value is treated as DoesNotContain.
 	/// </summary>
-	[OperatorFor(nameof(DocumentType), WorkflowConditionOperators.ConditionOperatorContains | WorkflowConditionOperators.ConditionOperatorDoesNotContain)]
+	[OperatorFor(nameof(DocumentType), WorkflowConditionOperators.Contains | WorkflowConditionOperators.DoesNotContain)]
 	public WorkflowConditionOperators Operator { get; set; }
 
 	/// <summary>
@@ -56,7 +56,7 @@ public class DocumentRequestCondition : WorkflowCondition, IRequestData
 		// The configured uint is cast through int to the enum, so the stored id must equal the
 		// enum's numeric value; for example 7 matches the member with value 7.
 		var result = RequestedDocumentTypes.Contains((ExternalDocumentType)(int)DocumentType);
-		return Operator == WorkflowConditionOperators.ConditionOperatorContains ? result : !result;
+		return Operator == WorkflowConditionOperators.Contains ? result : !result;
 	}
 
 	public void Request(IRequestBuilder requestBuilder)

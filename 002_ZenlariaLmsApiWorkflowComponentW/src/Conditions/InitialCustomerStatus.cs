@@ -35,10 +35,10 @@ public class InitialCustomerStatus : WorkflowCondition, IRequestData
 	/// <summary>
 	/// The status of the condition.
 	/// </summary>
-	[ConfigurableProperty("Customer Status", ConfigurablePropertyDisplayType.Select)]
+	[ConfigurableProperty("Customer Status", ConfigurablePropertyDisplayType.DropDownList)]
 	public Enumeration.Customer.CustomerStatus? ProvidedCustomerStatus { get; set; }
 
-	[OperatorFor(nameof(ProvidedCustomerStatus), WorkflowConditionOperators.ConditionOperatorEqualIs | WorkflowConditionOperators.ConditionOperatorEqualIsNot)]
+	[OperatorFor(nameof(ProvidedCustomerStatus), WorkflowConditionOperators.Equals | WorkflowConditionOperators.NotEquals)]
 	public WorkflowConditionOperators CustomerStatusOperator { get; set; }
 
 	/// <summary>
@@ -60,7 +60,7 @@ public class InitialCustomerStatus : WorkflowCondition, IRequestData
 		// A null configured status never equals a recorded status, so EqualIs fails and EqualIsNot
 		// passes.
 		var result = CustomerStatusAtCreation == ProvidedCustomerStatus;
-		return CustomerStatusOperator == WorkflowConditionOperators.ConditionOperatorEqualIs ? result : !result;
+		return CustomerStatusOperator == WorkflowConditionOperators.Equals ? result : !result;
 	}
 
 	/// <summary>

@@ -29,12 +29,12 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
             this.RequiresRescoreFlag = expectedStatus;
         }
 
-        [ConfigurableProperty("Requires Rescore", ConfigurablePropertyDisplayType.Dropdown)]
+        [ConfigurableProperty("Requires Rescore", ConfigurablePropertyDisplayType.DropDownList)]
         public TrueFalseType? RequiresRescoreFlag { get; set; }
 
         public bool? CurrentRequiresRescoreFlagStatus { get; set; }
 
-        [OperatorFor(nameof(RequiresRescoreFlag), WorkflowConditionOperators.IsEqual | WorkflowConditionOperators.IsNotEqual)]
+        [OperatorFor(nameof(RequiresRescoreFlag), WorkflowConditionOperators.Equals | WorkflowConditionOperators.NotEquals)]
         public WorkflowConditionOperators RequiresRescoreOperator { get; set; }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
                 bool truevalue = Convert.ToBoolean((int)this.RequiresRescoreFlag);
                 isEqual = this.CurrentRequiresRescoreFlagStatus == truevalue;
                 // Any operator other than IsEqual is treated as not-equal.
-                return this.RequiresRescoreOperator == WorkflowConditionOperators.IsEqual ? isEqual : !isEqual;
+                return this.RequiresRescoreOperator == WorkflowConditionOperators.Equals ? isEqual : !isEqual;
             }
 
             return isEqual;

@@ -25,7 +25,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
 
         public object ConditionValue { get; set; }
 
-        [OperatorFor(nameof(ConditionValue), WorkflowConditionOperators.IsEqual | WorkflowConditionOperators.IsNotEqual)]
+        [OperatorFor(nameof(ConditionValue), WorkflowConditionOperators.Equals | WorkflowConditionOperators.NotEquals)]
         public WorkflowConditionOperators RuleOperator { get; set; }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
             // true.
             var comparisonResult = this.ConditionValue.Equals(this.RuleValue.Value);
 
-            return this.RuleOperator == WorkflowConditionOperators.IsEqual ? comparisonResult : !comparisonResult;
+            return this.RuleOperator == WorkflowConditionOperators.Equals ? comparisonResult : !comparisonResult;
         }
 
         /// <summary>

@@ -22,16 +22,16 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
         {
         }
 
-        [ConfigurableProperty("workflow_step_property_configured_steps", ConfigurablePropertyDisplayType.Dropdown)]
+        [ConfigurableProperty("workflow_step_property_configured_steps", ConfigurablePropertyDisplayType.DropDownList)]
         public string ExpectedStepPropertyId { get; set; } = string.Empty;
 
-        [OperatorFor(nameof(ExpectedStepPropertyId), WorkflowConditionOperators.IsEqual | WorkflowConditionOperators.IsNotEqual | WorkflowConditionOperators.IsEntered | WorkflowConditionOperators.IsMissing)]
-        public WorkflowConditionOperators? StepPropertyOperator { get; set; } = WorkflowConditionOperators.IsEqual;
+        [OperatorFor(nameof(ExpectedStepPropertyId), WorkflowConditionOperators.Equals | WorkflowConditionOperators.NotEquals | WorkflowConditionOperators.Entered | WorkflowConditionOperators.NotEntered)]
+        public WorkflowConditionOperators? StepPropertyOperator { get; set; } = WorkflowConditionOperators.Equals;
 
-        [ConfigurableProperty("workflow_step_property_configured_step_value", ConfigurablePropertyDisplayType.String)]
+        [ConfigurableProperty("workflow_step_property_configured_step_value", ConfigurablePropertyDisplayType.TextBox)]
         public string ExpectedStepPropertyValue { get; set; } = string.Empty;
 
-        [ConfigurableProperty("workflow_component", ConfigurablePropertyDisplayType.Dropdown, HasSubject = true)]
+        [ConfigurableProperty("workflow_component", ConfigurablePropertyDisplayType.DropDownList, HasSubject = true)]
         public Guid? DefinitionComponentId { get; set; }
 
         /// <summary>
@@ -65,9 +65,9 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
 
                         // The IsEntered and IsMissing operators are honoured only on generic input
                         // steps with a non-null value; in every other case the result stays false.
-                        if (workflowComponent is GenericDataInputStep genericStep && this.StepPropertyOperator != WorkflowConditionOperators.IsEqual && this.StepPropertyOperator != WorkflowConditionOperators.IsNotEqual)
+                        if (workflowComponent is GenericDataInputStep genericStep && this.StepPropertyOperator != WorkflowConditionOperators.Equals && this.StepPropertyOperator != WorkflowConditionOperators.NotEquals)
                         {
-                            if ((this.StepPropertyOperator == WorkflowConditionOperators.IsEntered || this.StepPropertyOperator == WorkflowConditionOperators.IsMissing) && genericStep.GenericValue != null)
+                            if ((this.StepPropertyOperator == WorkflowConditionOperators.Entered || this.StepPropertyOperator == WorkflowConditionOperators.NotEntered) && genericStep.GenericValue != null)
                             {
                                 return this.CompareEntered(genericStep.GenericValue);
                             }
@@ -131,7 +131,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
         private bool CompareEquals(string value)
         {
             var isEqual = value.ToString() == this.ExpectedStepPropertyValue;
-            return this.StepPropertyOperator == WorkflowConditionOperators.IsEqual ? isEqual : !isEqual;
+            return this.StepPropertyOperator == WorkflowConditionOperators.Equals ? isEqual : !isEqual;
         }
 
         /// <summary>
@@ -140,17 +140,17 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
         /// </summary>
         private bool CompareEntered(string value)
         {
-            if (this.StepPropertyOperator == WorkflowConditionOperators.IsEntered && value != null && value != string.Empty)
+            if (this.StepPropertyOperator == WorkflowConditionOperators.Entered && value != null && value != string.Empty)
             {
                 return true;
             }
 
-            if (this.StepPropertyOperator == WorkflowConditionOperators.IsEntered && (value == null || value == string.Empty))
+            if (this.StepPropertyOperator == WorkflowConditionOperators.Entered && (value == null || value == string.Empty))
             {
                 return false;
             }
 
-            if (this.StepPropertyOperator == WorkflowConditionOperators.IsMissing && (value == null || value == string.Empty))
+            if (this.StepPropertyOperator == WorkflowConditionOperators.NotEntered && (value == null || value == string.Empty))
             {
                 return true;
             }

@@ -19,13 +19,13 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
         {
         }
 
-        [ConfigurableProperty("workflow_step_status", ConfigurablePropertyDisplayType.Dropdown)]
+        [ConfigurableProperty("workflow_step_status", ConfigurablePropertyDisplayType.DropDownList)]
         public uint ExpectedStepStatusId { get; set; }
 
-        [OperatorFor(nameof(ExpectedStepStatusId), WorkflowConditionOperators.IsEqual | WorkflowConditionOperators.IsNotEqual)]
+        [OperatorFor(nameof(ExpectedStepStatusId), WorkflowConditionOperators.Equals | WorkflowConditionOperators.NotEquals)]
         public WorkflowConditionOperators StepStatusOperator { get; set; }
 
-        [ConfigurableProperty("workflow_component", ConfigurablePropertyDisplayType.Dropdown, HasSubject = true)]
+        [ConfigurableProperty("workflow_component", ConfigurablePropertyDisplayType.DropDownList, HasSubject = true)]
         public Guid? DefinitionComponentId { get; set; }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
                 }
 
                 // Any operator other than IsEqual is treated as not-equal.
-                return this.StepStatusOperator == WorkflowConditionOperators.IsEqual ? isEqual : !isEqual;
+                return this.StepStatusOperator == WorkflowConditionOperators.Equals ? isEqual : !isEqual;
             }
             catch (Exception ex)
             {

@@ -19,10 +19,10 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
     [WorkflowConfiguration("workflow_definition_condition_name_system_loan_class_type", "Return true if the loan attached to the workflow is of the expected system loan class type.")]
     public class SysLoanClassTypeCondition : WorkflowCondition, IWorkflowCondition, IRequestData
     {
-        [ConfigurableProperty("Loan Class Type", ConfigurablePropertyDisplayType.Dropdown)]
-        public LoanClassType ExpectedSysLocalClassType { get; set; } = LoanClassType.NotApplicable;
+        [ConfigurableProperty("Loan Class Type", ConfigurablePropertyDisplayType.DropDownList)]
+        public LoanClassType ExpectedSysLocalClassType { get; set; } = LoanClassType.Any;
 
-        [OperatorFor(nameof(ExpectedSysLocalClassType), WorkflowConditionOperators.IsEqual | WorkflowConditionOperators.IsNotEqual)]
+        [OperatorFor(nameof(ExpectedSysLocalClassType), WorkflowConditionOperators.Equals | WorkflowConditionOperators.NotEquals)]
         public WorkflowConditionOperators SysLoanClassOperator { get; set; }
 
         public LoanClassType? SysLoanClassType { get; set; }
@@ -41,7 +41,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
 
             // NotApplicable matches every loan, so with IsNotEqual the condition is always false
             // once a type is known.
-            if (this.ExpectedSysLocalClassType == LoanClassType.NotApplicable)
+            if (this.ExpectedSysLocalClassType == LoanClassType.Any)
             {
                 isTypeEqual = true;
             }
@@ -57,7 +57,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
             }
 
             // Any operator other than IsEqual inverts the match.
-            return this.SysLoanClassOperator == WorkflowConditionOperators.IsEqual ? isTypeEqual : !isTypeEqual;
+            return this.SysLoanClassOperator == WorkflowConditionOperators.Equals ? isTypeEqual : !isTypeEqual;
         }
 
         public override Task<Dictionary<string, string>> GetValues(IWorkflowDataAccessor accessor, uint companyId)

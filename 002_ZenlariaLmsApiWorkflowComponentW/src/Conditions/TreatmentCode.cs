@@ -28,13 +28,13 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
         /// <summary>
         /// Gets or sets the option item ID of the expected treatment code.
         /// </summary>
-        [ConfigurableProperty("Treatment Code", Enumeration.Workflow.ConfigurablePropertyDisplayType.Dropdown)]
+        [ConfigurableProperty("Treatment Code", Enumeration.Workflow.ConfigurablePropertyDisplayType.DropDownList)]
         public uint ExpectedTreatmentCodeId { get; set; }
 
         /// <summary>
         /// Gets or sets the operator used to compare the customer's treatment codes with the expected treatment code.
         /// </summary>
-        [OperatorFor(nameof(ExpectedTreatmentCodeId), WorkflowConditionOperators.IsEqual | WorkflowConditionOperators.IsNotEqual)]
+        [OperatorFor(nameof(ExpectedTreatmentCodeId), WorkflowConditionOperators.Equals | WorkflowConditionOperators.NotEquals)]
         public WorkflowConditionOperators TreatmentCodeOperator { get; set; }
 
         //Evaluates whether the workflow condition is true.
@@ -43,7 +43,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
             // Any operator other than IsEqual is treated as IsNotEqual, including an unset value
             // of zero. With no codes loaded, IsEqual yields false and the other branch yields
             // true.
-            return TreatmentCodeOperator == WorkflowConditionOperators.IsEqual
+            return TreatmentCodeOperator == WorkflowConditionOperators.Equals
               ? CustomerTreatmentCodes.Any(x => x.OptionItemId == ExpectedTreatmentCodeId)
               : !CustomerTreatmentCodes.Any(x => x.OptionItemId == ExpectedTreatmentCodeId);
         }

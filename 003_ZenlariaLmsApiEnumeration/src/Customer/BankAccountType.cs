@@ -7,6 +7,8 @@ namespace Zenlaria.Lms.Api.Enumeration.Customer
 	{
 		Unknown = 0,
 		Checking = 1,
-		Savings = 2
+		Savings = 2,
+		BusinessChecking = 3,
+		BusinessSavings = 4
 	}
 }

@@ -14,6 +14,9 @@ namespace Zenlaria.Lms.Api.Enumeration.Customer
         [Description("officer")]
         Officer = 2,
         [Description("director")]
-        Director = 3
+        Director = 3,
+        AddToEmail = 4,
+        AddToDM = 5,
+        SendNotification = 6
     }
 }

@@ -43,6 +43,11 @@ namespace Zenlaria.Lms.Api.Enumeration.Customer
 		[Description("customer_status_data_verify")]
 		DataVerify = 17,
 		[Description("customer_status_prospect")]
-		Prospect = 18
+		Prospect = 18,
+		// Checked by the customer's vehicle and appointment sections, no other name here.
+		[Description("customer_status_delinquent")]
+		Delinquent = 19,
+		[Description("customer_status_archived")]
+		ARCHIVED = 20
 	}
 }

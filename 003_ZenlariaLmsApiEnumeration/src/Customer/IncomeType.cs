@@ -29,6 +29,13 @@ namespace Zenlaria.Lms.Api.Enumeration.Customer
         [Description("Veteran Disability")]
         VeteranDisability = 9,
         [Description("Alimony or Child Support")]
-        AlimonyOrChildSupport = 10
+        AlimonyOrChildSupport = 10,
+        // Offered by the employer edit form, no other name here.
+        [Description("Part Time")]
+        Parttime = 11,
+        [Description("Student")]
+        Student = 12,
+        [Description("Military")]
+        Military = 13
     }
 }

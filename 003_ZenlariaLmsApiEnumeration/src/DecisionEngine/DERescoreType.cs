@@ -19,6 +19,8 @@ namespace Zenlaria.Lms.Api.Enumeration.DecisionEngine
         ChangedTerms = 4,[Description("Only New Offers")]
         OnlyNewOffers = 5,
         [Description("Think Finance Changed Offers")]
-        ThinkFinanceChangedOffers = 6
+        ThinkFinanceChangedOffers = 6,
+        RescoreFailed = 7,
+        NewLoanCreated = 8
     }
 }

@@ -96,5 +96,8 @@ public enum LoanStatus
 	[Description("Pending")]
 	Pending = 35,
 	[Description("Approved")]
-	Approved = 36
+	Approved = 36,
+	Voided = 37,
+	Foreclosure = 38,
+	Mvr = 39
 }

@@ -104,6 +104,17 @@ namespace Zenlaria.Lms.Api.Enumeration.RequiredFields
         /// <summary>
         /// Title Loan form
         /// </summary>
-        TitleLoan
+        TitleLoan,
+
+        /// <summary>
+        /// Sections of the customer forms.
+        /// </summary>
+        Address,
+        All,
+        Details,
+        Edit,
+        Employment,
+        Identification,
+        Sales
     }
 }

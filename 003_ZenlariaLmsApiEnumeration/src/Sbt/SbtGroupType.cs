@@ -10,5 +10,6 @@ namespace Zenlaria.Lms.Api.Enumeration.Sbt
         Brand,
         AccountGroup,
         MarketingGroup,
+        Personal,
     }
 }

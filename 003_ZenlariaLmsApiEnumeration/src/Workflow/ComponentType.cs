@@ -12,5 +12,8 @@ namespace Zenlaria.Lms.Api.Enumeration.Workflow
         Numeric = 3,
         Dropdown = 4,
         List = 5,
+        DropdownTypeAhead = 6,
+        ListRadio = 7,
+        NoteList = 8,
     }
 }

@@ -14,6 +14,9 @@ namespace Zenlaria.Lms.Api.Enumeration.Workflow
         Customer,
 
         [Description("workflow_steps_option_item")]
-        OptionItem
+        OptionItem,
+        CustomFields,
+        Workflow,
+        YesNo
     }
 }

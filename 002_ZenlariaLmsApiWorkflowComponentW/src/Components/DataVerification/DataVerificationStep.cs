@@ -1,11 +1,8 @@
 using Serilog;
-using Zenlaria.Lms.Api.Utility.CommandHandling;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
-using Zenlaria.Shared.Api.Models.CommandQuery;
 using Zenlaria.Shared.Api.Models.Document;
 using Zenlaria.Shared.Api.Models.Loan;
-using Zenlaria.Shared.Api.Models.Payment;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Abstractions;
 using Zenlaria.Shared.Workflow.Models;
@@ -25,7 +22,7 @@ public class DataVerificationStep : WorkflowStep, IRequestData
     /// The resource type that should be transferred from Instance Properties to this step to be verified.
     /// </summary>
     [ConfigurableProperty("workflow_definition_component_step_data_verification_instance_properties",
-                          ConfigurablePropertyDisplayType.ComboBox)]
+                          ConfigurablePropertyDisplayType.DropDownList)]
     public string ResourceType { get; set; }
 
     /// <summary>
@@ -64,7 +61,7 @@ public class DataVerificationStep : WorkflowStep, IRequestData
 
     private void RequestVehicleData(IRequestBuilder requestBuilder)
     {
-        var vehicleId = InstanceProperties?.GetAttachmentPointId(WorkflowAttachmentType.Vehicle);
+        var vehicleId = InstanceProperties?.GetAttachmentPointId(WorkflowAttachmentType.VehicleId);
 
         // A workflow with no vehicle attachment skips the request, and the verifications keep
         // their current values.

@@ -55,7 +55,7 @@ public class LoanSelectionStep : WorkflowStep
         {
             // Loan attachments are replaced with the current selection; an empty list removes
             // every loan attachment.
-            this.InstanceProperties.ReplaceRange(WorkflowAttachmentType.Loan, this.SelectedLoanIds);
+            this.InstanceProperties.ReplaceRange(WorkflowAttachmentType.TransactionHeaderId, this.SelectedLoanIds);
         }
 
         // Given the line above, this is always true after a save: either loans are selected or
