@@ -50,5 +50,6 @@ public enum LoanClassType
     Assessment,
     Retention,
     Rehabilitation,
-    OtherAssessment
+    OtherAssessment,
+    OpenEndedCreditEmpty = 15
 }

@@ -179,13 +179,11 @@ public class WorkflowInstanceProperties
     /// null if no attachment point exists for the specified type.</returns>
     public uint? GetAttachmentPointId(WorkflowAttachmentType attachmentType)
     {
-        // Returns the lowest-priority ID for the type. Because the selected uint is not nullable,
-        // FirstOrDefault gives 0, not null, when the type has none; null is returned only when
-        // AttachmentPoints itself is null.
+        // Returns the lowest-priority ID for the type, or null when the type has none.
         return AttachmentPoints?
             .Where(attachment => attachment.AttachmentType == attachmentType)
             .OrderBy(attachment => attachment.Priority)
-            .Select(attachment => attachment.AttachmentId)
+            .Select(attachment => (uint?)attachment.AttachmentId)
             .FirstOrDefault();
     }
 }

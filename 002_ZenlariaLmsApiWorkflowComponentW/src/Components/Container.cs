@@ -70,7 +70,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                     return WorkflowStepStatus.Incomplete;
                 }
                 if (!ChildrenComponents.Any(childComponent => 
-                        childComponent.Component is IWorkflowStep { Status.IsComplete: true }))
+                        childComponent.Component is IWorkflowStep { Status.IsComplete: false }))
                 {
                     return WorkflowStepStatus.Complete;
                 }

@@ -101,7 +101,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
         }
 
         /// <inheritdoc/>
-        public new List<WorkflowQueueDetail> SaveDetails(ILifetimeScope lifetimeScope, uint companyId, UserId userId)
+        public override List<WorkflowQueueDetail> SaveDetails(ILifetimeScope lifetimeScope, uint companyId, UserId userId)
         {
             List<WorkflowQueueDetail> workflowDetails = new List<WorkflowQueueDetail>();
 

@@ -31,7 +31,7 @@ public class MobileMoneyApprovalController : WorkflowController
     /// <param name="companyId">The companyId of the user</param>
     /// <param name="userId">The userId of the user</param>
     /// <returns>The list of WorkflowQueueDetails.</returns>
-    public List<WorkflowQueueDetail> SaveDetails(ILifetimeScope lifetimeScope, uint companyId, UserId userId)
+    public override List<WorkflowQueueDetail> SaveDetails(ILifetimeScope lifetimeScope, uint companyId, UserId userId)
     {
         // Without a workflow id no queue detail can be keyed, so an empty list is returned and no
         // repository is touched.

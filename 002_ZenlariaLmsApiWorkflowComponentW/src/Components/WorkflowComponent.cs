@@ -197,8 +197,8 @@ public abstract class WorkflowComponent : IWorkflowComponent
         // so they come back as their concrete types; members marked JsonIgnore (publisher, data
         // accessor, errors) are not carried into the copy.
         var json = JsonConvert.SerializeObject(this, settings);
-        // The result is null if the deserialized object does not implement IWorkflowComponent.
-        var newComp = JsonConvert.DeserializeObject(json, settings) as IWorkflowComponent;
+        // The root carries no type name, so it is read back as this component's own type.
+        var newComp = JsonConvert.DeserializeObject(json, this.GetType(), settings) as IWorkflowComponent;
         return newComp;
     }
 

@@ -1339,9 +1339,7 @@ public enum Rule : uint
     AllowCustomerInfoUpdatesOnDelinquentAccounts = 1606,
     AllowArchivedAddEdit = 1607,
     CannotUsePhoneMatchingOtherAccountPhone = 1608,
-    ChooseCallLogType = 1609,
-    PaymentProcessor = 1610,
-    CustomerFeatureComms = 1611,
+    CustomerFeatureComms = 1609,
     #endregion
 
 }
