@@ -12,6 +12,7 @@ using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.DependencyInjection;
 using Zenlaria.App.Components;
+using Zenlaria.App.Components.Actions;
 using Zenlaria.App.Components.OmniaSignaling;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.ServiceLock;
@@ -31,7 +32,6 @@ public class Program
         builder.RootComponents.Add<App>("#app");
         builder.RootComponents.Add<HeadOutlet>("head::after");
 
-        FlurlHttp.Configure(settings => settings.HttpClientFactory = new HttpClientFactoryForBlazor());
         Startup.AddAppServices(builder.Services, builder.HostEnvironment.BaseAddress);
         Startup.SetupComponentWorkflow();
 
@@ -174,12 +174,14 @@ public class HttpClientFactoryForBlazor : DefaultHttpClientFactory
 public static class Startup
 {
     /// <summary>
-    /// Registers every service the app's pages and components inject; the tests build the same.
+    /// Sets up Flurl and registers every service the app's pages and components inject; the tests
+    /// build the same.
     /// The hub connections are made when first asked for, after SessionContext.Prepare has read the
     /// products document.
     /// </summary>
     public static void AddAppServices(IServiceCollection services, string baseAddress)
     {
+        FlurlHttp.Configure(settings => settings.HttpClientFactory = new HttpClientFactoryForBlazor());
         services.AddScoped(sp => new HttpClient { BaseAddress = new Uri(baseAddress) });
         services.AddLocalization();
         services.AddInstrumentationTracker();
@@ -232,6 +234,7 @@ public static class Startup
         services.AddScoped<IUserService, UserService>();
         services.AddScoped<ServiceResourceLocker>();
         services.AddScoped<WorkflowNavigator>();
+        services.AddScoped<ActionInvoker>();
         services.AddTransient(sp => new WorkflowConnection(BuildHub(sp, "hubs/workflow")));
         services.AddScoped(sp => new OmniaSignalingConnection(BuildHub(sp, "hubs/omnia")));
     }

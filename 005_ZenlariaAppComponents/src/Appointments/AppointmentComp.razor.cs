@@ -179,7 +179,7 @@ public partial class AppointmentComp
             new () { PeriodId = 2, PeriodText = Lang["customer_appointment_schedule_daily_radio_button_2"] },
         };
 
-        await SystemRequiredFieldsService.SetRequiredFields((uint?)user.CompanyId ?? 0, RequiredFieldsForm.Appointment, RequiredFieldsGroup.All);
+        await SystemRequiredFieldsService.SetRequiredFields((uint?)user.CompanyId ?? 0, RequiredFieldsForm.AppointmentsRequiredFields, RequiredFieldsGroup.All);
         RequiredFields = SystemRequiredFieldsService.AppointmentsRequiredFields;
         await Show();
         CheckReferenceDropdownOptions();
@@ -214,7 +214,7 @@ public partial class AppointmentComp
             CheckReferenceDropdownOptions();
         }
 
-        await LoadData(IsEditing ? EditModes.Editing : EditModes.Adding);
+        await LoadData(IsEditing ? EditModes.Edit : EditModes.Add);
     }
 
     protected override void OnParametersSet()
@@ -252,7 +252,7 @@ public partial class AppointmentComp
 
     private async Task LoadData(EditModes EditMode)
     {
-        if (EditMode == EditModes.Adding)
+        if (EditMode == EditModes.Add)
         {
             ResetScheduleObject();
             ResetSchedulePageElements();

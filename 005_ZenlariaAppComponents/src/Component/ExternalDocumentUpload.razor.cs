@@ -100,7 +100,7 @@ namespace Zenlaria.App.Components.Component
                 // provider receives that null as the attachment id.
                 var attachmentId = this.WorkflowContext
                     ?.AttachmentPoints
-                    .Where(item => item.AttachmentType == WorkflowAttachmentType.ApplicantAttachment)
+                    .Where(item => item.AttachmentType == WorkflowAttachmentType.LoanApplicationId)
                     .FirstOrDefault()?
                     .AttachmentId;
 

@@ -29,11 +29,11 @@ public partial class YesNoButtonGroup : ComponentBase, IToggleableComponent
 
     private bool YesSelected =>    Value is YesNoType.Yes;
     private bool NoSelected =>     Value is YesNoType.No;
-    private bool NASelected =>     Value is YesNoType.NotApplicable;
+    private bool NASelected =>     Value is YesNoType.NA;
 
     private async Task OnYesChanged(bool value) => await MaybeSetAnswerValue(YesNoType.Yes, value);
     private async Task OnNoChagned(bool value) => await MaybeSetAnswerValue(YesNoType.No, value);
-    private async Task OnNAChanged(bool value) => await MaybeSetAnswerValue(YesNoType.NotApplicable, value);
+    private async Task OnNAChanged(bool value) => await MaybeSetAnswerValue(YesNoType.NA, value);
 
     /// <summary>
     /// Selecting an option sets it and deselecting the current option clears it to null;

@@ -6,11 +6,11 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Localization;
 using Telerik.Blazor;
 using Telerik.Blazor.Components;
-using Zenlaria.App.Components.Common;
 using Zenlaria.App.Components.Messaging;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Shared.Api.Models.Actions;
 using Zenlaria.Shared.Api.Models.Application.V2;
 using Zenlaria.Shared.Api.Models.Customer;
@@ -52,7 +52,7 @@ namespace Zenlaria.App.Components.Customer
             {
                 // The header format depends on the customer type: a person gets last name, last
                 // four and birthdate, and any other type gets only FirstName.
-                if ((CustomerType)customerDetails?.CustomerType == CustomerType.Person)
+                if ((CustomerType)customerDetails?.CustomerType == CustomerType.Individual)
                 {
                     // The separator is added only when a birthdate exists, so the header has no
                     // dangling dash when it is missing.
@@ -80,17 +80,17 @@ namespace Zenlaria.App.Components.Customer
             // Both sides are compared as int because the rule key and RuleEnum are separate types.
             // FirstOrDefault yields null when the rule is absent, and the button then stays
             // hidden.
-            var newAppRule = rules.Where(x => (int)x.Rule == (int)RuleEnum.CanResubmit).FirstOrDefault();
+            var newAppRule = rules.Where(x => (int)x.Rule == (int)Rule.CanResubmit).FirstOrDefault();
 
             if (newAppRule != null && newAppRule.Value != null)
             {
                 // Both conditions must hold: the rule value must read as true and the customer
                 // must be a person. Convert.ToBoolean accepts "true"/"false" text and throws on
                 // other strings.
-                newAppButtonVisible = Convert.ToBoolean(newAppRule.Value) && (CustomerType?)customerDetails.CustomerType == CustomerType.Person;
+                newAppButtonVisible = Convert.ToBoolean(newAppRule.Value) && (CustomerType?)customerDetails.CustomerType == CustomerType.Individual;
             }
 
-            var quoteRule = rules.Where(x => (int)x.Rule == (int)RuleEnum.UsesIcashQuote).FirstOrDefault();
+            var quoteRule = rules.Where(x => (int)x.Rule == (int)Rule.UsesIcashQuote).FirstOrDefault();
 
             if (quoteRule != null && quoteRule.Value != null)
             {
@@ -118,7 +118,7 @@ namespace Zenlaria.App.Components.Customer
 
             // The dialog is hidden while the loader shows so the two do not overlap. Hide reopens
             // the dialog.
-            if (appResponse.ShowHide == Notification.LoaderAction.Show)
+            if (appResponse.ShowHide == Zenlaria.Lms.Api.Enumeration.Notification.LoaderAction.Show)
             {
                 MessageHandler.ZenlariaLoaderVisible("Submitting Application...", NotificationHandler.LoaderAction.Show);
                 newApplicationVisible = false;

@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Telerik.Blazor.Components;
-using Zenlaria.App.Components.Common;
 using Zenlaria.App.Components.Customer.Actions;
 using Zenlaria.Shared.Api.Models.Actions;
 using Zenlaria.Shared.Api.Models.Application.V2;

@@ -103,8 +103,8 @@ namespace Zenlaria.App.Components.Customer
         private async Task<ObservableCollection<Column>> GetColumns()
         {
             var type = CustomerDetails?.CustomerType
-                                        is { } t ? (CustomerType)t : CustomerType.Consumer;
-            var baseName = type == CustomerType.Consumer ? "CustCompConfig" : "BusinessCustCompConfig";
+                                        is { } t ? (CustomerType)t : CustomerType.Individual;
+            var baseName = type == CustomerType.Individual ? "CustCompConfig" : "BusinessCustCompConfig";
             var saved = await Js.InvokeAsync<string>($"{baseName}.get");
 
             if (string.IsNullOrWhiteSpace(saved))
@@ -118,7 +118,7 @@ namespace Zenlaria.App.Components.Customer
         {
             // Only the CentralServicing rule is requested, so the first result is taken as that
             // rule. An empty result list throws here and stops initialisation.
-            List<ZenlariaRule> rules = await RulesService.GetRuleValues(new List<Rule> { Rule.CentralServicing }, 0, 0, false);
+            List<ZenlariaRule> rules = await RulesService.GetRuleValues(new List<Rule> { Rule.SystemRuleEnableCentralServicingUiElements }, 0, 0, false);
 
             ZenlariaRule centralServicing = rules.First();
             centralServicingEnabled = centralServicing.Boolean();
@@ -139,8 +139,8 @@ namespace Zenlaria.App.Components.Customer
             Edit = false;
 
             var type = CustomerDetails?.CustomerType
-                            is { } t ? (CustomerType)t : CustomerType.Consumer;
-            var baseName = type == CustomerType.Consumer ? "CustCompConfig" : "BusinessCustCompConfig";
+                            is { } t ? (CustomerType)t : CustomerType.Individual;
+            var baseName = type == CustomerType.Individual ? "CustCompConfig" : "BusinessCustCompConfig";
 
 
             string json = await Js.InvokeAsync<string>("saveConfig", id);
@@ -224,7 +224,7 @@ namespace Zenlaria.App.Components.Customer
             var type = CustomerDetails?.CustomerType
                                         is { } t ? (CustomerType?)t : null;
 
-            return type == CustomerType.Consumer
+            return type == CustomerType.Individual
                 ? "CustomerComponents"
                 : "BusinessCustomerComponents";
         }
@@ -337,7 +337,7 @@ namespace Zenlaria.App.Components.Customer
             // Reads the header type from the loaded details. Consumers get name and birthdate;
             // businesses keep their name in FirstName. Any other type shows no label.
             var customerType = (CustomerType)(byte)(CustomerDetails?.CustomerType).Value;
-            if (customerType == CustomerType.Consumer)
+            if (customerType == CustomerType.Individual)
             {
                 builder.OpenElement(31, "label");
                 builder.AddAttribute(32, "class", "customer-component-headertext");

@@ -39,7 +39,7 @@ public class CustMaxLoanAmountsComp : ComponentBase
         //Need to get fresh api data w/ hasloadmore param
         //To prevent customer history load inconsistency
         CustomerDetails = await CustomerService.GetCustomerDetails(
-            false, loadMax: true);
+            false, true);
 
         // display turns true only after CustomerDetails is assigned, so RenderContent never reads
         // a null model.

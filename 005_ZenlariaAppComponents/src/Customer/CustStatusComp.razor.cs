@@ -1,3 +1,4 @@
+using CustomerStatus = Zenlaria.Lms.Api.Enumeration.Customer.CustomerStatus;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Localization;
@@ -108,7 +109,7 @@ public class CustStatusComp : ComponentBase
             builder.AddAttribute(28, ScopeAttribute);
             // A null Customer skips the warning branch and falls into the else branch, which still
             // reads Customer.Status.
-            if (Customer?.Status == CustomerStatus.Bad)
+            if (Customer?.Status == CustomerStatus.OnHold)
             {
                 builder.OpenElement(29, "label");
                 builder.AddAttribute(30, "class", "customer-warning-color");

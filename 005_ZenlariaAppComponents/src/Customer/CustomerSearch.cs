@@ -9,12 +9,9 @@ using Telerik.Blazor;
 using Telerik.Blazor.Components;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
-using Zenlaria.Shared.Api.Models.Customer.Partners;
 using Zenlaria.Shared.Api.Models.Customer;
-using Zenlaria.Shared.Api.Models.Enterprise;
 using Zenlaria.Shared.Api.Models.Store;
 using Zenlaria.Shared.Api.Models.User;
-using Zenlaria.Shared.Custom;
 using Zenlaria.Shared.Workflow.Models;
 
 namespace Zenlaria.App.Components.Customer;

@@ -1,3 +1,4 @@
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Localization;
@@ -85,7 +86,7 @@ public class CustomerTabs : ComponentBase
 		// FirstOrDefault means a missing rule gives null, which line 83 treats as quotes off. Only
 		// the first match counts if the rule appears more than once.
 		var enableQuotes = (await RulesService.GetRuleValues(RulesService.CustomerRules(), userStoreId))
-			.Where(rule => rule.Rule == ZenlariaRules.Customer_EnableQuotes).FirstOrDefault();
+			.Where(rule => rule.Rule == Rule.SystemRuleEnableQuoteSystem).FirstOrDefault();
 
 		this.enableQuotes = enableQuotes != null && enableQuotes.Boolean();
 	}

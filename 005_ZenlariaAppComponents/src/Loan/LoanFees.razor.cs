@@ -44,7 +44,11 @@ namespace Zenlaria.App.Components.Loan
             // no-scrollbar.
             scrollClasses = loanDisplayData.Count() > 15 ? scrollClasses += " scrollbar" : scrollClasses += " no-scrollbar";
 
-            __Blazor.Zenlaria.App.Components.Loan.LoanFees.TypeInference.CreateTelerikGrid_0(__builder, 2, 3, loanDisplayData, 4, scrollClasses, 5, false, 6, 
+            __builder.OpenComponent<Telerik.Blazor.Components.TelerikGrid<LoanData>>(2);
+            __builder.AddComponentParameter(3, "Data", loanDisplayData);
+            __builder.AddComponentParameter(4, "Class", scrollClasses);
+            __builder.AddComponentParameter(5, "Pageable", false);
+            __builder.AddComponentParameter(6, "GridColumns", 
             (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) =>
             {
                 __builder2.OpenComponent<Telerik.Blazor.Components.GridColumn>(7);
@@ -64,8 +68,8 @@ namespace Zenlaria.App.Components.Loan
                 __builder2.AddComponentParameter(16, "Field", "EffectiveDate");
                 __builder2.AddComponentParameter(17, "Title", (string)Localizer["loanfees_effectivedate"]);
                 __builder2.CloseComponent();
-            })
-            );
+            }));
+            __builder.CloseComponent();
 
             __builder.CloseElement();
         }

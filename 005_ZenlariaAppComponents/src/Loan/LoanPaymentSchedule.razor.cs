@@ -30,7 +30,14 @@ public class LoanPaymentSchedule : ComponentBase
 
             // Filtering is off and the grid height is fixed at 400px, so long schedules scroll
             // inside the grid rather than growing the page.
-            __Blazor.Zenlaria.App.Components.Loan.LoanPaymentSchedule.TypeInference.CreateTelerikGrid_0(__builder, 2, 3, Loan.PaymentSchedule, 4, false, 5, false, 6, GridFilterMode.None, 7, scrollClasses, 8, "400px", 9, 
+            __builder.OpenComponent<Telerik.Blazor.Components.TelerikGrid<Zenlaria.Shared.Api.Models.Loan.LoanPaymentScheduleItem>>(2);
+            __builder.AddComponentParameter(3, "Data", Loan.PaymentSchedule);
+            __builder.AddComponentParameter(4, "Pageable", false);
+            __builder.AddComponentParameter(5, "Sortable", false);
+            __builder.AddComponentParameter(6, "FilterMode", GridFilterMode.None);
+            __builder.AddComponentParameter(7, "Class", scrollClasses);
+            __builder.AddComponentParameter(8, "Height", "400px");
+            __builder.AddComponentParameter(9, "GridColumns", 
             (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) =>
             {
                 __builder2.OpenComponent<Telerik.Blazor.Components.GridColumn>(10);
@@ -64,8 +71,8 @@ public class LoanPaymentSchedule : ComponentBase
                 // money formatting in the loan detail panel.
                 __builder2.AddComponentParameter(29, "DisplayFormat", "{0:C2}");
                 __builder2.CloseComponent();
-            })
-            );
+            }));
+            __builder.CloseComponent();
         }
 
         __builder.CloseElement();

@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using System.Timers;
+using System.Diagnostics;
 using Telerik.Blazor;
 using Telerik.Blazor.Components;
 using Telerik.FontIcons;

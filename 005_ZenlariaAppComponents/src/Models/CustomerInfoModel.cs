@@ -7,7 +7,7 @@ namespace Zenlaria.App.Components.Models;
 /// </summary>
 public class CustomerInfoModel
 {
-    public Customer? Customer { get; set; }
+    public Zenlaria.Shared.Api.Models.Customer.Customer? Customer { get; set; }
     public List<CustomerAddress>? Addresses { get; set; }
     public List<CustomerBank>? Banks { get; set; }
     public List<CustomerCard>? Cards { get; set; }

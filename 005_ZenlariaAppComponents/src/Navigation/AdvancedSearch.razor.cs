@@ -33,7 +33,7 @@ public partial class AdvancedSearch : ComponentBase
     private IDictionary<uint, string> borrowerList = null!;
     private uint borrowerType;
     private bool isLoading = true;
-    private CustomFieldCategory selectedCustomFieldSearchGroup = CustomFieldCategory.Undefined;
+    private CustomFieldCategory selectedCustomFieldSearchGroup = CustomFieldCategory.None;
     private Dictionary<uint, string> customFieldsInGroup = [];
     private uint selectedCustomFieldId;
 
@@ -114,14 +114,14 @@ public partial class AdvancedSearch : ComponentBase
             // Rules
             var user = await UserService.GetUser();
 
-            var requestedRules = new List<Rule> { Rule.ShowPreviousIdsInSearch, Rule.CentralServicingCallCenterUI };
+            var requestedRules = new List<Rule> { Rule.SystemRuleDisplayPreviousSystemIds, Rule.SystemRuleEnableCentralServicingUiElements };
 
             var ruleValues = await RulesService.GetRuleValues(requestedRules, user.StoreId, 0, false);
 
-            showPreviousIdsInSearch = ruleValues.Where(x => x.Rule == Rule.ShowPreviousIdsInSearch)
+            showPreviousIdsInSearch = ruleValues.Where(x => x.Rule == Rule.SystemRuleDisplayPreviousSystemIds)
                 .FirstOrDefault()?.Boolean() ?? false;
 
-            centralServicingEnabled = ruleValues.Where(x => x.Rule == Rule.CentralServicingCallCenterUI)
+            centralServicingEnabled = ruleValues.Where(x => x.Rule == Rule.SystemRuleEnableCentralServicingUiElements)
                 .FirstOrDefault()?.Boolean() ?? false;
         }
     }
@@ -342,7 +342,7 @@ public partial class AdvancedSearch : ComponentBase
                 displayText = selectedCustomFieldDate?.ToShortDateString() ?? string.Empty;
                 selectedCustomFieldDate = null;
                 break;
-            case Zenlaria.Lms.Api.Enumeration.CustomFieldType.Number:
+            case Zenlaria.Lms.Api.Enumeration.CustomFieldType.Amount:
                 if (selectedCustomFieldText is not null)
                 {
                     if (decimal.TryParse(selectedCustomFieldText, out var decVal))

@@ -26,10 +26,10 @@ public partial class CustomerComp: ComponentBase
 
 	protected override async Task OnInitializedAsync()
 	{
-		var rules = await RulesService.GetRuleValues(new() { Rule.NoCentralServicing }, 0, 0, false);
+		var rules = await RulesService.GetRuleValues(new() { Rule.SystemRuleEnableCentralServicingUiElements }, 0, 0, false);
 		centralServicingEnabled = rules.First().Boolean();
 
-		newCustomerPageEnabled = await SystemProvider.GetFeatureFlag(ZenlariaFeature.NewSystem);
+		newCustomerPageEnabled = await SystemProvider.GetFeatureFlag((int)Zenlaria.Shared.Api.Models.System.FeatureFlagType.BlazorCustomerPage);
 	}
 
 

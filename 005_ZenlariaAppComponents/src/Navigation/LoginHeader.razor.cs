@@ -121,7 +121,7 @@ namespace Zenlaria.App.Components.Navigation
 
                 // The flag is loaded here and again in OnLoginChanged. Until it arrives it stays
                 // false, so navigation falls back to the CustomerPortalUrl branch.
-                useNewCustomerPortal = await ProfileService.GetFeatureFlag(FeatureFlags.Flags.UseNewCustomerPortal);
+                useNewCustomerPortal = await ProfileService.GetFeatureFlag((int)FeatureFlagType.BlazorCustomerPortal);
 
                 relatedProducts = await ProductsProvider.GetProducts();
 
@@ -453,7 +453,7 @@ namespace Zenlaria.App.Components.Navigation
             {
                 if (ProfileService.IsAuthenticated())
                 {
-                    useNewCustomerPortal = await ProfileService.GetFeatureFlag(FeatureFlags.Flags.UseNewCustomerPortal);
+                    useNewCustomerPortal = await ProfileService.GetFeatureFlag((int)FeatureFlagType.BlazorCustomerPortal);
                     await ProfileService.GetForceLanguage();
                     customerProfile = await ProfileProvider.GetCustomerProfile();
                 }

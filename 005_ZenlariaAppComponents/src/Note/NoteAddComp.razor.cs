@@ -43,7 +43,7 @@ namespace Zenlaria.App.Components.Note
         {
             if (!string.IsNullOrEmpty(Note.Content))
             {
-                this.Note.ObjectMaster = Lms.Api.Enumeration.ObjectMaster.Note;
+                this.Note.ObjectMaster = ObjectMaster;
                 this.Note.RecordId = RecordId;
 
                 var data = await NoteProvider.AddNote(Note,default);

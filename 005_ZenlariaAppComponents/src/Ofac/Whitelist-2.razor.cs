@@ -56,7 +56,7 @@ namespace Zenlaria.App.Components.Ofac
 
             if (SystemProvider != null)
             {
-                WhitelistReasons = await SystemProvider.GetOptionItems(OptionClass.OFACWhitelistReasons, cancellationToken: new CancellationToken(false));
+                WhitelistReasons = await SystemProvider.GetOptionItems(OptionClass.OFACWhitelistReasons, cancellation: new CancellationToken(false));
             }
 
             // Set only after both loads finish, so the card list and the reason options appear

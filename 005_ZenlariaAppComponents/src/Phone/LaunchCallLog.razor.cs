@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using Zenlaria.App.Components.BlazorComponents.Extensions;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Components.Navigation;
@@ -90,7 +89,7 @@ public class LaunchCallLog : ComponentBase
         {
             var request = new CreateWorkflowRequest { WorkflowDefinitionId = selectedComponentWorkflow!.Value };
             // Attaches the new workflow to the customer. The trailing 0 is passed as it stands.
-            request.Attachments = new List<WorkflowAttachmentPoint>{ new (WorkflowAttachmentType.Customer, CustomerId, 0)};
+            request.Attachments = new List<WorkflowAttachmentPoint>{ new (WorkflowAttachmentType.CustomerId, CustomerId, 0)};
             var workflowId = await WorkflowProvider.AddWorkflow(request);
             // An id of 0 is taken to mean the workflow was not created. The user gets a closable
             // error toast and the parent is not told.

@@ -14,7 +14,7 @@ public interface IAppointmentProvider
     /// <param name="appointment">The appointment to be created.</param>
     /// <param name="cancellation">Cancellation token.</param>
     /// <returns>The created appointment.</returns>
-    Task<Appointment> Create(Appointment appointment, CancellationToken cancellation);
+    Task<Appointment> Create(Appointment appointment, CancellationToken cancellation = default);
 
     /// <summary>
     /// Deletes the specified appointment.
@@ -22,7 +22,7 @@ public interface IAppointmentProvider
     /// <param name="appointment">The appointment to be deleted.</param>
     /// <param name="cancellation">Cancellation token.</param>
     /// <returns>Task representing the asynchronous operation.</returns>
-    Task Delete(Appointment appointment, CancellationToken cancellation);
+    Task Delete(Appointment appointment, CancellationToken cancellation = default);
 
     /// <summary>
     /// Updates the details of the specified appointment.
@@ -30,7 +30,7 @@ public interface IAppointmentProvider
     /// <param name="appointment">The appointment to be updated.</param>
     /// <param name="cancellation">Cancellation token.</param>
     /// <returns>The updated appointment.</returns>
-    Task<Appointment> Update(Appointment appointment, CancellationToken cancellation);
+    Task<Appointment> Update(Appointment appointment, CancellationToken cancellation = default);
 
     /// <summary>
     /// Retrieves the available appointment slots for the specified appointment slot.
@@ -38,5 +38,5 @@ public interface IAppointmentProvider
     /// <param name="appointment">The appointment slot used for determining available appointments.</param>
     /// <param name="cancellation">Cancellation token.</param>
     /// <returns>A list of available appointment dates.</returns>
-    Task<List<DateOnly>> GetScheduledAppointmentDates(CustomerAppointment appointment, CancellationToken cancellation);
+    Task<List<DateOnly>> GetScheduledAppointmentDates(CustomerAppointment appointment, CancellationToken cancellation = default);
 }

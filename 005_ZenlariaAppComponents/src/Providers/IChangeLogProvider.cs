@@ -19,7 +19,7 @@ public interface IChangeLogProvider
     /// <param name="fromDate">Optional. The start date to filter change logs.</param>
     /// <param name="toDate">Optional. The end date to filter change logs.</param>
     /// <returns>The change log response.</returns>
-    Task<ChangeLog> GetChangeLog(ChangeLogTopic topic, uint recordId, int page, int pageSize, uint? userId, DateTime? fromDate, DateTime? toDate);
+    Task<Zenlaria.Shared.Api.Models.ChangeLog.ChangeLog> GetChangeLog(ChangeLogTopic topic, uint recordId, int page, int pageSize, uint? userId, DateTime? fromDate, DateTime? toDate);
     
     /// <summary>
     /// Gets the aggregate change log for all topics by customer.
@@ -32,5 +32,5 @@ public interface IChangeLogProvider
     /// <param name="toDate">Optional. The end date to filter change logs.</param>
     /// <param name="topic">The change log topics to filter.</param>
     /// <returns>The change log response.</returns>
-    Task<ChangeLog> GetAggregateChangeLog(uint customerId, int page, int pageSize, uint? userId, DateTime? fromDate, DateTime? toDate, ChangeLogTopic topic);
+    Task<Zenlaria.Shared.Api.Models.ChangeLog.ChangeLog> GetAggregateChangeLog(uint? customerId, int page, int pageSize, uint? userId, DateTime? fromDate, DateTime? toDate, ChangeLogTopic topic);
 }

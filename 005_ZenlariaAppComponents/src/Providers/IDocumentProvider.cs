@@ -17,34 +17,34 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Gets a list of 5 most recent documents for the given parameters
         /// </summary>
-        Task<ExternalDocument[]> GetDocuments(uint recordId, ObjectMaster objectType, ExternalDocumentType documentType, CancellationToken cancellation);
+        Task<ExternalDocument[]> GetDocuments(uint recordId, ObjectMaster objectType, ExternalDocumentType documentType, CancellationToken cancellation = default);
 
         /// <summary>
         /// Posts a document
         /// </summary>
-        Task<uint> PostDocument(uint recordId, string fileName, byte[] fileData, ObjectMaster objectType, ExternalDocumentType documentType, CancellationToken cancellation);
+        Task<uint> PostDocument(uint recordId, string fileName, byte[] fileData, ObjectMaster objectType, ExternalDocumentType documentType, CancellationToken cancellation = default);
 
         /// <summary>
         /// Gets the external document types
         /// </summary>
-        Task<ExtDocTypeResponseModel> GetDocTypes(CancellationToken cancellation);
+        Task<ExtDocTypeResponseModel> GetDocTypes(CancellationToken cancellation = default);
 
         /// <summary>
         /// Posts a customer requested document. This will create or overwrite a document request
         /// </summary>
-        Task<CustomerRequestedDocumentResponseModel> PostCustomerRequestedDocument(uint customerId, uint requestId, ExternalDocumentType documentType, string fileName, byte[] fileData, CustomerRequestedDocumentStatus status, CancellationToken cancellation);
+        Task<CustomerRequestedDocumentResponseModel> PostCustomerRequestedDocument(uint customerId, uint requestId, ExternalDocumentType documentType, string fileName, byte[] fileData, CustomerRequestedDocumentStatus status, CancellationToken cancellation = default, string componentId = null);
 
         /// <summary>
         /// Approves open document requests based on the document type and customer ID 
         /// Optionally pass filename, date uploaded and application name
         /// </summary>
-        Task ApproveOpenDocumentRequests(uint customerId, string applicationName, string fileName, DateTime? dateUploaded, ExternalDocumentType documentType, CancellationToken cancellation);
+        Task ApproveOpenDocumentRequests(uint customerId, string applicationName, string fileName, DateTime? dateUploaded, ExternalDocumentType documentType, CancellationToken cancellation = default);
         
 
         /// <summary>
         /// Gets a list of 5 most recent customer requested documents for the given parameters
         /// </summary>
-        Task<CustomerRequestedDocumentResponseModel> GetCustomerRequestedDocument(uint customerId, ExternalDocumentType documentType, CancellationToken cancellation);
+        Task<CustomerRequestedDocumentResponseModel> GetCustomerRequestedDocument(uint customerId, ExternalDocumentType documentType, CancellationToken cancellation = default);
 
         /// <summary>
         /// Keys are photo ids and values are thumbnail URIs, so one call covers a whole gallery
@@ -62,7 +62,7 @@ namespace Zenlaria.App.Components.Providers
         /// Only this vehicle call makes the caller pass a cancellation token, while the other
         /// vehicle calls default theirs.
         /// </summary>
-        Task PostVehiclePhoto(PostVehiclePhoto file, uint vehicleId, CancellationToken cancellation);
+        Task PostVehiclePhoto(PostVehiclePhoto file, uint vehicleId, CancellationToken cancellation = default);
 
         /// <summary>
         /// Posts a scanned check
@@ -71,6 +71,6 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Creates a whole new customer requested document for an existing document
         /// </summary>
-        Task<bool> CreateCustomerRequestForExistingDocument(uint customerId, uint? applicationId, ExternalDocumentType documentType, CancellationToken cancellation = default(CancellationToken));
+        Task<bool> CreateCustomerRequestForExistingDocument(uint customerId, uint? applicationId, ExternalDocumentType documentType, CancellationToken cancellation = default(CancellationToken), string componentId = null);
     }
 }

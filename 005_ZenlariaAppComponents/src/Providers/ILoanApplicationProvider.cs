@@ -64,6 +64,6 @@ namespace Zenlaria.App.Components.Providers
         /// Unlike the other members, this takes no cancellation token.
         /// </summary>
         Task<Shared.Api.Models.CustomerPortal.Loan.LoanResponse> GetLoanDetails(uint loanId);
-        Task<ApplicationInitialSubmitResponseModel> CreateApplicationForLmsUser(uint customerId, uint storeId, uint purposeOfLoan, decimal loanAmount, CancellationToken cancellation);
+        Task<ApplicationInitialSubmitResponseModel> CreateApplicationForLmsUser(uint customerId, uint storeId, uint purposeOfLoan, decimal loanAmount, CancellationToken cancellation = default);
     }
 }

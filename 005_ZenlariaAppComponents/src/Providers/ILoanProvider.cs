@@ -10,7 +10,7 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Returns populated <see cref="Loan"/> from <see cref="ICacheable{TKey,TValue}"/> cache.
         /// </summary>
-        Task<Loan> Get(uint transactionHeaderId);
+        Task<Zenlaria.Shared.Api.Models.Loan.Loan> Get(uint transactionHeaderId);
         /// <summary>
         /// Gets all loans for given customer
         /// </summary>

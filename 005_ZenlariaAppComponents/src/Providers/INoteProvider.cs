@@ -11,10 +11,10 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Returns the note as saved, which may include fields filled in by the server.
         /// </summary>
-        Task<Note> AddNote(Note note, CancellationToken cancellation);
+        Task<Models.Note> AddNote(Models.Note note, CancellationToken cancellation = default);
         /// <summary>
         /// Reads notes for one record of the given object type.
         /// </summary>
-        Task<IEnumerable<Note>> GetNotes(uint recordId, ObjectMaster objectMaster, CancellationToken cancellation);
+        Task<IEnumerable<Models.Note>> GetNotes(uint recordId, ObjectMaster objectMaster, CancellationToken cancellation = default);
     }
 }

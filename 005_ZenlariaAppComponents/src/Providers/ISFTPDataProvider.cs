@@ -10,7 +10,7 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Check the connection with ValidateSFTPConnection before uploading.
         /// </summary>
-        Task Upload(DataUploadDocument doc, CancellationToken cancellationToken);
+        Task<string> Upload(DataUploadDocument doc, CancellationToken cancellationToken = default);
         /// <summary>
         /// Returns a status, so a failed connection is reported through that status.
         /// </summary>

@@ -18,7 +18,7 @@ namespace Zenlaria.App.Components.Providers
         /// <param name="objectMaster">The object master.</param>
         /// <param name="cancellation">The cancellation.</param>
         /// <returns></returns>
-        Task<ServiceLock> Lock(uint recordId, ObjectMaster objectMaster, CancellationToken cancellation);
+        Task<Zenlaria.Shared.Api.Models.ServiceLock> Lock(uint recordId, ObjectMaster objectMaster, CancellationToken cancellation = default);
 
         /// <summary>
         /// Gets the lock information.
@@ -27,7 +27,7 @@ namespace Zenlaria.App.Components.Providers
         /// <param name="objectMaster">The object master.</param>
         /// <param name="cancellation">The cancellation.</param>
         /// <returns></returns>
-        Task<ServiceLock> GetLockInfo(uint recordId, ObjectMaster objectMaster, CancellationToken cancellation);
+        Task<Zenlaria.Shared.Api.Models.ServiceLock> GetLockInfo(uint recordId, ObjectMaster objectMaster, CancellationToken cancellation = default);
 
         /// <summary>
         /// Releases the lock.
@@ -36,6 +36,6 @@ namespace Zenlaria.App.Components.Providers
         /// <param name="objectMaster">The object master.</param>
         /// <param name="cancellation">The cancellation.</param>
         /// <returns></returns>
-        Task<bool> ReleaseLock(uint recordId, ObjectMaster objectMaster, CancellationToken cancellation);
+        Task<bool> ReleaseLock(uint recordId, ObjectMaster objectMaster, CancellationToken cancellation = default);
     }
 }

@@ -18,12 +18,12 @@ namespace Zenlaria.App.Components.Providers
         /// GetStates has no country filter, while GetStatesByCountryId limits states to one
         /// country.
         /// </summary>
-        Task<StateResult> GetStates(CancellationToken cancellation);
+        Task<StateResult> GetStates(CancellationToken cancellation = default);
         Task<StateResult> GetStatesByCountryId(uint countryId, CancellationToken cancellation);
         /// <summary>
         /// Option items are grouped by OptionClass, and GetOptionClasses lists the class names.
         /// </summary>
-        Task<OptionItem[]> GetOptionItems(OptionClass optionClass, CancellationToken cancellation);
+        Task<OptionItem[]> GetOptionItems(OptionClass optionClass, CancellationToken cancellation = default);
         /// <summary>
         /// Maps option ids to text translated for the given culture name.
         /// </summary>
@@ -56,7 +56,7 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Returns the option class names.
         /// </summary>
-        Task<string[]> GetOptionClasses(CancellationToken cancellation);
+        Task<string[]> GetOptionClasses(CancellationToken cancellation = default);
         /// <summary>
         /// Get the custom field value info
         /// </summary>
@@ -78,6 +78,7 @@ namespace Zenlaria.App.Components.Providers
         /// <param name="recordId">Custom field record Id being called</param>
         /// <returns>List of <see cref="List<CustomFieldValueDataModel>" /></returns>
         Task<List<CustomFieldValueDataModel>> GetValuesForRecord(uint zoneId, uint divisionId, uint regionId, uint districtId, uint storeId, CustomFieldCategory category, uint recordId);
+        Task<List<CustomFieldValueDataModel>> GetValuesForCustomer(uint customerId);
 
         /// <summary>
         /// Save the custom field value
@@ -123,11 +124,11 @@ namespace Zenlaria.App.Components.Providers
         /// T must match the shape stored for the chosen form and group, or the result will not
         /// deserialize.
         /// </summary>
-        Task<T> GetFormRequiredFields<T>(uint companyId, RequiredFieldsForm requiredFieldsForm, RequiredFieldsGroup requiredFieldsGroup, CancellationToken cancellationToken = default);
+        Task<T> GetFormRequiredFields<T>(RequiredFieldsForm requiredFieldsForm, RequiredFieldsGroup requiredFieldsGroup, CancellationToken cancellationToken = default);
         /// <summary>
         /// Takes several field ids in one call.
         /// </summary>
-        Task<List<CustomFieldDefinedValueModel>> GetDefinedFieldValues(List<uint> fieldId);
+        Task<List<CustomFieldDefinedValueModel>> GetDefinedFieldValues(List<uint> fieldIds, uint? customerId = null);
         /// <summary>
         /// A null customer id requests a command that is not tied to a customer.
         /// </summary>

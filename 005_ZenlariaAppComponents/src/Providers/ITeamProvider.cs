@@ -11,7 +11,7 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Gets the teams list.
         /// </summary>
-        Task<PagedResult<TeamListItem>> GetTeams(PagedRequest request, CancellationToken cancellationToken);
+        Task<PagedResult<TeamListItem>> GetTeams(PagedRequest request, CancellationToken cancellationToken = default);
         /// <summary>
         /// Saves a team. If the teamId is zero, a new team will be created.
         /// Otherwise the team will be updated.
@@ -20,14 +20,14 @@ namespace Zenlaria.App.Components.Providers
         /// <param name="team">The team to save.</param>
         /// <param name="cancellationToken">The cancellation token.</param>
         /// <returns></returns>
-        Task SaveTeam(Team team, CancellationToken cancellationToken);
+        Task SaveTeam(Team team, CancellationToken cancellationToken = default);
         /// <summary>
         /// Gets a specific team.
         /// </summary>
         /// <param name="teamId">The team identifier.</param>
         /// <param name="cancellationToken">The cancellation token.</param>
         /// <returns></returns>
-        Task<Team> GetTeam(uint teamId, CancellationToken cancellationToken);
+        Task<Team> GetTeam(uint teamId, CancellationToken cancellationToken = default);
         /// <summary>
         /// Gets the team names for the current company.
         /// </summary>

@@ -1,4 +1,4 @@
-using Zenlaria.App.Components.Models;
+using Zenlaria.Shared.Api.Models.User;
 
 namespace Zenlaria.App.Components.Providers
 {
@@ -10,7 +10,7 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Retrieves the user preference value for the given <paramref name="name"/>
         /// </summary>
-        Task<UserPreference> GetPreference(string name, CancellationToken cancellation);
+        Task<UserPreference> GetPreference(string name, CancellationToken cancellation = default);
 
         /// <summary>
         /// Saves the user preference.
@@ -18,6 +18,6 @@ namespace Zenlaria.App.Components.Providers
         /// <param name="name">The preference name.</param>
         /// <param name="value">The preference value.</param>
         /// <param name="cancellation">The cancellation token.</param>
-        Task<UserPreference> SetPreference(string name, string value, CancellationToken cancellation);
+        Task<UserPreference> SetPreference(string name, string value, CancellationToken cancellation = default);
     }
 }

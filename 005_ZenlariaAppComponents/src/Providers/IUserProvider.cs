@@ -13,8 +13,8 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Returns the users that work can be assigned to.
         /// </summary>
-        Task<ApiUser[]> GetAssignableUsers(CancellationToken cancellation);
-        Task<ReportType[]> GetUserReports(CancellationToken cancellationToken);
+        Task<ApiUser[]> GetAssignableUsers(CancellationToken cancellation = default);
+        Task<ReportType[]> GetUserReports(CancellationToken cancellationToken = default);
         /// <summary>
         /// Returns the new session expiry time.
         /// </summary>

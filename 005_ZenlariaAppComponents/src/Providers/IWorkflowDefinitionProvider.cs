@@ -14,11 +14,11 @@ namespace Zenlaria.App.Components.Providers
         /// When enabledOnly is true, disabled definitions are left out, and the type filter narrows
         /// by workflow type.
         /// </summary>
-        Task<List<WorkflowDefinition.Models.WorkflowDefinition>> GetDefinitions(bool enabledOnly, string workflowTypeFilter, CancellationToken cancellationToken);
+        Task<List<WorkflowDefinition.Models.WorkflowDefinition>> GetDefinitions(bool enabledOnly, string workflowTypeFilter, CancellationToken cancellationToken = default);
         /// <summary>
         /// A lighter list form of GetDefinitions that takes the same filters.
         /// </summary>
-        Task<List<WorkflowDefinitionListItem>> GetDefinitionList(bool enabledOnly, string workflowTypeFilter, CancellationToken cancellationToken);
+        Task<List<WorkflowDefinitionListItem>> GetDefinitionList(bool enabledOnly, string workflowTypeFilter = null, CancellationToken cancellationToken = default);
         /// <summary>
         /// Returns the definition as stored, which should be used in place of the one passed in.
         /// </summary>
@@ -30,6 +30,6 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Supplies the values for definition conditions.
         /// </summary>
-        Task<List<WorkflowConditionValues>> GetConditionValues(CancellationToken cancellation);
+        Task<List<WorkflowConditionValues>> GetConditionValues(CancellationToken cancellation = default);
     }
 }

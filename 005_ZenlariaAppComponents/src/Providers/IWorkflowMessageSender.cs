@@ -1,4 +1,6 @@
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
+using LoanSelectionStep = Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components.LoanSelectionStep;
+using DataVerification = Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components.DataVerification;
 
 namespace Zenlaria.App.Components.Providers
 {

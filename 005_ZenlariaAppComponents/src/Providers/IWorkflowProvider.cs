@@ -19,11 +19,11 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// Reads one workflow by uint id, not by definition id.
         /// </summary>
-        Task<WorkflowResponseInfo> GetWorkflow(uint id, CancellationToken cancellation);
+        Task<WorkflowResponseInfo> GetWorkflow(uint id, CancellationToken cancellation = default);
         /// <summary>
         /// Lists where the workflow is attached.
         /// </summary>
-        Task<List<WorkflowAttachmentPoint>> GetWorkflowAttachmentPoints(uint workflowId, CancellationToken cancellation);
+        Task<List<WorkflowAttachmentPoint>> GetWorkflowAttachmentPoints(uint workflowId, CancellationToken cancellation = default);
         /// <summary>
         /// Returns null when the workflow has no loan.
         /// </summary>
@@ -31,11 +31,11 @@ namespace Zenlaria.App.Components.Providers
         /// <summary>
         /// A null component id returns activity for all components.
         /// </summary>
-        Task<WorkflowActivity[]> GetWorkflowActivity(uint workflowId, Guid? componentId, CancellationToken cancellation);
+        Task<WorkflowActivity[]> GetWorkflowActivity(uint workflowId, Guid? componentId, CancellationToken cancellation = default);
         /// <summary>
         /// Returns the new workflow id.
         /// </summary>
-        Task<uint> AddWorkflow(CreateWorkflowRequest request, CancellationToken cancellation);
+        Task<uint> AddWorkflow(CreateWorkflowRequest request, CancellationToken cancellation = default);
         /// <summary>
         /// Returns a result object, so callers must check it rather than assume the workflow
         /// finished.

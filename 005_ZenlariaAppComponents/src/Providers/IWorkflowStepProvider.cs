@@ -69,11 +69,6 @@ namespace Zenlaria.App.Components.Providers
         void UpdateSpousalConsentStep(SpousalConsentStep step, IProcessEventService eventService, bool saveToCustomer = false);
 
         /// <summary>
-        /// Synchronous check on the workflow for IBV.
-        /// </summary>
-        bool BankVerificationGetIBV(uint workflowId);
-
-        /// <summary>
         /// Updates the bank verification step.
         /// </summary>
         void UpdateBankVerificationStep(BankVerificationStep step, IProcessEventService eventService);

@@ -44,4 +44,14 @@ public class ServiceResourceLocker
         return new ServiceResourceLock(this.jsruntime, serviceLockProvider, serviceLock, ResourceType, ResourceId);
     }
 
+    /// <summary>
+    /// The page-wide activity watcher (shared with the session extender), once the layout attached it.
+    /// </summary>
+    public ActivityWatcher? ActivityWatcher { get; private set; }
+
+    public void AttachWatcher(ActivityWatcher activityWatcher)
+    {
+        ActivityWatcher = activityWatcher;
+    }
+
 }

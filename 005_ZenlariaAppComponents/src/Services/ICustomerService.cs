@@ -98,7 +98,7 @@ namespace Zenlaria.App.Components.Services
         /// forceSave lets the caller save again after SaveBankResult reports a condition that needs
         /// confirmation.
         /// </summary>
-        Task<SaveBankResult> SaveBank(CustomerBankDetail bank, bool forceSave);
+        Task<SaveBankResult> SaveBank(CustomerBankDetail bank, bool forceSave = false);
         Task SaveBankAddress(CustomerBankAddress bankAddress);
         /// <summary>
         /// Saves the bank and its address in one call instead of SaveBank followed by
@@ -107,13 +107,6 @@ namespace Zenlaria.App.Components.Services
         Task<SaveBankResult> SaveBankCombined(CustomerBankDetail bank, CustomerBankAddress address, bool forceSave);
         Task<uint> SaveId(CustomerIdentification id);
         Task DeleteId(CustomerIdentification id);
-        Task<string> GetRepayCheckoutFormId(CreditCardProcessorSettingsResponse creditCardProcessorSettings);
-        /// <summary>
-        /// Needs the form id returned by GetRepayCheckoutFormId, so the two calls must run in that
-        /// order.
-        /// </summary>
-        Task<string> GetRepayCheckoutFormUrl(CreditCardProcessorSettingsResponse creditCardProcessorSettings, string repayCheckoutFormId, uint customerId);
-        Task<Zenlaria.Shared.Api.Models.CardProcessing.Tunl.TunlIframeUrlResponse> GetTunlIframeUrl(string providerName, string fundingName, uint customerId);
         Task<Zenlaria.Shared.Api.Models.CardProcessing.OmniaPay.OmniaPayIframeUrlResponse> GetOmniaPayIframeUrl(string providerName, string fundingName, uint customerId, bool darkMode = false);
         /// <summary>
         /// Unlike most members, customer and company ids are passed explicitly here rather than
@@ -121,7 +114,7 @@ namespace Zenlaria.App.Components.Services
         /// </summary>
         Task<uint> SaveCard(CustomerCardRequest card, uint customerId, uint companyId);
         Task<uint> TokenizeFinixCard(string tokenId, uint customerId, uint companyId);
-        Task SaveAdditionalInfo(AddlInfoDetail addlInfo, bool isExtended);
+        Task SaveAdditionalInfo(AddlInfoDetail addlInfo, bool isExtended = false);
         Task DeleteAddlInfo(AddlInfoDetail phone);
         Task<string> GetCardHeaderSignature(Zenlaria.Shared.Api.Models.Card.Payliance.CardHeaderSignatureRequest signatureRequest);
         Task LoadPaylianceListener(Zenlaria.Shared.Api.Models.Card.Payliance.Config config);
@@ -150,15 +143,15 @@ namespace Zenlaria.App.Components.Services
         /// </summary>
         Task<CreditExpenses> GetCustomerExpenses(uint companyId, uint customerId);
         Task<List<LoanAutopay>> GetCustomerLoanAutopayDetails(uint companyId, uint customerId);
-        Task<string> EncodeString(string searchQs, CancellationToken cancellation);
+        Task<string> EncodeString(string searchQs, CancellationToken cancellation = default);
         Task<IEnumerable<Quote>> GetQuotes(uint companyId, uint customerId);
         Task<List<CustomerSearchResult>> CustomerSearch(CustomerSearchRequest searchFilter);
         /// <summary>
         /// skip and take page the results; skip counts rows to pass over, so skip 20 and take 10
         /// returns rows 21 to 30.
         /// </summary>
-        Task<SearchResults> FuzzySearch(string query, int skip, int take);
-        Task<SearchResults> Search(CustomerSearchCriteria searchCriteria);
+        Task<SearchResults> FuzzySearch(string query, int skip, int take, Guid? searchGuid = null);
+        Task<SearchResults> Search(CustomerSearchCriteria searchCriteria, Guid? searchGuid = null);
         Task<IEnumerable<Conductor>> GetConductors(bool forceRefresh);
         Task SaveConductor(Conductor conductor);
         Task DeleteConductor(Conductor conductor);

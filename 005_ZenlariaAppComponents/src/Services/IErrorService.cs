@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
 using Flurl.Http;
-using Zenlaria.App.Components.Util;
 using MethodBase = System.Reflection.MethodBase;
 
 namespace Zenlaria.App.Components.Services

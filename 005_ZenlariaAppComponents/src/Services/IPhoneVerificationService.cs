@@ -5,7 +5,6 @@ using Flurl;
 using Flurl.Http;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
-using Zenlaria.App.Components.Util;
 using Zenlaria.Shared.Api.Models;
 using MethodBase = System.Reflection.MethodBase;
 

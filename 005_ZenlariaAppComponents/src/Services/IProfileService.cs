@@ -11,7 +11,6 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Localization;
 using Microsoft.JSInterop;
 using Zenlaria.App.Components.Models;
-using Zenlaria.App.Components.Util;
 using Zenlaria.Shared.Api.Models;
 using Zenlaria.Shared.Api.Models.CustomerPortal.Customer;
 using Zenlaria.Shared.Api.Models.CustomerPortal.PasswordRecovery;

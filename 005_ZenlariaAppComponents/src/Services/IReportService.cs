@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Flurl;
 using Flurl.Http;
-using Zenlaria.App.Components.Util;
 using Zenlaria.Lms.Api.Enumeration.Reports;
 using Zenlaria.Shared.Api.Models.Reports;
 using Zenlaria.Shared.Api.Models.Reports.Common;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Flurl;
 using Flurl.Http;
 using Microsoft.Extensions.Configuration;
-using Zenlaria.App.Components.Util;
 using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Shared.Api.Models.System;
 using Microsoft.Extensions.Logging;
@@ -20,7 +19,7 @@ namespace Zenlaria.App.Components.Services
         /// Rule values depend on both store and loan model, so both ids are needed to pick the
         /// right values.
         /// </summary>
-        Task<List<ZenlariaRule>> GetRuleValues(List<Rule> rules, uint storeId, uint loanModelId, bool forceRefresh = false);
+        Task<List<ZenlariaRule>> GetRuleValues(List<Rule> rules, uint storeId, uint loanModelId = 0, bool forceRefresh = false);
         /// <summary>
         /// Returns the fixed set of rules to pass to GetRuleValues for customer screens.
         /// </summary>

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Threading;
 using Flurl;
 using Flurl.Http;
-using Zenlaria.App.Components.Util;
 using Zenlaria.Shared.Api.Models.Store;
 using MethodBase = System.Reflection.MethodBase;
 

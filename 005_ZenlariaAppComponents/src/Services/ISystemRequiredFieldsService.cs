@@ -8,8 +8,6 @@ using Flurl;
 using Flurl.Http;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Localization;
-using Zenlaria.App.Components.Resources;
-using Zenlaria.App.Components.Util;
 using Zenlaria.Lms.Api.Enumeration.RequiredFields;
 using Zenlaria.Shared.Api.Models.System.RequiredFields;
 using MethodBase = System.Reflection.MethodBase;

@@ -10,14 +10,11 @@ using Flurl;
 using Flurl.Http;
 using Microsoft.Extensions.Configuration;
 using Zenlaria.App.Components.Models;
-using Zenlaria.App.Components.Util;
 using Zenlaria.Lms.Api.Enumeration.RequiredFields;
-using Zenlaria.Lms.Api.Enumeration.System;
 using Zenlaria.Shared.Api.Models;
 using Zenlaria.Shared.Api.Models.Company;
 using Zenlaria.Shared.Api.Models.Loan;
 using Zenlaria.Shared.Api.Models.System;
-using Zenlaria.Shared.Api.Models.System.Configurations;
 using Zenlaria.Shared.Api.Models.System.CustomFields;
 using MethodBase = System.Reflection.MethodBase;
 
@@ -56,7 +53,7 @@ namespace Zenlaria.App.Components.Services
         /// </summary>
         Task<bool> GetFeatureFlag(FeatureFlagType featureFlagType);
         Task<CustomFieldModel?> GetCustomFieldInfo(uint customFieldId);
-        Task<List<CustomFieldDefinedValueModel>?> GetDefinedFieldValues(List<uint> fieldIds);
+        Task<List<CustomFieldDefinedValueModel>?> GetDefinedFieldValues(List<uint> fieldIds, uint? customerId = null);
         /// <summary>
         /// scanType selects the kind of scan the returned command starts.
         /// </summary>

@@ -10,8 +10,6 @@ using Flurl;
 using Flurl.Http;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Logging;
-using Zenlaria.App.Components.Util;
-using Zenlaria.Lms.Api.Enumeration.Manifest;
 using Zenlaria.Shared.Api.Models.User;
 using MethodBase = System.Reflection.MethodBase;
 
@@ -47,7 +45,7 @@ namespace Zenlaria.App.Components.Services
         /// Sets user, token and culture together; cultureName may be null.
         /// </summary>
         Task SetUserData(string productUrl, string apiKey, string authenticationToken, string? cultureName);
-        Task<List<GroupDomain>?> GetUserGroups(bool forceRefresh, CancellationToken cancellationToken = default);
+        Task<List<GroupDomain>?> GetUserGroups(bool forceRefresh = false, CancellationToken cancellationToken = default);
         /// <summary>
         /// Paired with GetUserSessionExpirationUtc, which gives the absolute end of the session in
         /// UTC.

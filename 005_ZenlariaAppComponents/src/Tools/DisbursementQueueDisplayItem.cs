@@ -3,7 +3,6 @@ using System.Linq;
 
 using Microsoft.Extensions.Localization;
 
-using Zenlaria.Lms.Api.Utility.Helpers;
 using Zenlaria.Shared.Api.Models.Loan;
 
 namespace Zenlaria.App.Components.Tools;

@@ -120,8 +120,8 @@ namespace Zenlaria.App.Components.Tools
         private async Task GetUserSettings()
         {
             uint storeId = (await UserService.GetUser()).StoreId;
-            newCustomerPageEnabled = await SystemProvider.GetFeatureFlag(FeatureFlag.NewCustomerPage);
-            var ruleValues = await RulesService.GetRuleValues([Rule.CentralServicing], storeId);
+            newCustomerPageEnabled = await SystemProvider.GetFeatureFlag((int)FeatureFlagType.BlazorCustomerPage);
+            var ruleValues = await RulesService.GetRuleValues([Rule.SystemRuleEnableCentralServicingUiElements], storeId);
             centralServicingEnabled = ruleValues.FirstOrDefault()?.Boolean() ?? false;
         }
 

@@ -37,7 +37,7 @@ public class UserPickerSearch(IUserProvider userProvider, ITeamProvider teamProv
     /// Teams, roles and users load concurrently, and the busy flag is cleared in finally even if
     /// any load fails or is cancelled.
     /// </summary>
-    public async Task Initialize(uint[] userList, CancellationToken cancellationToken)
+    public async Task Initialize(uint[] userList = null, CancellationToken cancellationToken = default)
     {
         IsBusy = true;
         RaiseBusyChanged();
@@ -60,7 +60,7 @@ public class UserPickerSearch(IUserProvider userProvider, ITeamProvider teamProv
         }
     }
 
-    public async Task Search(uint[] userList, CancellationToken cancellationToken)
+    public async Task Search(uint[] userList, CancellationToken cancellationToken = default)
     {
         IsBusy = true;
         RaiseBusyChanged();
@@ -76,7 +76,7 @@ public class UserPickerSearch(IUserProvider userProvider, ITeamProvider teamProv
         }
     }
 
-    public async Task ChangePage(uint[] userList, int page, CancellationToken cancellationToken)
+    public async Task ChangePage(uint[] userList, int page, CancellationToken cancellationToken = default)
     {
         IsBusy = true;
         RaiseBusyChanged();

@@ -68,7 +68,7 @@ public class UserPickerSelection(IUserProvider userProvider)
     /// Replaces the whole selection with the users returned for these ids. Ids the provider does
     /// not return are silently dropped.
     /// </summary>
-    public async Task SetSelection(IEnumerable<uint> selectedUserIds, CancellationToken cancellationToken)
+    public async Task SetSelection(IEnumerable<uint> selectedUserIds, CancellationToken cancellationToken = default)
     {
         var userIds = selectedUserIds.ToArray();
 

@@ -17,7 +17,7 @@ namespace Zenlaria.App.Components.Validation
             When( _ => chosenAppointmentSchedulePeriod == SchedulePeriod.Weekly, () =>
             {
                 // For a weekly schedule, a zero or negative increment fails.
-                RuleFor( data => data.WeeklyIncrement ).GreaterThan( 0 ).WithResourceMessage( lang, "customer_appointment_need_weekly_increment" );
+                RuleFor( data => data.WeeklyIncrement ).GreaterThan( (short)0 ).WithResourceMessage( lang, "customer_appointment_need_weekly_increment" );
             } );
         }
     }

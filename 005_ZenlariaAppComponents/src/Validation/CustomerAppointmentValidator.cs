@@ -216,10 +216,10 @@ namespace Zenlaria.App.Components.Validation
                 var customerModel = await customerService.GetCustomer(false);
                 // Both store rules are fetched in one call using the store of the customer. A rule
                 // missing from the result converts to zero, which turns its check off.
-                var rules = await rulesService.GetRuleValues(new List<Rule>() { Rule.CUSTOMER_LOAN_ADJACENT_APPOINTMENT_DAYS_PAST_DUE_RANGE, Rule.CUSTOMER_APPOINTMENT_PROHIBIT_APPOINTMENT_OUTSIDE_RESTRICTION_DAYS }, customerModel.StoreId);
+                var rules = await rulesService.GetRuleValues(new List<Rule>() { Rule.SystemRuleRestrictAppointmentScheduleAfterDaysPastDue, Rule.SystemRuleMaximumDaysFutureAppointment }, customerModel.StoreId);
                 // Zero or a negative value disables the upper limit on how far ahead the date may
                 // be.
-                var maxAppointmentDays = Convert.ToInt32(rules.Where(rule => rule.Rule == Rule.CUSTOMER_APPOINTMENT_PROHIBIT_APPOINTMENT_OUTSIDE_RESTRICTION_DAYS).Select(rule => rule.Value).FirstOrDefault());
+                var maxAppointmentDays = Convert.ToInt32(rules.Where(rule => rule.Rule == Rule.SystemRuleMaximumDaysFutureAppointment).Select(rule => rule.Value).FirstOrDefault());
 
                 // validate a value greater that zero for number of days after where appointment can be placed, and that the appointment date is not greater than the number of days, since today
                 if (maxAppointmentDays > 0)
@@ -232,7 +232,7 @@ namespace Zenlaria.App.Components.Validation
                 }
 
                 // The past-due check runs only when this rule is positive and a loan is selected.
-                var daysPastDue = Convert.ToInt32(rules.Where(rule => rule.Rule == Rule.CUSTOMER_LOAN_ADJACENT_APPOINTMENT_DAYS_PAST_DUE_RANGE).Select(rule => rule.Value).FirstOrDefault());
+                var daysPastDue = Convert.ToInt32(rules.Where(rule => rule.Rule == Rule.SystemRuleRestrictAppointmentScheduleAfterDaysPastDue).Select(rule => rule.Value).FirstOrDefault());
 
                 // filter out if the loan being associated to has header id, it was not provided; because validation is skipped
                 if (daysPastDue <= 0 || !obj.HeaderId.HasValue)
@@ -242,7 +242,7 @@ namespace Zenlaria.App.Components.Validation
                 // match; when no loan matches, the past-due range is not checked.
                 var loanHistory = (await customerService.GetCustomerLoans(false)).Where(history => history.HdrId == obj.HeaderId).FirstOrDefault();
 
-                // only loans were checked against rule Rule.CUSTOMER_LOAN_ADJACENT_APPOINTMENT_DAYS_PAST_DUE_RANGE
+                // only loans were checked against rule Rule.SystemRuleRestrictAppointmentScheduleAfterDaysPastDue
                 if (loanHistory == null)
                     return;
 

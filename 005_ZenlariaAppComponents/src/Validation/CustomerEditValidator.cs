@@ -7,12 +7,13 @@ using System.Linq;
 using System.Threading;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
+using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Customer;
+using CustomerStatus = Zenlaria.Lms.Api.Enumeration.Customer.CustomerStatus;
 using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.Shared.Api.Models.User;
-using Zenlaria.Shared.Api.Models.Validation;
 
 
 namespace Zenlaria.App.Components.Validation
@@ -98,7 +99,7 @@ namespace Zenlaria.App.Components.Validation
 						// If no rule value comes back, FirstOrDefault yields null, which becomes
 						// false. The group check below runs only when the store rule is true;
 						// otherwise success stays true.
-						var isUserHasPermission = (await rulesService.GetRuleValues(new List<Rule>() { Rule.AllowUserChangeLegalCustStatus }, customerDetails.StoreId, 0, false))
+						var isUserHasPermission = (await rulesService.GetRuleValues(new List<Rule>() { Rule.SystemRuleOnlyLegalUserCanChangeLegalStatus }, customerDetails.StoreId, 0, false))
 							.Select(rule => (bool?)rule.Value).FirstOrDefault() ?? false;
 
 						if (isUserHasPermission)
@@ -166,7 +167,7 @@ namespace Zenlaria.App.Components.Validation
 					.WithMessage(lang["customer_information_referral_id_required"]);
 			});
 
-			When(data => data.CustomerType == (uint)CustomerType.Consumer, () =>
+			When(data => data.CustomerType == (uint)CustomerType.Individual, () =>
 			{
 				// If form admin sets the FirstName field to be required, adjust validation accordingly.
 				When(data => fields.IsFirstNameRequired, () =>

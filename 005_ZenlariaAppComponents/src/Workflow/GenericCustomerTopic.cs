@@ -151,7 +151,7 @@ public class GenericCustomerTopic : ComponentBase, IWorkflowTopic
 
                 // Defined values are fetched only for the two drop-down types; other field types
                 // keep whatever ListData held.
-                if(CompType == ComponentType.DropdownTypeAhead || CompType == ComponentType.DropdownList)
+                if(CompType == ComponentType.DropdownTypeAhead || CompType == ComponentType.Dropdown)
                 {
                     var defined = await systemService.GetDefinedFieldValues(new List<uint>{field.Id});
                     if(defined != null)

@@ -28,7 +28,7 @@ public class AssignmentSlotConditionConfiguration : ComponentBase
         new()
         {
             Name = Lang["assignment_slot_condition_assigned_to_self_title"],
-            Value = AssignmentSlotConditionRelationship.AssignedToMe,
+            Value = AssignmentSlotConditionRelationship.AssignedToSelf,
         },
         new()
         {
@@ -43,7 +43,7 @@ public class AssignmentSlotConditionConfiguration : ComponentBase
         new()
         {
             Name = Lang["assignment_slot_condition_assigned_to_other_title"],
-            Value = AssignmentSlotConditionRelationship.AssignedToAnotherUser,
+            Value = AssignmentSlotConditionRelationship.AssignedToOther,
         },
         new()
         {

@@ -41,12 +41,12 @@ public partial class DataVerificationConfigurator
     private IEnumerable<EnumValueItem<VerificationType>> availableVerificationTypes => new[]
      {
             new EnumValueItem<VerificationType> { Value = VerificationType.ManualCheck, Name = "Manual Check" },
-            new EnumValueItem<VerificationType> { Value = VerificationType.Text, Name = "Text Match" },
+            new EnumValueItem<VerificationType> { Value = VerificationType.FullTextMatch, Name = "Text Match" },
      };
 
     private void CommitVerification(MouseEventArgs args)
     {
-        if (currentVerificationType == null || currentVerificationType == VerificationType.Invalid)
+        if (currentVerificationType == null || currentVerificationType == VerificationType.Unknown)
         {
             return;
         }
@@ -97,7 +97,7 @@ public partial class DataVerificationConfigurator
     private IVerification CreateVerification() => currentVerificationType switch
     {
         VerificationType.ManualCheck => new ManualCheckVerification(),
-        VerificationType.Text => new FullTextVerification(),
+        VerificationType.FullTextMatch => new FullTextVerification(),
         _ => throw new InvalidOperationException("Invalid verification type."),
     };
 

@@ -69,7 +69,7 @@ public class HeaderDetailSelector : ComponentBase
         }
 
         // Undefined means no custom field category is set, so the provider is not called.
-        if (PropertyConfiguration.CustomFieldCategory != global::Zenlaria.Lms.Api.Enumeration.CustomFieldCategory.Undefined)
+        if (PropertyConfiguration.CustomFieldCategory != global::Zenlaria.Lms.Api.Enumeration.CustomFieldCategory.None)
         {
             var customFields = await SystemProvider.GetDefinedFields(PropertyConfiguration.CustomFieldCategory, 0, 0, 0, 0, 0);
             var customFieldItems = GetCustomFields(customFields);

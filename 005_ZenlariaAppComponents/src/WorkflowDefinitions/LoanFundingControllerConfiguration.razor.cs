@@ -11,7 +11,6 @@ using Zenlaria.App.Components.ResourceFiles;
 using System.Globalization;
 using Zenlaria.App.Components.Component;
 using Telerik.FontIcons;
-using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Actions;
 using Zenlaria.App.Components.Enumeration;
 using Zenlaria.App.Components.Models;
 using Zenlaria.Shared.Workflow.Models;

@@ -27,7 +27,7 @@ public class StepPropertyConfiguration : ComponentBase
 
     private List<KeyValuePair<WorkflowConditionOperators, string>>? operatorList = null;
 
-    private WorkflowConditionOperators? selectedOperator = WorkflowConditionOperators.IsEquals;
+    private WorkflowConditionOperators? selectedOperator = WorkflowConditionOperators.Equals;
 
     private List<KeyValuePair<string, string>> valueList = new List<KeyValuePair<string, string>>();
 
@@ -53,7 +53,7 @@ public class StepPropertyConfiguration : ComponentBase
 
     private int lastLoadedHash = 0;
 
-    private StepPropertyInputType inputType = StepPropertyInputType.TextInput;
+    private StepPropertyInputType inputType = StepPropertyInputType.Text;
     private string LabelValue { get; set; } = null!;
 
     private IWorkflowTopic TopicClass { get; set; } = null!;
@@ -136,11 +136,11 @@ public class StepPropertyConfiguration : ComponentBase
                 selectedOperator = myCondition.StepPropertyOperator;
                 // For TextInput and TextBox nothing is restored into selectedTextValue, so the
                 // text box starts empty.
-                if (inputType == StepPropertyInputType.DropdownSelect)
+                if (inputType == StepPropertyInputType.Dropdown)
                 {
                     selectedDropdownValue = myCondition.ExpectedStepPropertyValue;
                 }
-                else if (inputType == StepPropertyInputType.GenericSelectInput)
+                else if (inputType == StepPropertyInputType.GenericDataInput)
                 {
                     LabelValue = myCondition.ExpectedStepPropertyValue;
                 }
@@ -198,7 +198,7 @@ public class StepPropertyConfiguration : ComponentBase
         selectedSecondaryValue = string.Empty;
         // Changing the component clears the property choice and goes back to the text input type
         // until a property is chosen.
-        inputType = StepPropertyInputType.TextInput;
+        inputType = StepPropertyInputType.Text;
     }
 
     private async Task OnTargetPropertyChanged()
@@ -235,7 +235,7 @@ public class StepPropertyConfiguration : ComponentBase
         {
             switch (inputType)
             {
-                case StepPropertyInputType.DropdownSelect:
+                case StepPropertyInputType.Dropdown:
                     Console.WriteLine("OnValueChanged: " + selectedDropdownValue);
                     ((StepPropertyCondition)BoundValue!).ExpectedStepPropertyValue = selectedDropdownValue;
                     break;
@@ -276,7 +276,7 @@ public class StepPropertyConfiguration : ComponentBase
                     // falls back to TextInput.
                     if (componentConfigurationInformation.PublishedProperties.First() != null)
                     {
-                        inputType = StepPropertyInputType.DropdownSelect;
+                        inputType = StepPropertyInputType.Dropdown;
                     }
                 }
                 else
@@ -304,11 +304,11 @@ public class StepPropertyConfiguration : ComponentBase
                             // type.
                             if (Component.Topic == Zenlaria.Lms.Api.Enumeration.Workflow.TopicList.YesNo)
                             {
-                                inputType = StepPropertyInputType.TextInput;
+                                inputType = StepPropertyInputType.Text;
                             }
                             else
                             {
-                                inputType = StepPropertyInputType.GenericSelectInput;
+                                inputType = StepPropertyInputType.GenericDataInput;
                             }
 
                         }
@@ -323,7 +323,7 @@ public class StepPropertyConfiguration : ComponentBase
         catch (Exception ex)
         {
             Console.WriteLine("GetInputType: Error Occurred " + ex.Message.ToString());
-            inputType = StepPropertyInputType.TextInput;
+            inputType = StepPropertyInputType.Text;
         }
     }
 
@@ -453,14 +453,14 @@ public class StepPropertyConfiguration : ComponentBase
         // TextInput and None match no case, so no value input is rendered for them.
         switch (inputType)
         {
-            case StepPropertyInputType.DropdownSelect:
+            case StepPropertyInputType.Dropdown:
                 AddDropDown(builder, 47, "conditional-value", valueList,
                     EventCallback.Factory.Create<object>(this, OnValueChanged),
                     ZenlariaLocalizer["workflow_condition_valueselector_default"], "200px",
                     selectedDropdownValue, value => selectedDropdownValue = value, () => selectedDropdownValue,
                     ValueHeight);
                 break;
-            case StepPropertyInputType.GenericSelectInput:
+            case StepPropertyInputType.GenericDataInput:
                 // TopicClass and LabelValue must already have been set by GetInputType before this
                 // branch renders.
                 builder.OpenComponent<Zenlaria.App.Components.Component.GenericData>(62);
@@ -473,7 +473,7 @@ public class StepPropertyConfiguration : ComponentBase
                 builder.AddComponentParameter(69, "Width", "200px");
                 builder.CloseComponent();
                 break;
-            case StepPropertyInputType.TextBox:
+            case StepPropertyInputType.Text:
                 builder.OpenComponent<TelerikTextBox>(70);
                 builder.AddComponentParameter(71, "Width", "175px");
                 builder.AddComponentParameter(72, "OnChange", EventCallback.Factory.Create<object>(this, OnValueChanged));

@@ -19,9 +19,6 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
     using Telerik.Blazor.Components.Grid;
     using System.Reflection;
     using System.ComponentModel;
-    using Zenlaria.App.Backend;
-    using Zenlaria.App.Components.Data.UserMessages;
-    using Zenlaria.App.Components.Extensions;
     using Zenlaria.App.Components.Models;
     using Zenlaria.App.Components.ResourceFiles;
     using Zenlaria.App.Components.Validation;
@@ -31,7 +28,6 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
     using Zenlaria.Shared.Api.Models;
     using Zenlaria.Shared.Api.Models.System.CustomFields;
     using Zenlaria.Lms.Api.OmniaSignaling;
-    using Zenlaria.Lms.Api.Utility.Paging;
     using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
     using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
     using Zenlaria.Shared.Workflow.Models;
@@ -261,7 +257,7 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
 
                         this.ComponentConfiguration = item;
                         // If the component has no Topic property, or its value is null, the topic
-                        // falls back to boxed 0. That value then fails the TopicList.CustomerData
+                        // falls back to boxed 0. That value then fails the TopicList.Customer
                         // equality check, so the custom-field flag is cleared.
                         var topicReference = item.ConfigurableProperies.Where(c => c.PropertyName == "Topic")?.FirstOrDefault()?.PropertyInfo?.GetValue(EditingComponent) ?? 0;
 
@@ -273,14 +269,14 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
                             }
                             if (configurableProperty.PropertyName == "DataType")
                             {
-                                if (topicReference.Equals(TopicList.CustomerData))
+                                if (topicReference.Equals(TopicList.Customer))
                                 {
                                     // The custom-field flag is true only when the topic is
                                     // CustomerData and the DataType value is
-                                    // CustomerDataTypeList.CustomField. Every other combination
+                                    // CustomerDataTypeList.CustomFields. Every other combination
                                     // clears it.
                                     var customerDataTypeValue = Convert.ToInt32(configurableProperty.PropertyInfo?.GetValue(EditingComponent) ?? 0);
-                                    if (customerDataTypeValue == (int)CustomerDataTypeList.CustomField)
+                                    if (customerDataTypeValue == (int)CustomerDataTypeList.CustomFields)
                                     {
                                         this.isCustomFieldDataTypeSelected = true;
                                     }
@@ -372,12 +368,12 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
                             {
                                 switch (((TopicList)topicValue))
                                 {
-                                    case TopicList.GenericData:
+                                    case TopicList.Generic:
                                         currentproperty.ListEnumType = typeof(GenericDataTypeList);
                                         currentproperty.TableName = string.Empty;
                                         break;
 
-                                    case TopicList.CustomerData:
+                                    case TopicList.Customer:
                                         currentproperty.ListEnumType = typeof(CustomerDataTypeList);
                                         currentproperty.TableName = string.Empty;
                                         break;
@@ -635,12 +631,12 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
 
                                 switch (topicValue)
                                 {
-                                    case TopicList.GenericData:
+                                    case TopicList.Generic:
                                         property.ListEnumType = typeof(GenericDataTypeList);
                                         property.TableName = string.Empty;
                                         break;
 
-                                    case TopicList.CustomerData:
+                                    case TopicList.Customer:
                                         property.ListEnumType = typeof(CustomerDataTypeList);
                                         property.TableName = string.Empty;
                                         break;
@@ -664,7 +660,7 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
                 // component is reset to null, so no stale field stays attached.
                 if (value.IsNotNullOrWhiteSpace()
                     && editingComponent.Property.ListEnumType == typeof(CustomerDataTypeList)
-                    && int.Parse(value) == (int)CustomerDataTypeList.CustomField)
+                    && int.Parse(value) == (int)CustomerDataTypeList.CustomFields)
                 {
                     this.isCustomFieldDataTypeSelected = true;
                 }

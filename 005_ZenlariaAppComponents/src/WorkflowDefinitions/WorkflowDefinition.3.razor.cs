@@ -16,12 +16,12 @@ using Zenlaria.Shared.Api.Models;
 using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.Shared.Api.Models.System.CustomFields;
 using Zenlaria.Shared.Workflow.Models;
-using Component = Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration.ComponentConfigurationInformation;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
 using System.Text.Json.Serialization;
 
 namespace Zenlaria.App.Components.WorkflowDefinitions
 {
+    using Component = Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration.ComponentConfigurationInformation;
     public partial class WorkflowDefinition : ComponentBase
     {
         /// <summary>
@@ -46,7 +46,6 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
 
 
         // Private Properties
-        private Workflow workflow = null!;
         private string WorkflowDefintionHeadertext { get; set; } = string.Empty;
         /// <summary>
         /// Breakpoints tile the width with no gap or overlap: each max-width is one pixel below the

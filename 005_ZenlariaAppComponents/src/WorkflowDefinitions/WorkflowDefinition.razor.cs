@@ -1,9 +1,7 @@
-using Zenlaria.App.Primitives.Controls;
 using Microsoft.Extensions.Localization;
 using Telerik.Blazor;
 using Telerik.Blazor.Components;
 using Telerik.Blazor.Components.TreeList;
-using Zenlaria.Api.Models.Models.Validators;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.WorkflowDefinition.Models;
 using Zenlaria.App.Components.Providers;
@@ -16,7 +14,6 @@ using Zenlaria.Shared.Api.Models.System.CustomFields;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Shared.Workflow.Models;
 using System.Reflection;
-using Zenlaria.App.Components.WorkflowDefinitions.Models;
 using Zenlaria.Lms.Api.Enumeration;
 using Microsoft.AspNetCore.Components;
 

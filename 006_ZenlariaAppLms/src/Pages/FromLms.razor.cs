@@ -56,7 +56,7 @@ namespace Zenlaria.App.Lms.Pages
                             _navigtationManager.NavigateTo("/", true);
                         }
 
-                        break;
+                        return;
                     }
                     else
                     {

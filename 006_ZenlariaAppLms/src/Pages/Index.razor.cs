@@ -147,10 +147,10 @@ namespace Zenlaria.App.Lms.Pages
                 case Zenlaria.Lms.Api.Enumeration.UserType.TsrCcDirect:
                     return "cc/default.aspx";
 
-                case Zenlaria.Lms.Api.Enumeration.UserType.Manager:
+                case Zenlaria.Lms.Api.Enumeration.UserType.LoanFinder:
                     return "lf/default.aspx";
 
-                case Zenlaria.Lms.Api.Enumeration.UserType.Autopay:
+                case Zenlaria.Lms.Api.Enumeration.UserType.AutopayAdmin:
                     return "autopay/default.aspx";
             }
 

@@ -16,7 +16,7 @@ using Zenlaria.App.Lms.Core;
 using Zenlaria.App.Lms.Models;
 using Zenlaria.App.Lms.Providers;
 using Zenlaria.App.Lms.Shared;
-using Zenlaria.App.Lms.Shared.ResourceFiles;
+using Zenlaria.App.Components.ResourceFiles;
 
 [Layout(typeof(EmptyLayout))]
 [Microsoft.AspNetCore.Components.Route("/login/{SignOut:bool?}")]

@@ -17,6 +17,11 @@ namespace Zenlaria.App.Lms.Providers
     {
         private readonly SessionContext sessionContext;
 
+        public BankProvider(SessionContext sessionContext)
+        {
+            this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
+        }
+
         /// <summary>
         /// The routing and account numbers go in request headers, not in the URL or the body.
         /// storeId is not sent.

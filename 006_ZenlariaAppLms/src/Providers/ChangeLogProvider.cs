@@ -15,6 +15,11 @@ public class ChangeLogProvider : IChangeLogProvider
 {
 	private readonly SessionContext sessionContext;
 
+	public ChangeLogProvider(SessionContext sessionContext)
+	{
+		this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
+	}
+
 	/// <summary>
 	/// Page and page size go to the server unchecked; a null user or date filter is left out of the
 	/// query by Flurl.

@@ -13,6 +13,11 @@ public class CommunicationProvider : ICommunicationProvider
 {
 	private readonly SessionContext sessionContext;
 
+	public CommunicationProvider(SessionContext sessionContext)
+	{
+		this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
+	}
+
 	/// <summary>
 	/// The address is sent in the query string of an empty POST, not in a request body, so Flurl
 	/// encodes it as part of the URL.

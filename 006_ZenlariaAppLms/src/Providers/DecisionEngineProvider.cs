@@ -12,11 +12,12 @@ namespace Zenlaria.App.Lms.Providers
     /// </summary>
     public class DecisionEngineProvider : IDecisionEngineProvider
     {
-        /// <summary>
-        /// Nothing in this class assigns the field, so the first member access on any call throws
-        /// unless the field is set some other way.
-        /// </summary>
         private readonly SessionContext sessionContext;
+
+        public DecisionEngineProvider(SessionContext sessionContext)
+        {
+            this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
+        }
 
         public async Task<DecisionEngineProductOffered[]> GetDecisionEngineProductsOffered(uint loanApplicationId)
             => await sessionContext.RelatedProducts.ApiUrl

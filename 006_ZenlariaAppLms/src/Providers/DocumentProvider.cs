@@ -103,12 +103,12 @@ namespace Zenlaria.App.Lms.Providers
             (
                 uint customerId,
                 uint requestId,
-                string componentId,
                 ExternalDocumentType documentType,
                 string fileName,
                 byte[] fileData,
                 CustomerRequestedDocumentStatus status,
-                CancellationToken cancellation
+                CancellationToken cancellation = default,
+                string componentId = null
             )
         {
             // NewStatus carries the status the caller wants applied to the request together with
@@ -240,9 +240,9 @@ namespace Zenlaria.App.Lms.Providers
             (
                 uint customerId,
                 uint? applicationId,
-                string componetId,
                 ExternalDocumentType documentType,
-                CancellationToken cancellation = default
+                CancellationToken cancellation = default,
+                string componetId = null
             )
         {
             var request = new CreateDocumentRequestForExistingRequest
@@ -270,7 +270,7 @@ namespace Zenlaria.App.Lms.Providers
         public async Task<CompanyLetter> GetLatestApplication
             (
                 uint companyId,
-                LetterType letterType,
+                string letterType,
                 StatusFlag statusFlag,
                 bool isApplicationConsent,
                 CancellationToken cancellationToken = default

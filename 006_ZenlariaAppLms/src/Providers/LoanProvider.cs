@@ -20,6 +20,11 @@ namespace Zenlaria.App.Lms.Providers
         /// </summary>
         private static FundingQueueStatus[]? fundingQueueStatuses;
 
+        public LoanProvider(SessionContext sessionContext)
+        {
+            this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
+        }
+
         /// <summary>
         /// Gets all of a customers loans
         /// </summary>

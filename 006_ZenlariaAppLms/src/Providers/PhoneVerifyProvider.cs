@@ -22,7 +22,7 @@ namespace Zenlaria.App.Lms.Providers
             this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
         }
 
-        public async Task<PhoneVerifyResponse> BeginVerification(PhoneVerifyRequest request, CancellationToken cancellation)
+        public async Task<PhoneVerifyResponse> BeginVerification(PhoneVerifyRequest request, CancellationToken cancellation = default)
         {
             return await this.sessionContext.RelatedProducts.ApiUrl
                 .WithHeader("x-api-key", this.sessionContext.ApiKey)
@@ -32,7 +32,7 @@ namespace Zenlaria.App.Lms.Providers
                 .ReceiveJson<PhoneVerifyResponse>();
         }
 
-        public async Task<PhoneVerifyResponse> ConfirmVerification(PhoneConfirmationRequest request, CancellationToken cancellation)
+        public async Task<PhoneVerifyResponse> ConfirmVerification(PhoneConfirmationRequest request, CancellationToken cancellation = default)
         {
             return await this.sessionContext.RelatedProducts.ApiUrl
                 .WithHeader("x-api-key", this.sessionContext.ApiKey)

@@ -11,7 +11,12 @@ public class PlaidProvider : IPlaidProvider
 
 {
     private readonly SessionContext sessionContext;
-    public async Task<bool> GetPlaidCompanyPasscode(uint companyId, uint storeId, CompanyTypes.PasscodeType passcodeType)
+    public PlaidProvider(SessionContext sessionContext)
+    {
+        this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
+    }
+
+    public async Task<bool> GetPlaidCompanyPasscode(uint companyId, uint storeId, Zenlaria.Lms.Api.Enumeration.CompanyTypes.PasscodeType passcodeType)
     {
 
         return await this.sessionContext.RelatedProducts.ApiUrl
@@ -32,8 +37,7 @@ public class PlaidProvider : IPlaidProvider
              .WithHeader("Authorization", $"Bearer {this.sessionContext.AuthenticationToken}")
              .AppendPathSegment("api/plaid/VerifyAccessToken", false)
              .AppendPathSegment(customerId, false)
-             .AppendPathSegment(cancellation, false)
-             .GetJsonAsync<bool>();
+             .GetJsonAsync<bool>(cancellation);
     }
    
 }

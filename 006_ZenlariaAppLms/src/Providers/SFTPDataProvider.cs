@@ -16,6 +16,11 @@ namespace Zenlaria.App.Lms.Providers
     {
         private readonly SessionContext sessionContext;
 
+        public SFTPDataProvider(SessionContext sessionContext)
+        {
+            this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
+        }
+
         /// <summary>
         /// Takes no cancellation token, so the check cannot be cancelled by the caller.
         /// </summary>

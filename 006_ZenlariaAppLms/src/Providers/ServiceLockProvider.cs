@@ -1,5 +1,4 @@
 using Flurl.Http;
-using Zenlaria.App.Components.Core;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Lms.Core;
 using Zenlaria.Lms.Api.Enumeration;

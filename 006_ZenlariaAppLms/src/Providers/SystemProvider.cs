@@ -416,7 +416,7 @@ namespace Zenlaria.App.Lms.Providers
         /// This sends a POST with a JSON body rather than a GET, because the field id list goes in
         /// the body. A null customerId is sent as a JSON null.
         /// </summary>
-        public async Task<List<CustomFieldDefinedValueModel>> GetDefinedFieldValues(List<uint> fieldIds, uint? customerId)
+        public async Task<List<CustomFieldDefinedValueModel>> GetDefinedFieldValues(List<uint> fieldIds, uint? customerId = null)
         {
             try
             {
@@ -431,6 +431,33 @@ namespace Zenlaria.App.Lms.Providers
                             .AppendPathSegment("/api/customfields/GetDefinedFieldValues")
                             .PostJsonAsync(req)
                             .ReceiveJson<List<CustomFieldDefinedValueModel>>();
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The values of one record of a category, for the fields defined at the given levels (0 =
+        /// all of that level); the ids are appended in the same order as GetDefinedFields, then the
+        /// record id.
+        /// </summary>
+        public async Task<List<CustomFieldValueDataModel>> GetValuesForRecord(uint zoneId, uint divisionId, uint regionId, uint districtId, uint storeId, Zenlaria.Lms.Api.Enumeration.CustomFieldCategory category, uint recordId)
+        {
+            try
+            {
+                return
+                    await
+                        sessionContext
+                            .RelatedProducts
+                            .ApiUrl
+                            .WithHeader("x-api-key", sessionContext.ApiKey)
+                            .WithHeader("Authorization", "Bearer " + sessionContext.AuthenticationToken)
+                            .AppendPathSegment("/api/customfields/GetValuesForRecord")
+                            .AppendPathSegments(category, zoneId, divisionId, regionId, districtId, storeId, recordId)
+                            .GetJsonAsync<List<CustomFieldValueDataModel>>();
             }
             catch (Exception e)
             {

@@ -3,8 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Flurl;
 using Flurl.Http;
-using Zenlaria.App.Components.Authorization;
-using Zenlaria.App.Components.Models;
+using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Lms.Core;
 

@@ -10,6 +10,7 @@ using Zenlaria.App.Components.WorkflowDefinition.Models;
 using Zenlaria.App.Lms.Core;
 using Zenlaria.Shared.Api.Models.Workflow;
 using Zenlaria.Shared.Workflow.Models;
+using WorkflowDefinition = Zenlaria.App.Components.WorkflowDefinition.Models.WorkflowDefinition;
 
 namespace Zenlaria.App.Lms.Providers
 {
@@ -80,7 +81,7 @@ namespace Zenlaria.App.Lms.Providers
 		/// The definition's own Id picks the path segment, so it must already hold the id of an
 		/// existing definition.
 		/// </summary>
-		public async Task<App.Components.WorkflowDefinition.Models.WorkflowDefinition> UpdateDefinition(App.Components.WorkflowDefinition.Models.WorkflowDefinition definition, CancellationToken cancellation)
+		public async Task<WorkflowDefinition> UpdateDefinition(WorkflowDefinition definition, CancellationToken cancellation)
 		{
 			var result = await sessionContext.RelatedProducts.ApiUrl
 				.WithHeader("x-api-key", this.sessionContext.ApiKey)
@@ -93,7 +94,7 @@ namespace Zenlaria.App.Lms.Providers
 			return result;
 		}
 
-		public async Task<App.Components.WorkflowDefinition.Models.WorkflowDefinition> AddDefinition(App.Components.WorkflowDefinition.Models.WorkflowDefinition definition, CancellationToken cancellation)
+		public async Task<WorkflowDefinition> AddDefinition(WorkflowDefinition definition, CancellationToken cancellation)
 		{
 			// Failures are written to the console and then rethrown unchanged, so callers still
 			// see the original exception.

@@ -6,6 +6,8 @@ using Flurl.Http;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Lms.Core;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
+using LoanSelectionStep = Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components.LoanSelectionStep;
+using DataVerification = Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components.DataVerification;
 
 namespace Zenlaria.App.Lms.Providers
 {
@@ -15,6 +17,12 @@ namespace Zenlaria.App.Lms.Providers
     public class WorkflowMessageSender : IWorkflowMessageSender
 	{
 		private readonly SessionContext sessionContext;
+
+		public WorkflowMessageSender(SessionContext sessionContext)
+		{
+			this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
+		}
+
 		public async Task Send(AnswerCheckList ev)
 		{
 			await this.Send("checklist/answer", ev);

@@ -5,6 +5,7 @@ using Zenlaria.App.Lms.Core;
 using Zenlaria.Shared.Workflow.Models;
 using Workflow = Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Workflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
+using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
 using Newtonsoft.Json;
 using AssignWorkflowSlot = Zenlaria.Shared.Workflow.Models.AssignWorkflowSlot;
 

@@ -9,7 +9,7 @@ using Zenlaria.App.Components.Workflow.Models;
 using Zenlaria.App.Lms.Core;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
-using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components.BasicData;
+using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Workflow.Models;
 

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Telerik.DataSource;
 using Telerik.DataSource.Extensions;
 using Zenlaria.App.Components.Models;
-using Zenlaria.App.Components.Models.Bank;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Lms.Providers;
 using Zenlaria.Lms.Api.Enumeration;
@@ -233,7 +232,7 @@ public class CustomerService : Components.Services.ICustomerService
     {
         if (CustomerIdTypes == null)
         {
-            CustomerIdTypes = await _systemProvider.GetOptionItems(OptionClass.IdentificationType, cancellation);
+            CustomerIdTypes = await _systemProvider.GetOptionItems(OptionClass.CustomerIdTypes, cancellation);
         }
 
         return CustomerIdTypes;
@@ -437,7 +436,7 @@ public class CustomerService : Components.Services.ICustomerService
         return Appointments;
     }
 
-    public async Task<List<CustomerSearchResult>?> CustomerSearch(CustomerSearchRequest searchFilter)
+    public async Task<List<CustomerSearchResult>?> CustomerSearch(Zenlaria.Shared.Api.Models.Customer.CustomerSearchRequest searchFilter)
     {
         return await _provider.CustomerSearch(searchFilter);
     }

@@ -63,47 +63,47 @@ public class SystemRequiredFieldsService: ISystemRequiredFieldsService
     /// Loads the settings for one form into its matching property. An unlisted form throws
     /// ArgumentException.
     /// </summary>
-    public async Task SetRequiredFields(RequiredFieldsForm requiredFieldsForm, RequiredFieldsGroup requiredFieldsGroup, CancellationToken cancellationToken = default)
+    public async Task SetRequiredFields(uint companyId, RequiredFieldsForm requiredFieldsForm, RequiredFieldsGroup requiredFieldsGroup, CancellationToken cancellationToken = default)
     {
         switch (requiredFieldsForm)
         {
-            case RequiredFieldsForm.GeneralInformation:
+            case RequiredFieldsForm.GeneralInformationRequiredFields:
                 GeneralInformationRequiredFields = await systemProvider.GetFormRequiredFields<GeneralInformationRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
             
-            case RequiredFieldsForm.Address:
+            case RequiredFieldsForm.AddressRequiredFields:
                 AddressRequiredFields = await systemProvider.GetFormRequiredFields<AddressRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
             
-            case RequiredFieldsForm.Phone:
+            case RequiredFieldsForm.PhoneRequiredFields:
                 PhoneRequiredFields = await systemProvider.GetFormRequiredFields<PhoneRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.Identification:
+            case RequiredFieldsForm.IdentificationRequiredFields:
                 IdentificationRequiredFields = await systemProvider.GetFormRequiredFields<IdentificationRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.BankingInfo:
+            case RequiredFieldsForm.BankAccountRequiredFields:
                 BankAccountRequiredFields = await systemProvider.GetFormRequiredFields<BankAccountRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.Employment:
+            case RequiredFieldsForm.EmploymentInformationRequiredFields:
                 EmploymentInformationRequiredFields = await systemProvider.GetFormRequiredFields<EmploymentInformationRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.Credits:
+            case RequiredFieldsForm.CreditCardsRequiredFields:
                 CreditCardsRequiredFields = await systemProvider.GetFormRequiredFields<CreditCardsRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.Vehicles:
+            case RequiredFieldsForm.VehicleRequiredFields:
                 VehicleRequiredFields = await systemProvider.GetFormRequiredFields<VehicleRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.Calls:
+            case RequiredFieldsForm.CallsRequiredFields:
                 CallsRequiredFields = await systemProvider.GetFormRequiredFields<CallsRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.Appointments:
+            case RequiredFieldsForm.AppointmentsRequiredFields:
                 AppointmentsRequiredFields = await systemProvider.GetFormRequiredFields<AppointmentsRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
 
                 //Get properties of Customer and AppointmentsRequiredFields required to enforce notes
@@ -137,19 +137,19 @@ public class SystemRequiredFieldsService: ISystemRequiredFieldsService
                 
                 break;
 
-            case RequiredFieldsForm.Conductors:
+            case RequiredFieldsForm.ConductorsRequiredFields:
                 ConductorsRequiredFields = await systemProvider.GetFormRequiredFields<ConductorsRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.VariousCommentsReason:
+            case RequiredFieldsForm.VariousCommentsAndReasonsRequiredFields:
                 VariousCommentsAndReasonsRequiredFields = await systemProvider.GetFormRequiredFields<VariousCommentsAndReasonsRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.AdditionalInfo:
+            case RequiredFieldsForm.AdditionalInformationRequiredFields:
                 AdditionalInformationRequiredFields = await systemProvider.GetFormRequiredFields<AdditionalInformationRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 
-            case RequiredFieldsForm.PersonalProperty:
+            case RequiredFieldsForm.PersonalPropertyRequiredFields:
                 PersonalPropertyRequiredFields = await systemProvider.GetFormRequiredFields<PersonalPropertyRequiredFields>(requiredFieldsForm, requiredFieldsGroup, cancellationToken);
                 break;
 

@@ -98,7 +98,7 @@ namespace Zenlaria.App.Lms.Services
         {
             if (this.PhoneTypes == null)
             {
-                this.PhoneTypes = await this.systemProvider.GetOptionItems(OptionClass.PhoneType, cancellation);
+                this.PhoneTypes = await this.systemProvider.GetOptionItems(OptionClass.PhoneTypes, cancellation);
             }
             return this.PhoneTypes;
         }
@@ -227,7 +227,7 @@ namespace Zenlaria.App.Lms.Services
             return await systemProvider.GetCustomFieldInfo(customFieldId);
         }
 
-        public async Task<List<Zenlaria.Shared.Api.Models.System.CustomFields.CustomFieldDefinedValueModel>> GetDefinedFieldValues(List<uint> fieldIds, uint? customerId)
+        public async Task<List<Zenlaria.Shared.Api.Models.System.CustomFields.CustomFieldDefinedValueModel>> GetDefinedFieldValues(List<uint> fieldIds, uint? customerId = null)
         {
             return await systemProvider.GetDefinedFieldValues(fieldIds, customerId);
         }

@@ -5,7 +5,7 @@ using Microsoft.Extensions.Localization;
 using System;
 using System.Timers;
 using Telerik.Blazor.Components;
-using Zenlaria.App.Lms.Shared.ResourceFiles;
+using Zenlaria.App.Components.ResourceFiles;
 
 namespace Zenlaria.App.Lms.Shared;
 

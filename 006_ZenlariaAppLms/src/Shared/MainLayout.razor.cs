@@ -14,7 +14,7 @@ using Zenlaria.App.Components.ServiceLock;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Lms.Core;
 using Zenlaria.App.Lms.Providers;
-using Zenlaria.App.Lms.Shared.ResourceFiles;
+using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.Shared.Api.Models.User;
 using Microsoft.Extensions.Localization;
 
@@ -22,7 +22,6 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web;
-using Zenlaria.App.Lms.Components.Customer;
 using Zenlaria.Shared.Api.Models.System;
 using Url = Flurl.Url;
 
@@ -306,7 +305,7 @@ public class MainLayout : LayoutComponentBase
     private async Task ChangeCustomerQuery(string value)
     {
         Loading = true;
-        string queryString = await CustomerProvider.EncodeString(value);
+        string queryString = await CustomerProvider.EncodeString(value, default);
         if (IsBlazorPage) NavigationManager.NavigateTo($"/customer/default?{queryString}");
 
         // Url is cleared and rendered before the new value is set, so a repeated identical search
@@ -323,7 +322,7 @@ public class MainLayout : LayoutComponentBase
     private async Task ChangeReportQuery(string value)
     {
         Loading = true;
-        string queryString = await CustomerProvider.EncodeString(value);
+        string queryString = await CustomerProvider.EncodeString(value, default);
         if (IsBlazorPage) NavigationManager.NavigateTo($"/reports?{queryString}");
 
         Url = string.Empty;

@@ -15,6 +15,7 @@ using Zenlaria.Shared.Api.Models.Customer;
 using System;
 using Zenlaria.Shared.Api.Models.System;
 using Microsoft.JSInterop;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 
 namespace Zenlaria.App.Components.ActivityQueue.ActivityQueueActions
 {
@@ -48,7 +49,7 @@ namespace Zenlaria.App.Components.ActivityQueue.ActivityQueueActions
         {
             // Customer data must be loaded before SetRules, which falls back to the customer's
             // store when the user has none.
-            await CustomerService.SetCustomerData(CustomerId, andExpand: false, andOpenForEdit: false);
+            await CustomerService.SetCustomerData(CustomerId, includeSystemStatuses: false, forceRefresh: false);
             customer = await CustomerService.GetCustomer(false);
             await SetRules();
             oldLmsUrl = SystemService.GetOldLmsUrl();
@@ -64,7 +65,7 @@ namespace Zenlaria.App.Components.ActivityQueue.ActivityQueueActions
         }
 
         /// <summary>
-        /// Maps the IncomingCall rule to two flags; a missing, null or unknown value yields the
+        /// Maps the EnableCallLogWorkflows rule to two flags; a missing, null or unknown value yields the
         /// classic-only setting.
         /// </summary>
         private async Task SetRules()
@@ -76,7 +77,7 @@ namespace Zenlaria.App.Components.ActivityQueue.ActivityQueueActions
             if (storeId == 0)
                 storeId = customer.StoreId;
             var customerValues = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId, 0, false);
-            var valueRule = customerValues.Where(x => x.Rule == ZenlariaRuleList.IncomingCall).FirstOrDefault();
+            var valueRule = customerValues.Where(x => x.Rule == Rule.EnableCallLogWorkflows).FirstOrDefault();
             if (valueRule is not null && valueRule.Value is not null)
             {
                 switch (valueRule.Value)

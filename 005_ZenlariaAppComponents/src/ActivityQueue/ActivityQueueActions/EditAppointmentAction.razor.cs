@@ -8,7 +8,6 @@ using Telerik.Blazor.Components;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Components.Providers;
-using Zenlaria.App.Components.Customers;
 using Zenlaria.App.Components.Appointments;
 using Zenlaria.App.Components.Navigation;
 using Zenlaria.Shared.Api.Models.Customer;
@@ -36,9 +35,9 @@ namespace Zenlaria.App.Components.ActivityQueue.ActivityQueueActions
         {
             // Opens the customer for editing before the appointment list is read, since the list
             // is drawn from the loaded customer.
-            await CustomerService.SetCustomerData(CustomerId, andExpand: false, andOpenForEdit: true);
-            customer = await CustomerService.GetCustomer(forceReload: false);
-            var appointments = await CustomerService.GetCustomerAppointments(forceReload: false);
+            await CustomerService.SetCustomerData(CustomerId, includeSystemStatuses: false, forceRefresh: true);
+            customer = await CustomerService.GetCustomer(forceRefresh: false);
+            var appointments = await CustomerService.GetCustomerAppointments(forceRefresh: false);
             // When no appointment matches TopicId, appointment stays null and the window shows
             // only the loader for good.
             appointment = appointments.Where(ap => ap.Id == TopicId).FirstOrDefault();

@@ -118,7 +118,7 @@ namespace Zenlaria.App.Components.CustomFields.Components
                             }
                             break;
 
-                        case CustomFieldType.Number:
+                        case CustomFieldType.Amount:
                             builder.OpenComponent<TelerikNumericTextBox<decimal?>>(36);
                             builder.AddComponentParameter(37, "ReadOnly", ReadOnly);
                             builder.AddComponentParameter(38, "OnChange", EventCallback.Factory.Create<object>(this, OnChange));
@@ -137,7 +137,7 @@ namespace Zenlaria.App.Components.CustomFields.Components
                             }
                             break;
 
-                        case CustomFieldType.DropDownList:
+                        case CustomFieldType.Dropdown:
                             builder.OpenComponent<TelerikDropDownList<CustomFieldDefinedValueModel, string>>(47);
                             // The drop-down stores the option text, since TextField and ValueField
                             // are both Value.
@@ -159,7 +159,7 @@ namespace Zenlaria.App.Components.CustomFields.Components
                             }
                             break;
 
-                        case CustomFieldType.MultiSelectBox:
+                        case CustomFieldType.List:
                             builder.OpenComponent<TelerikMultiSelect<CustomFieldDefinedValueModel, string>>(60);
                             builder.AddComponentParameter(61, "Data", definedValues[field.FieldId]);
                             builder.AddComponentParameter(62, "TextField", "Value");
@@ -235,7 +235,7 @@ namespace Zenlaria.App.Components.CustomFields.Components
         {
             Dictionary<uint, List<CustomFieldDefinedValueModel>> results = new();
 
-            var multiTypes = new List<CustomFieldType> { CustomFieldType.DropDownList, CustomFieldType.MultiSelectBox };
+            var multiTypes = new List<CustomFieldType> { CustomFieldType.Dropdown, CustomFieldType.List };
 
             // Only drop-down and multi-select fields need option lists, and Distinct keeps
             // repeated field ids from being sent twice.

@@ -396,7 +396,7 @@ public class CustAddInfoComp : ComponentBase
     builder.AddComponentParameter(147, "DialogContent", (RenderFragment)(content =>
     {
       content.OpenComponent<ChangeLogUI>(148);
-      content.AddComponentParameter(149, "Topic", ChangeLogTopic.AdditionalInfo);
+      content.AddComponentParameter(149, "Topic", ChangeLogTopic.CustomerAdditionalInformation);
       // Customer must be loaded, and display gates rendering until OnInitializedAsync has set it.
       // IsAggregate requests the combined history for all of the customer's entries.
       content.AddComponentParameter(150, "RecordId", Customer.Id);

@@ -16,6 +16,7 @@ using Zenlaria.App.Components.Models;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Components.Validation;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.RequiredFields;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.Shared.Api.Models.System.RequiredFields;
@@ -98,7 +99,7 @@ namespace Zenlaria.App.Components.Customer.Additional_Info
             // The required-field rules are loaded for the customer's company, so the customer must
             // already be fetched before this call. The fallback keeps reqFields non-null when the
             // service has no rules.
-            await SystemRequiredFieldsService.SetRequiredFields(customer.CompanyId, RequiredFields.RequiredFieldsForm.AdditionalInformation, RequiredFields.RequiredFieldsGroup.Sales);
+            await SystemRequiredFieldsService.SetRequiredFields(customer.CompanyId, RequiredFieldsForm.AdditionalInformationRequiredFields, RequiredFieldsGroup.Sales);
             reqFields = SystemRequiredFieldsService.AdditionalInformationRequiredFields ?? new AdditionalInformationRequiredFields();
 
             // Runs after the options and required fields are loaded, and before display turns on.

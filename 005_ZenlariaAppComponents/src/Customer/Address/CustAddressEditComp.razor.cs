@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.Extensions.Localization;
 using Telerik.Blazor.Components;
 using Zenlaria.App.Components.Customer.Address;
-using Zenlaria.App.Components.Customer.Order;
 using Zenlaria.App.Components.Helper;
 using Zenlaria.App.Components.Models;
 using Zenlaria.App.Components.ResourceFiles;
@@ -15,7 +14,6 @@ using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.Shared.Api.Models.System.RequiredFields;
 using Zenlaria.Shared.Api.Models.User;
-using Zenlaria.Shared.Workflow.Models.OrderProspective;
 
 namespace Zenlaria.App.Components.Customer.Address;
 
@@ -82,19 +80,19 @@ public partial class CustAddressEditComp : ComponentBase
         this.rules = await this.RulesService.GetRuleValues(this.RulesService.CustomerRules(), storeId);
 
         // Set component rules
-        var dontLinkNameRule = this.rules.Where(x => x.Rule == Zenlaria.Shared.Api.Enumeration.Rule.DontLinkCustomerName).FirstOrDefault();
+        var dontLinkNameRule = this.rules.Where(x => x.Rule == Zenlaria.Lms.Api.Enumeration.Rules.Rule.SystemRuleDontLinkCustomerName).FirstOrDefault();
         if (dontLinkNameRule != null && dontLinkNameRule.Value != null)
         {
             this.ActiveAddress.ComponentRules.DontLinkCustomerName = (bool)dontLinkNameRule.Value;
         }
 
-        var requireCustomerOwnerForUnderwriting = this.rules.Where(x => x.Rule == Zenlaria.Shared.Api.Enumeration.Rule.RequireCustomerOwnershipforUnderwriting).FirstOrDefault();
+        var requireCustomerOwnerForUnderwriting = this.rules.Where(x => x.Rule == Zenlaria.Lms.Api.Enumeration.Rules.Rule.SystemRuleRequireCustomerOwnershipforUnderwriting).FirstOrDefault();
         if (requireCustomerOwnerForUnderwriting != null && requireCustomerOwnerForUnderwriting.Value != null)
         {
             this.ActiveAddress.ComponentRules.RequireCustomerOwnershipforUnderwriting = (bool)requireCustomerOwnerForUnderwriting.Value;
         }
 
-        var canadaCustomizationRule = this.rules.Where(x => x.Rule == Zenlaria.Shared.Api.Enumeration.Rule.CanadaCustomization).FirstOrDefault();
+        var canadaCustomizationRule = this.rules.Where(x => x.Rule == Zenlaria.Lms.Api.Enumeration.Rules.Rule.SystemRuleEnableCanadianCustomization).FirstOrDefault();
         if (canadaCustomizationRule != null && canadaCustomizationRule.Value != null)
         {
             this.isCanadianCustomization = (bool)canadaCustomizationRule.Value;
@@ -155,7 +153,7 @@ public partial class CustAddressEditComp : ComponentBase
 
         display = true;
 
-        await SystemRequiredFieldsService.SetRequiredFields(customer.CompanyId, RequiredFieldsForm.CustomerAddress, RequiredFieldsGroup.Address, new CancellationToken());
+        await SystemRequiredFieldsService.SetRequiredFields(customer.CompanyId, RequiredFieldsForm.AddressRequiredFields, RequiredFieldsGroup.Address, new CancellationToken());
         reqFields = SystemRequiredFieldsService.AddressRequiredFields;
 
         editContext = new(ActiveAddress);

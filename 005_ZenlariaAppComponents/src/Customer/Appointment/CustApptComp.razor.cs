@@ -1,3 +1,4 @@
+using CustomerStatus = Zenlaria.Lms.Api.Enumeration.Customer.CustomerStatus;
 using Flurl;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Localization;
@@ -8,6 +9,7 @@ using Zenlaria.App.Components.ChangeLog;
 using Zenlaria.App.Components.Helper;
 using Zenlaria.App.Components.Services;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Lms.Api.Enumeration.Customer;
 using Zenlaria.Lms.Api.Utility;
 using Zenlaria.Shared.Api.Models.Customer;
@@ -74,7 +76,7 @@ public partial class CustApptComp : ComponentBase {
         }
 
         var rules = await RulesService.GetRuleValues(RulesService.CustomerRules(), Customer.StoreId, 0);
-        var allowAddAndEditRule = rules.Where(x => x.Rule == CustomerRules.AllowArchivedAddEdit).FirstOrDefault();
+        var allowAddAndEditRule = rules.Where(x => x.Rule == Rule.AllowArchivedAddEdit).FirstOrDefault();
         var isRuleActive = false;
 
         if (allowAddAndEditRule != null && allowAddAndEditRule.Value != null) {

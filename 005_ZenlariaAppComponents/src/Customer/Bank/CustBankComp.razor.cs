@@ -94,7 +94,7 @@ public partial class CustBankComp : ComponentBase
     {
         var prefSkipOverTime = await RulesService.GetRuleValues(RulesService.CustomerRules(), User?.StoreId ?? customer?.StoreId ?? 0);
 
-        var isReadOnly = prefSkipOverTime.FirstOrDefault(rule => (int)rule.Rule == 545)?.Value ?? false;
+        var isReadOnly = prefSkipOverTime.FirstOrDefault(rule => (int)rule.Rule == 545)?.Boolean() ?? false;
 
         var hoCollections = User?.Groups
             .Any(group => group.Name == "ho_collections") ?? false;

@@ -13,25 +13,13 @@ using Telerik.Blazor.Components;
 using Telerik.FontIcons;
 using Telerik.SvgIcons;
 using vNext.BlazorComponents.FluentValidation;
-using Zenlaria.App.Components.Customer.Note.Models;
-using Zenlaria.App.Components.Customer.Note.Providers;
-using Zenlaria.App.Components.Customer.Note.ViewModels;
-using Zenlaria.App.Components.Customer.Service;
 using Zenlaria.App.Components.CustomFields.Components;
 using Zenlaria.App.Components.Helper;
-using Zenlaria.App.Components.Helpers;
-using Zenlaria.App.Components.Interfaces;
 using Zenlaria.App.Components.Models;
-using Zenlaria.App.Components.Provisioning.Device.Enums;
-using Zenlaria.App.Components.Provisioning.Device.Models;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
-using Zenlaria.App.Components.Store;
-using Zenlaria.App.Components.Upload.Models;
 using Zenlaria.App.Components.Validation;
-using Zenlaria.Lms.Api.Constants;
 using Zenlaria.Lms.Api.Enumeration;
-using Zenlaria.Lms.Api.Enumeration.Communications;
 using Zenlaria.Lms.Api.Enumeration.Customer;
 using Zenlaria.Lms.Api.Enumeration.RequiredFields;
 using Zenlaria.Shared.Api.Models;
@@ -39,17 +27,12 @@ using Zenlaria.Shared.Api.Models.Bank;
 using Zenlaria.Shared.Api.Models.Bank.OmniaPay;
 using Zenlaria.Shared.Api.Models.CardProcessing.OmniaPay;
 using Zenlaria.Shared.Api.Models.Customer;
-using Zenlaria.Shared.Api.Models.Customer.Edit;
-using Zenlaria.Shared.Api.Models.Device;
 using Zenlaria.Shared.Api.Models.Document;
 using Zenlaria.Shared.Api.Models.Finix;
-using Zenlaria.Shared.Api.Models.Finix.Verification;
 using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.Shared.Api.Models.System.CustomFields;
 using Zenlaria.Shared.Api.Models.System.RequiredFields;
-using Zenlaria.Shared.Api.Models.System.Validation;
 using Zenlaria.Shared.Api.Models.User;
-using Zenlaria.Shared.Api.Models.WorkOrder;
 using Zenlaria.Lms.Api.Enumeration.Rules;
 
 namespace Zenlaria.App.Components.Customer.Bank;
@@ -215,7 +198,7 @@ public class CustBankEditComp : ComponentBase
             // Load necessary data concurrently to improve initial load performance of the screen
             var builEditTask = BuildEdit();
             var setOptionsTask = SetOptions();
-            var setRequiredFieldsTask = SystemRequiredFieldsService.SetRequiredFields(customer.CompanyId, RequiredFieldsForm.AddCustomerBank, RequiredFieldsGroup.Edit);
+            var setRequiredFieldsTask = SystemRequiredFieldsService.SetRequiredFields(customer.CompanyId, RequiredFieldsForm.BankAccountRequiredFields, RequiredFieldsGroup.Edit);
             // BuildEdit replaces editModel with a new instance, while SetComponentRules writes
             // flags onto editModel. Because the two run concurrently, the rule flags survive only
             // if BuildEdit's assignment happens before SetComponentRules writes to the model.
@@ -345,7 +328,7 @@ public class CustBankEditComp : ComponentBase
                 // get the same name.
                 UploadedScannedCheck.FrontImageName = "CheckFrntView_" + customer.Id + DateTime.UtcNow.ToString("MMddyyyy") + ".jpg";
                 UploadedScannedCheck.FrontImageData = scannedInfo[0].ImageData;
-                UploadedScannedCheck.Scan_Type = ScanType.CheckScanner;
+                UploadedScannedCheck.Scan_Type = ScanType.Check;
                 if (scannedInfo.Count > 1)
                 {
                     UploadedScannedCheck.BackImageName = "CheckBackView_" + customer.Id + DateTime.UtcNow.ToString("MMddyyyy") + ".jpg";
@@ -581,7 +564,7 @@ public class CustBankEditComp : ComponentBase
         ActiveBank.Id = result.BankId ?? 0;
         // A failed status is treated as matching customers found, which opens the confirmation
         // window. MatchingCustomers must therefore be non-null on failure.
-        if (result.Status == GenericResponseStatus.Failed)
+        if (result.Status == GenericResponseStatus.Failure)
         {
             Console.WriteLine("Error Recieved.");
             showMatchingCustomerScreen = true;
@@ -767,19 +750,19 @@ public class CustBankEditComp : ComponentBase
         // Always written, even as false, unlike the confirmation and scanner flags below.
         editModel.ForceDoubleBlindEntryOfRoutingAndAccount = forceDoubleBlindEntry;
 
-        ZenlariaRule enableConfirmRule = rules.FirstOrDefault(x => Rule.EnableBankRoutingandAccountNumberConfirmation == x.Rule);
+        ZenlariaRule enableConfirmRule = rules.FirstOrDefault(x => Rule.SystemRuleEnableBankRoutingandAccountNumberConfirmation == x.Rule);
         if (enableConfirmRule?.Value != null)
         {
             editModel.EnableBankRoutingandAccountNumberConfirmation = enableConfirmRule.Boolean();
         }
 
-        ZenlariaRule enableExtCheckScanRule = rules.FirstOrDefault(x => Rule.ExternalCheckScannerEnabled == x.Rule);
+        ZenlariaRule enableExtCheckScanRule = rules.FirstOrDefault(x => Rule.SystemRuleEnableExtCheckScanner == x.Rule);
         if (enableExtCheckScanRule?.Value != null)
         {
             editModel.EnableExtCheckScanner = enableExtCheckScanRule.Boolean();
         }
 
-        ZenlariaRule checkScannerApp = rules.FirstOrDefault(x => Rule.ExternalCheckScannerApp == x.Rule);
+        ZenlariaRule checkScannerApp = rules.FirstOrDefault(x => Rule.SystemRuleExtCheckScannerModel == x.Rule);
         if (checkScannerApp?.Value != null)
         {
             // The value is taken only when it is a string. Anything else becomes null, which hides
@@ -801,7 +784,7 @@ public class CustBankEditComp : ComponentBase
 
         // VeriStop needs both the store rule and membership in the access_veristop group.
         useVeriStop = false;
-        ZenlariaRule veriStopRule = rules.FirstOrDefault(x => Rule.EnableVeriStop == x.Rule);
+        ZenlariaRule veriStopRule = rules.FirstOrDefault(x => Rule.SystemRuleEnableVeriStop == x.Rule);
         if (veriStopRule?.Value != null && veriStopRule.Boolean())
         {
             var groups = await UserService.GetUserGroups(false);
@@ -812,7 +795,7 @@ public class CustBankEditComp : ComponentBase
         // A missing rule shows the link. Only a rule explicitly set to true hides it.
         showOpenCustomerLink = !(hideLinkToCustomer?.Boolean() ?? false);
 
-        ZenlariaRule paymentProcessor = rules.FirstOrDefault(x => Rule.PaymentProcessor == x.Rule);
+        ZenlariaRule paymentProcessor = rules.FirstOrDefault(x => Rule.SystemRulePreferredCreditCardProcessor == x.Rule);
         // The processor name is compared case-insensitively. Editing an existing bank shows the
         // Change Bank button, while adding one shows the hosted form straight away.
         if (paymentProcessor?.Value != null && paymentProcessor.String().ToLower() == "omniapay")
@@ -1458,7 +1441,7 @@ public class CustBankEditComp : ComponentBase
         {
             customFields.OpenComponent<EditCustomFieldValues>(0);
             customFields.AddComponentParameter(1, "RecordId", ActiveBank?.Id ?? 0u);
-            customFields.AddComponentParameter(2, "Category", CustomFieldCategory.CustomerBank);
+            customFields.AddComponentParameter(2, "Category", CustomFieldCategory.CustomerBankAccount);
             customFields.AddComponentParameter(3, "StoreId", customer?.StoreId ?? 0u);
             customFields.AddComponentParameter(4, "Values", editModel.CustomFields);
             customFields.AddComponentParameter(5, "ValuesChanged", EventCallback.Factory.Create<List<CustomFieldValueDataModel>>(this, value => editModel.CustomFields = value));

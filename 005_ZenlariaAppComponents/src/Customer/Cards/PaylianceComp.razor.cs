@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
 using Microsoft.JSInterop;
 using Zenlaria.App.Components.ResourceFiles;
-using Zenlaria.Shared.Api.Models.CardProcessing.Payliance;
 
 namespace Zenlaria.App.Components.Customer.Cards
 {

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.JSInterop;
-using Zenlaria.Shared.Api.Models.CardProcessing.PlugNPay;
 
 namespace Zenlaria.App.Components.Customer.Cards
 {

@@ -60,7 +60,7 @@ public partial class CustComPrefComp : ComponentBase
         if (storeId == 0)
             storeId = customer.StoreId;
         var rules = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId);
-        display = !rules.Where(rule => rule.Rule == ZenlariaRule.CustomerFeatureComms).First().Boolean();
+        display = !rules.Where(rule => rule.Rule == Zenlaria.Lms.Api.Enumeration.Rules.Rule.CustomerFeatureComms).First().Boolean();
     }
 
     private async Task ShowHistory()

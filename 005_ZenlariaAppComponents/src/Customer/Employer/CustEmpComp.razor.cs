@@ -18,7 +18,7 @@ using System.Security;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Lms.Api.Enumeration;
-using Zenlaria.Lms.Api.Enumeration.System;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Shared.Api.Models.System;
 
 namespace Zenlaria.App.Components.Customer.Employer
@@ -133,7 +133,7 @@ namespace Zenlaria.App.Components.Customer.Employer
         private async void HandleDataUpdated()
         {
             // refresh: true forces a fresh fetch rather than reusing the list already held.
-            Employers = await CustomerService.GetCustomerEmployers(refresh: true);
+            Employers = await CustomerService.GetCustomerEmployers(forceRefresh: true);
 
             StateHasChanged();
         }
@@ -167,7 +167,7 @@ namespace Zenlaria.App.Components.Customer.Employer
             this.activeEmployer.IsPrimary = false;
             this.activeEmployer.ProofOfIncome = 0;
             this.activeEmployer.EmployerVerificationOption = 0;
-            this.activeEmployer.Type = IncomeType.Employer;
+            this.activeEmployer.Type = IncomeType.RegularJob;
             this.activeEmployer.IsActive = true;
 
             this.addVisible = true;
@@ -194,7 +194,7 @@ namespace Zenlaria.App.Components.Customer.Employer
             // The user's own store decides which rules apply. The customer's store is used only
             // when the user's StoreId is 0. This line needs customer to have been loaded already.
             uint storeId = user.StoreId != 0 ? user.StoreId : customer.StoreId;
-            ZenlariaRule canHoEditRule = (await this.RulesService.GetRuleValues(this.RulesService.CustomerRules(), storeId)).FirstOrDefault(x => (ZenlariaRuleEnum)x.Rule == ZenlariaRuleEnum.CustomerHomeOfficeEditOnly);
+            ZenlariaRule canHoEditRule = (await this.RulesService.GetRuleValues(this.RulesService.CustomerRules(), storeId)).FirstOrDefault(x => x.Rule == Rule.CustomerHomeOfficeEditOnly);
 
             // If the "CustomerHomeOfficeEditOnly" rule is on, only people in the ho_collections group can add/edit.
             if (canHoEditRule != null && Convert.ToBoolean(canHoEditRule.Value))
@@ -457,7 +457,7 @@ namespace Zenlaria.App.Components.Customer.Employer
             builder.AddAttribute(120, "DialogContent", (RenderFragment)(dialogBuilder =>
             {
                 dialogBuilder.OpenComponent<ChangeLogUI>(121);
-                dialogBuilder.AddAttribute(122, "Topic", ChangeLogTopic.Employer);
+                dialogBuilder.AddAttribute(122, "Topic", ChangeLogTopic.CustomerEmployer);
                 // This reads customer.Id without a null check, so customer must be loaded by the
                 // time this renders. The display guard is what ensures that.
                 dialogBuilder.AddAttribute(123, "RecordId", customer.Id);

@@ -36,11 +36,11 @@ public class CustEmpDetailsComp : ComponentBase
     private static readonly IncomeType[] IncomeTypesWithoutLocation =
     {
         IncomeType.SocialSecurity,
-        IncomeType.Retirement,
+        IncomeType.RetiredOrPension,
         IncomeType.Disability,
         IncomeType.Other,
-        IncomeType.Unemployment,
-        IncomeType.ChildSupport
+        IncomeType.EmploymentInsurance,
+        IncomeType.AlimonyOrChildSupport
     };
 
     [Parameter] public List<Shared.Api.Models.Customer.EmployerDetail> Employers { get; set; }

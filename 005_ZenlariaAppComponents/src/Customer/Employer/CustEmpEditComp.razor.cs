@@ -13,6 +13,7 @@ using Zenlaria.App.Components.Validation;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Lms.Api.Enumeration.Customer;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.System;
@@ -23,9 +24,7 @@ using System.ComponentModel.DataAnnotations;
 using Zenlaria.Lms.Api.Enumeration.RequiredFields;
 using Zenlaria.Shared.Api.Models.System.RequiredFields;
 using System.Text.Json;
-using Zenlaria.Lms.Api.Enumeration.UserAccess;
 using Zenlaria.Shared.Api.Models.User;
-using Zenlaria.App.Components.RulesEngine;
 using vNext.BlazorComponents.FluentValidation;
 
 namespace Zenlaria.App.Components.Customer.Employer;
@@ -93,7 +92,7 @@ public class CustEmpEditComp : ComponentBase
             // The required-field load starts first and is awaited only after the lookups, so it
             // overlaps the other calls; its result is read from the service property, not from the
             // task.
-            Task requiredFieldTask = SystemRequiredFieldsService.SetRequiredFields(activeEmployer.CompanyId, RequiredFieldsForm.Customer, RequiredFieldsGroup.Employment);
+            Task requiredFieldTask = SystemRequiredFieldsService.SetRequiredFields(activeEmployer.CompanyId, RequiredFieldsForm.EmploymentInformationRequiredFields, RequiredFieldsGroup.Employment);
 
             Task<List<CompanyPay>> payFrequenciesTask = CustomerService.GetPayFrequencies();
             Task<OptionItem[]> proofOfIncomeOptionsTask = SystemService.GetOptionItem(Models.OptionClass.ProofOfIncome);
@@ -152,14 +151,14 @@ public class CustEmpEditComp : ComponentBase
 
             incomeTypes = new List<DdlInt>()
             {
-                new DdlInt() { Id = (int)IncomeType.Fulltime, Type = IncomeType.Fulltime.GetDescription() },
+                new DdlInt() { Id = (int)IncomeType.RegularJob, Type = IncomeType.RegularJob.GetDescription() },
                 new DdlInt() { Id = (int)IncomeType.Parttime, Type = IncomeType.Parttime.GetDescription()  },
-                new DdlInt() { Id = (int)IncomeType.Retired, Type = IncomeType.Retired.GetDescription() },
+                new DdlInt() { Id = (int)IncomeType.RetiredOrPension, Type = IncomeType.RetiredOrPension.GetDescription() },
                 new DdlInt() { Id = (int)IncomeType.Student, Type = IncomeType.Student.GetDescription() },
-                new DdlInt() { Id = (int)IncomeType.Unemployed, Type = IncomeType.Unemployed.GetDescription() },
+                new DdlInt() { Id = (int)IncomeType.EmploymentInsurance, Type = IncomeType.EmploymentInsurance.GetDescription() },
                 new DdlInt() { Id = (int)IncomeType.Military, Type = IncomeType.Military.GetDescription() },
                 new DdlInt() { Id = (int)IncomeType.Other, Type = IncomeType.Other.GetDescription() },
-                new DdlInt() { Id = (int)IncomeType.Contractor, Type = IncomeType.Contractor.GetDescription() }
+                new DdlInt() { Id = (int)IncomeType.SelfEmployed, Type = IncomeType.SelfEmployed.GetDescription() }
             };
 
 
@@ -215,10 +214,10 @@ public class CustEmpEditComp : ComponentBase
                     reqFields.IsDepartmentRequired = false;
                     break;
                 }
-                case IncomeType.Retired:
+                case IncomeType.RetiredOrPension:
                 case IncomeType.Student:
-                case IncomeType.Contractor:
-                case IncomeType.Unemployed:
+                case IncomeType.SelfEmployed:
+                case IncomeType.EmploymentInsurance:
                 case IncomeType.Other: {
                     reqFields.IsEmployerNameRequired = false;
                     reqFields.IsCountryRequired = false;
@@ -240,7 +239,7 @@ public class CustEmpEditComp : ComponentBase
                     // Contractor keeps its pay rules while the other types in this group drop
                     // them; for example, Student drops pay frequency, amount and last pay date,
                     // but Contractor keeps all three.
-                    if(activeEmployer.Type is not IncomeType.Contractor)
+                    if(activeEmployer.Type is not IncomeType.SelfEmployed)
                     {
                         reqFields.IsPayFrequencyRequired = false;
                         reqFields.IsPayAmountRequired = false;
@@ -592,7 +591,7 @@ public class CustEmpEditComp : ComponentBase
         {
             template.OpenComponent<EditCustomFieldValues>(0);
             template.AddAttribute(1, "RecordId", activeEmployer.Id);
-            template.AddAttribute(2, "Category", CustomFieldCategory.Employer);
+            template.AddAttribute(2, "Category", CustomFieldCategory.CustomerIncome);
             template.AddAttribute(3, "StoreId", Customer?.StoreId ?? 0u);
             template.AddAttribute(4, "Values", activeEmployer.CustomFields);
             template.AddAttribute(5, "ValuesChanged", EventCallback.Factory.Create<List<CustomFieldValueDataModel>>(this, value => activeEmployer.CustomFields = value));
@@ -614,7 +613,7 @@ public class CustEmpEditComp : ComponentBase
         // Other shows only income and status fields.
         switch (activeEmployer.Type)
         {
-            case IncomeType.Fulltime:
+            case IncomeType.RegularJob:
                 RenderItems(builder, items, new[] { "Name" });
                 RenderItems(builder, items, AddressFields);
                 RenderItems(builder, items, SupervisorFields);
@@ -632,12 +631,12 @@ public class CustEmpEditComp : ComponentBase
                 RenderItems(builder, items, VerificationFields);
                 RenderItems(builder, items, StatusFields);
                 break;
-            case IncomeType.Retired:
+            case IncomeType.RetiredOrPension:
             case IncomeType.Student:
-            case IncomeType.Unemployed:
+            case IncomeType.EmploymentInsurance:
                 // Unemployed is labelled previous or current occupation; Retired and Student only
                 // previous occupation.
-                items["Occupation"].LabelText = activeEmployer.Type == IncomeType.Unemployed
+                items["Occupation"].LabelText = activeEmployer.Type == IncomeType.EmploymentInsurance
                     ? Lang["customer_emp_previous_current_occupation"].Value
                     : Lang["customer_emp_previous_occupation"].Value;
                 RenderItems(builder, items, new[] { "Occupation" });

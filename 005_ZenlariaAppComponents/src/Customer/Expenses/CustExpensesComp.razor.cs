@@ -6,6 +6,7 @@ using Zenlaria.App.Components.Services;
 using Zenlaria.Shared.Api.Models.Customer;
 using System.Collections.Generic;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using System.Linq;
 using Zenlaria.Shared.Api.Models.System;
 using Telerik.Blazor.Components;
@@ -71,7 +72,7 @@ public partial class CustExpensesComp
         var user = await UserService.GetUser();
         uint storeId = user.StoreId == 0 ? customer.StoreId : user.StoreId;
         var ruleList = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId);
-        var ruleEnableEmployment = ruleList.Where(x => x.Rule == ZenlariaRuleEnum.CustomerEnableExpenses).FirstOrDefault();
+        var ruleEnableEmployment = ruleList.Where(x => x.Rule == Rule.SystemRuleEnableCustomerExpenses).FirstOrDefault();
         if (ruleEnableEmployment != null && ruleEnableEmployment.Value != null)
         {
             RuleEnableCustomerExpenses = (bool)ruleEnableEmployment.Value;

@@ -469,7 +469,7 @@ public class CustInfoComp : ComponentBase
                 var ninDescription = CustomerDetails.NinTypeId.HasValue
                     ? EnumerationExtensions.GetDescription((NINType)CustomerDetails.NinTypeId.Value)
                     : null;
-                ninDescription ??= EnumerationExtensions.GetDescription(NINType.Ssn);
+                ninDescription ??= EnumerationExtensions.GetDescription(NINType.SSN);
 
                 builder.OpenComponent<TelerikButton>(51);
                 builder.AddComponentParameter(52, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => unhide = !unhide));
@@ -580,7 +580,7 @@ public class CustInfoComp : ComponentBase
             builder.OpenElement(95, "div");
             builder.AddAttribute(96, "class", "component-piece cust-info-grid-info");
             // Bad status is shown in red. The description text is used as the localization key.
-            if (Customer?.Status == CustomerStatus.Bad)
+            if (Customer?.Status == CustomerStatus.OnHold)
             {
                 builder.OpenElement(97, "label");
                 builder.AddAttribute(98, "style", "color: red;");

@@ -1,17 +1,10 @@
-using Ardalis.Specification;
 using Flurl.Util;
 using FluentValidation.Results;
 using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;
 using Telerik.SvgIcons;
 using Zenlaria.App.Components.Services;
-using Zenlaria.App.Components.Shared.Services;
-using Zenlaria.App.Components.Shared.ValidationHelper;
 using Zenlaria.Lms.Api.Enumeration;
-using Zenlaria.Lms.Api.Workflow.CustomFieldWorkflow;
-using Zenlaria.Lms.Api.Workflow.CustomerWorkflow;
-using Zenlaria.Lms.Api.Workflow.SettingWorkflow;
-using Zenlaria.Lms.Api.Workflow.UserWorkflow;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.System.CustomFields;
 using Zenlaria.Shared.Api.Models.User;

@@ -1,3 +1,4 @@
+using CustomerStatus = Zenlaria.Lms.Api.Enumeration.Customer.CustomerStatus;
 using FluentValidation;
 using FluentValidation.Results;
 using Microsoft.AspNetCore.Components;
@@ -7,16 +8,13 @@ using Microsoft.Extensions.Localization;
 using System.Globalization;
 using Telerik.Blazor;
 using Telerik.Blazor.Components;
-using Zenlaria.App.Components.Molecules;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Components.Validation;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Rules;
-using Zenlaria.Shared.Api.Models.Application.V2.Enumeration.Customer;
-using Zenlaria.Shared.Api.Models.Application.V2.Request.Customer.Validators;
-using Zenlaria.Shared.Api.Models.Application.V2.Response.Customer;
+using Zenlaria.Lms.Api.Enumeration.Customer;
 using Zenlaria.Shared.Api.Models.Communication;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.System;
@@ -110,7 +108,7 @@ namespace Zenlaria.App.Components.Customer.General_Information
             CustType = (Lms.Api.Enumeration.CustomerType)Customer.CustomerType;
 
             // If Customer's NIN type is not SSN or TIN, then that customer is set to NoSsn
-            if (CustomerDetails == null || (CustomerDetails?.NinTypeId != (uint)NinType.Ssn && CustomerDetails?.NinTypeId != (uint)NinType.Tin))
+            if (CustomerDetails == null || (CustomerDetails?.NinTypeId != (uint)NINType.SSN && CustomerDetails?.NinTypeId != (uint)NINType.SIN))
             {
                 Customer.NoSsn = true;
             }
@@ -119,7 +117,7 @@ namespace Zenlaria.App.Components.Customer.General_Information
                 Customer.NoSsn = false;
             }
 
-            if(CustomerDetails?.NinTypeId == (uint)NinType.Tin)
+            if(CustomerDetails?.NinTypeId == (uint)NINType.SIN)
             {
                 Customer.IsSin = true;
             }
@@ -239,7 +237,7 @@ namespace Zenlaria.App.Components.Customer.General_Information
             
             // Commercial customers enter an EIN, which is stored in the SSN fields so it is saved
             // and checked the same way.
-            if (CustType == Lms.Api.Enumeration.CustomerType.Commercial)
+            if (CustType == Lms.Api.Enumeration.CustomerType.Business)
             {
                 this.Customer.Ssn = this.Customer.Ein;
                 this.Customer.ConfirmSsn = this.Customer.ConfirmEin;

@@ -9,7 +9,6 @@ using Zenlaria.App.Components.Customer.General_Information;
 using Zenlaria.App.Components.Helper;
 using Zenlaria.App.Components.Models;
 using Zenlaria.App.Components.Providers;
-using Zenlaria.App.Components.Providers.Dtos;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Components.Validation;
@@ -21,7 +20,6 @@ using Zenlaria.Lms.Api.Utility.ExtensionMethods;
 using Zenlaria.Shared.Api.Models;
 using Zenlaria.Shared.Api.Models.Communication;
 using Zenlaria.Shared.Api.Models.Customer;
-using Zenlaria.Shared.Api.Models.Shift;
 using Zenlaria.Shared.Api.Models.Store;
 using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.Shared.Api.Models.System.RequiredFields;
@@ -141,7 +139,7 @@ public partial class CustInfoEditComp : ComponentBase
 
     private string StoreHeight { get; set; }
 
-    private List<CustomerStatus>? Statuses { get; set; }
+    private List<Zenlaria.Shared.Api.Models.Customer.CustomerStatus>? Statuses { get; set; }
 
     private CustomerType CustType { get; set; }
 
@@ -326,9 +324,10 @@ public partial class CustInfoEditComp : ComponentBase
 
             // This has to be awaited before the fields are read from the service's property on the
             // next line.
-            await SystemRequiredFieldsService.SetRequiredFields(Customer.CompanyId, RequiredFieldsForm.GeneralInformationForm, RequiredFieldsGroup.CreateCustomerGroup);
+            await SystemRequiredFieldsService.SetRequiredFields(Customer.CompanyId, RequiredFieldsForm.GeneralInformationRequiredFields, RequiredFieldsGroup.CustomerSetup);
 
             requiredFields = SystemRequiredFieldsService.GeneralInformationRequiredFields;
+            Validator = new CustomerEditValidator(Lang, SystemRequiredFieldsService, UserService, CustomerService, RulesService);
 
             // The form renders only after every load has succeeded; any exception is only written
             // to the console, so display stays false and the form stays hidden.
@@ -419,7 +418,7 @@ public partial class CustInfoEditComp : ComponentBase
 
         bool result = false;
         // A missing rule reads as null and leaves the customization off.
-        var canadianCustomizationEnabled = zenlariaRules.Where(rule => rule.Rule == Rule.CanadianCustomizations).Select(rule => (bool?)rule.Value).FirstOrDefault();
+        var canadianCustomizationEnabled = zenlariaRules.Where(rule => rule.Rule == Rule.SystemRuleEnableCanadianCustomization).Select(rule => (bool?)rule.Value).FirstOrDefault();
 
         if (canadianCustomizationEnabled.HasValue && canadianCustomizationEnabled.Value == true)
         {

@@ -55,7 +55,7 @@ namespace Zenlaria.App.Components.Customer.General_Information
 
         private async Task UpdateDocuments()
         {
-            var documents = await DocumentProvider.GetDocuments(CustomerId, ObjectMaster.Customer, ExternalDocumentType.MilitaryAct, CancellationToken.None);
+            var documents = await DocumentProvider.GetDocuments(CustomerId, ObjectMaster.Customer, ExternalDocumentType.Military, CancellationToken.None);
 
             if (documents != null && documents.Length > 0)
             {
@@ -126,7 +126,7 @@ namespace Zenlaria.App.Components.Customer.General_Information
                 // selection.
                 if (FileSelect.AllowedExtensions.Contains(uploadedFile.Extension, StringComparer.OrdinalIgnoreCase))
                 {
-                    await DocumentProvider.PostDocument(CustomerId, uploadedFile.Name, uploadedFile.Stream, ObjectMaster.Customer, ExternalDocumentType.MilitaryAct, CancellationToken.None);
+                    await DocumentProvider.PostDocument(CustomerId, uploadedFile.Name, uploadedFile.Stream, ObjectMaster.Customer, ExternalDocumentType.Military, CancellationToken.None);
                 }
             }
         }

@@ -1,10 +1,11 @@
-using Zenlaria.App.Components.Exceptions;
+using CustomerStatus = Zenlaria.Lms.Api.Enumeration.Customer.CustomerStatus;
 using Zenlaria.App.Components.Helper;
 using Zenlaria.App.Components.Models;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Components.Validation;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Lms.Api.Enumeration.Customer;
 using Zenlaria.Lms.Api.Enumeration.RequiredFields;
 using Zenlaria.Shared.Api.Models.Customer;
@@ -85,7 +86,7 @@ public partial class CustIdEditComp : ComponentBase
         var countriesTask = SystemService.GetCountries();
         var idTypesTask = CustomerService.GetCustomerIdTypes();
         var optionItemsTask = SystemService.GetOptionItem(OptionClass.IdVerification);
-        var requiredFieldsTask = SystemRequiredFieldsService.SetRequiredFields(customer.CompanyId, RequiredFieldsForm.Customer, RequiredFieldsGroup.Identification);
+        var requiredFieldsTask = SystemRequiredFieldsService.SetRequiredFields(customer.CompanyId, RequiredFieldsForm.IdentificationRequiredFields, RequiredFieldsGroup.Identification);
 
         // A missing or zero country falls back to the system country, then to a fixed id if that
         // is also zero, so the state list always has a country to load.
@@ -194,13 +195,13 @@ public partial class CustIdEditComp : ComponentBase
                 storeId = this.customer.StoreId;
             }
             var rules = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId);
-            var value = rules.FirstOrDefault(x => x.Rule == ZenlariaRuleType.restrictHOCollAccessType);
+            var value = rules.FirstOrDefault(x => x.Rule == Rule.restrictHOCollAccessType);
             if (value != null && value.Value != null) ruleRestrictHOCollAccessType = (bool)value.Value;
 
-            var value2 = rules.FirstOrDefault(x => x.Rule == ZenlariaRuleType.enableExtIDScanner);
+            var value2 = rules.FirstOrDefault(x => x.Rule == Rule.SystemRuleEnableExtIdScanner);
             if (value2 != null && value2.Value != null) ruleEnableExtScan = (bool)value2.Value;
 
-            var value3 = rules.FirstOrDefault(x => x.Rule == ZenlariaRuleType.idScannerPrefix);
+            var value3 = rules.FirstOrDefault(x => x.Rule == Rule.idScannerPrefix);
             if (value3 != null && value3.Value != null) rulePrefIdScanner = (string)value3.Value;
 
             // In a collections customer, users outside ho_collections lose the delete button,
@@ -212,13 +213,13 @@ public partial class CustIdEditComp : ComponentBase
                 {
                     // user is authorized
                 }
-                else if (this.customer?.Status == CustomerStatus.Collections)
+                else if (this.customer?.Status == CustomerStatus.HomeOfficeCollections)
                 {
                     CustIdComp.EditVisible = false;
                 }
             }
 
-            var value4 = rules.FirstOrDefault(x => x.Rule == ZenlariaRuleType.brandBanco);
+            var value4 = rules.FirstOrDefault(x => x.Rule == Rule.brandBanco);
             // This rule switches the zip label to the postal-code label.
             if (value4 != null && value4.Value != null) isCanadianCustomization = (bool)value4.Value;
         }

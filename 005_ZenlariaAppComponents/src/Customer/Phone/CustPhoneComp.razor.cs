@@ -129,7 +129,7 @@ public class CustPhoneComp : ComponentBase
                 if (User?.StoreId == phoneDetail!.StoreId)
                 {
                     var allowPhoneUse = false;
-                    var cannotAddNumberRule = rules?.Where(x => x.Rule == Zenlaria.Lms.Api.Enumeration.Rules.CannotUsePhoneMatchingOtherAccountPhone)
+                    var cannotAddNumberRule = rules?.Where(x => x.Rule == Zenlaria.Lms.Api.Enumeration.Rules.Rule.CannotUsePhoneMatchingOtherAccountPhone)
                         .FirstOrDefault();
 
                     // If the rule or its value is missing, allowPhoneUse stays false and the
@@ -222,7 +222,7 @@ public class CustPhoneComp : ComponentBase
 
         rules = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId);
 
-        var selectCallLogTypeRule = rules?.Where(x => x.Rule == Zenlaria.Lms.Api.Enumeration.Rules.ChooseCallLogType).FirstOrDefault();
+        var selectCallLogTypeRule = rules?.Where(x => x.Rule == Zenlaria.Lms.Api.Enumeration.Rules.Rule.EnableCallLogWorkflows).FirstOrDefault();
 
         if (selectCallLogTypeRule?.Value is not null)
         {
@@ -483,7 +483,7 @@ public class CustPhoneComp : ComponentBase
         builder.AddAttribute(68, "DialogContent", (RenderFragment)(content =>
         {
             content.OpenComponent<ChangeLogUI>(0);
-            content.AddComponentParameter(1, "Topic", ChangeLogTopic.Phone);
+            content.AddComponentParameter(1, "Topic", ChangeLogTopic.CustomerPhone);
             // Customer is set in OnInitializedAsync before display turns true, so it is loaded by
             // the time this renders.
             content.AddComponentParameter(2, "RecordId", Customer.Id);

@@ -52,7 +52,7 @@ namespace Zenlaria.App.Components.Customer.Phone {
             var groups = await UserService.GetUserGroups();
             allowChangeVisibility = groups.Where(group => group.Name == "hide_unhide_customer_attributes").Any();
             if (ActivePhone != null) {
-                await SystemRequiredFieldsService.SetRequiredFields(ActivePhone.CompanyId, RequiredFieldsForm.CustomerPhone);
+                await SystemRequiredFieldsService.SetRequiredFields(ActivePhone.CompanyId, RequiredFieldsForm.PhoneRequiredFields, RequiredFieldsGroup.All);
                 this.requiredFields = SystemRequiredFieldsService.PhoneRequiredFields;
             }
         }

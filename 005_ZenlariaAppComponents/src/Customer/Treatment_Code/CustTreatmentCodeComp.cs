@@ -308,7 +308,7 @@ public class CustTreatmentCodeComp : ComponentBase
         RenderFragment changeLogContent = content =>
         {
             content.OpenComponent<ChangeLogUI>(0);
-            content.AddAttribute(1, "Topic", ChangeLogTopic.CustomerTreatmentCodes);
+            content.AddAttribute(1, "Topic", ChangeLogTopic.CustomerTreatmentCode);
             // The null-forgiving operator assumes OnInitializedAsync has assigned customer. That
             // always holds once display is true, unless GetCustomer returned null.
             content.AddAttribute(2, "RecordId", customer!.Id);

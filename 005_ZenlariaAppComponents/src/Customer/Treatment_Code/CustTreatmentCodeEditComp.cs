@@ -10,7 +10,6 @@ using Telerik.Blazor;
 using Telerik.Blazor.Components;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
-using Zenlaria.Shared.Api.Models.Account;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.App.Components.Models;

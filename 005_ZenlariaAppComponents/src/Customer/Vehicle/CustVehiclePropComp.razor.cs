@@ -1,3 +1,5 @@
+using CustomerStatus = Zenlaria.Lms.Api.Enumeration.Customer.CustomerStatus;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -101,8 +103,8 @@ namespace Zenlaria.App.Components.Customer.Vehicle
             uint storeId = user.StoreId > 0 ? user.StoreId : Customer.StoreId;
             List<ZenlariaRule> customerRules = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId, 0, false);
             // If the rule is absent, the flag stays false and type 1 items stay hidden.
-            var allowTitleLoanSecurePersonalRule = customerRules.Where(rule => rule.Rule == LMS_CUSTOMER_BUSINESS_RULES.ALLOW_TITLE_LOAN_SECURE_PERSONAL_PROPERTY_UPDATE).FirstOrDefault();
-            allowTitleLoanSecurePersonal = allowTitleLoanSecurePersonalRule?.Value ?? false;
+            var allowTitleLoanSecurePersonalRule = customerRules.Where(rule => rule.Rule == Rule.TitleLoanRuleAllowTitleLoanSecurePersonalPropery).FirstOrDefault();
+            allowTitleLoanSecurePersonal = allowTitleLoanSecurePersonalRule?.Boolean() ?? false;
             // Also sets hideOverride, so it has to finish before the first full render if hidden
             // items are to appear.
             canAddOrEdit = await CheckAddOrEditPermission(customerRules, user);
@@ -144,7 +146,7 @@ namespace Zenlaria.App.Components.Customer.Vehicle
             }
             
             // A missing rule counts as false, which lets the edit through.
-            if (!(rules.Where(x => x.Rule == LMS_CUSTOMER_BUSINESS_RULES.ALLOW_CUSTOMER_INFO_UPDATES_ON_DELINQUENT_ACCOUNTS).FirstOrDefault()?.Value ?? false))
+            if (!(rules.Where(x => x.Rule == Rule.AllowCustomerInfoUpdatesOnDelinquentAccounts).FirstOrDefault()?.Boolean() ?? false))
             {
                 return true;
             }

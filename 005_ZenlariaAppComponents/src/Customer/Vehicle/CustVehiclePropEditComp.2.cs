@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Telerik.Blazor.Components;
-using Zenlaria.App.Components.Customer.Customer;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Shared.Api.Models.BlackBook;
 using vNext.BlazorComponents.FluentValidation;
@@ -78,42 +77,42 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
         // Vehicle types not listed here leave the current visibility flags as they are.
         switch (GetVehicleType())
         {
-            case VehicleType.Vght:
+            case VehicleType.Commercial:
                 VehicleYearVisible = true;
                 VehicleMakeVisible = true;
                 VehicleModelVisible = true;
                 VehicleSeriesVisible = false;
                 VehicleBodyStyleVisible = true;
                 break;
-            case VehicleType.Suv:
+            case VehicleType.Passenger:
                 VehicleYearVisible = true;
                 VehicleMakeVisible = true;
                 VehicleModelVisible = true;
                 VehicleSeriesVisible = true;
                 VehicleBodyStyleVisible = true;
                 break;
-            case VehicleType.Truck:
+            case VehicleType.Trailer:
                 VehicleYearVisible = true;
                 VehicleMakeVisible = true;
                 VehicleModelVisible = true;
                 VehicleSeriesVisible = false;
                 VehicleBodyStyleVisible = false;
                 break;
-            case VehicleType.Van:
+            case VehicleType.Boat:
                 VehicleYearVisible = true;
                 VehicleMakeVisible = true;
                 VehicleModelVisible = true;
                 VehicleSeriesVisible = false;
                 VehicleBodyStyleVisible = false;
                 break;
-            case VehicleType.Rv:
+            case VehicleType.RV:
                 VehicleYearVisible = true;
                 VehicleMakeVisible = true;
                 VehicleModelVisible = true;
                 VehicleSeriesVisible = false;
                 VehicleBodyStyleVisible = false;
                 break;
-            case VehicleType.Cycle:
+            case VehicleType.Motorcycle:
                 VehicleYearVisible = true;
                 VehicleMakeVisible = true;
                 VehicleModelVisible = true;

@@ -6,23 +6,15 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Telerik.Blazor;
 using Telerik.Blazor.Components;
 using Telerik.SvgIcons;
-using Zenlaria.App.Components.Admin.Store;
-using Zenlaria.App.Components.Customer.Shared;
-using Zenlaria.App.Components.Guest;
 using Zenlaria.App.Components.Helper;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.Lms.Api.Enumeration.Document;
-using Zenlaria.Lms.Api.Models.Utility.Base;
-using Zenlaria.Shared.Api.Ccs.Base;
 using Zenlaria.Shared.Api.Models.BlackBook;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.Document;
-using Zenlaria.Shared.Api.Models.Location;
 using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.Shared.Api.Models.System.RequiredFields;
-using Zenlaria.Shared.Api.Models.Utility;
-using ZenlariaUtility.Api.Models.Ccs;
 
 using vNext.BlazorComponents.FluentValidation;
 

@@ -4,16 +4,12 @@ using System.Linq;
 using System.Linq.Expressions;
 using Zenlaria.App.Components.Helper;
 
-using Zenlaria.App.Components.Customer.Misc;
 
-using Zenlaria.Shared.Api.Data.Customer;
 
 using Telerik.Blazor.Components;
 using Telerik.DataSource;
 using Telerik.DataSource.Extensions;
 
-using Zenlaria.Lms.Api.Workflow.Logic;
-using Workflow.Models;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow;
@@ -21,17 +17,10 @@ using vNext.BlazorComponents.FluentValidation;
 using FluentValidation;
 using Microsoft.Extensions.Localization;
 using Telerik.SvgIcons;
-using Zenlaria.Shared.Api.Util;
 using Serilog;
-using Zenlaria.App.Components.Customer.General;
-using Zenlaria.Shared.Api.Models.Customer.Request.Vehicle;
 using Zenlaria.Shared.Api.Models.Customer;
-using Zenlaria.Shared.Api.Models.Customer.Request.Lien;
 using System.ComponentModel.DataAnnotations;
-using Zenlaria.Shared.Api.Models.Address;
-using Zenlaria.Shared.Api.ReferenceData;
 using Telerik.Blazor;
-using Zenlaria.Shared.Api.Models.General;
 #endregion
 
 namespace Zenlaria.App.Components.Customer.Vehicle
@@ -40,7 +29,6 @@ namespace Zenlaria.App.Components.Customer.Vehicle
     {
         #region Form Layout
 
-        private const string CssScope = "b-0e1rvc9jzr";
         private const string GroupSpacing = "\r\n\r\n                        ";
         private const string FieldSpacing = "\r\n                                            ";
 

@@ -6,24 +6,14 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Telerik.Blazor.Components;
 using TimeZoneConverter;
-using Zenlaria.Api.Model.Application;
-using Zenlaria.App.Components.Customer.Model;
-using Zenlaria.App.Components.Customer.ViewModel;
 using Zenlaria.App.Components.Providers;
-using Zenlaria.App.Components.Security;
-using Zenlaria.App.Theme.Helpers;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Utility;
 using Zenlaria.Shared.Api.Models;
-using Zenlaria.Shared.Api.Models.Address;
 using Zenlaria.Shared.Api.Models.BlackBook;
 using Zenlaria.Shared.Api.Models.Customer;
-using Zenlaria.Shared.Api.Models.Payment;
 using Zenlaria.Shared.Api.Models.User;
-using Zenlaria.Shared.Api.Models.Vehicle;
 using vNext.BlazorComponents.FluentValidation;
-using Zenlaria.Shared.Api.Models.Application;
-using Zenlaria.App.Components.Dealer.Providers;
 
 namespace Zenlaria.App.Components.Customer.Vehicle;
 
@@ -45,7 +35,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
         // enabled, and needs a non-blank VIN and both settings on. Otherwise the fields stay
         // untouched.
         if (string.IsNullOrWhiteSpace(ActiveVehicleProp.VehicleVin) || !enableBlackBook || !blackBookByVin
-            || (vehicleType != VehicleType.Automobile && vehicleType != VehicleType.Commercial)
+            || (vehicleType != VehicleType.Passenger && vehicleType != VehicleType.Commercial)
             || (vehicleType == VehicleType.Commercial && !enableBlackBookCommercial))
         {
             Console.WriteLine("Vehicle Type String: " + ActiveVehicleProp.VehicleVin);

@@ -27,7 +27,7 @@ using Zenlaria.Shared.Api.Models.User;
 
 namespace Zenlaria.App.Components.Customer.Vehicle;
 
-public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory {
+public partial class CustVehiclePropEditComp : ComponentBase, vNext.BlazorComponents.FluentValidation.IValidatorFactory {
     [Inject] IStringLocalizer<Lang> Lang { get; set; } = default!;
     [Inject] ICustomerService CustomerService { get; set; } = default!;
     [Inject] ISystemService SystemService { get; set; } = default!;
@@ -58,8 +58,8 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory 
     bool dontLinkCustomerName = false;
     bool excludeVehiclesWithoutActiveLoans = false;
     /// <summary>
-    /// Editing is locked only when BlackBook is on, lookup is by VIN, the vehicle is a car or
-    /// truck, and manual entry is not allowed for a value that did not come from BlackBook ("BB").
+    /// Editing is locked only when BlackBook is on, lookup is by VIN, the vehicle is a passenger or
+    /// commercial one, and manual entry is not allowed for a value that did not come from BlackBook ("BB").
     /// </summary>
     bool BlackBookAllowEdit {
         get {
@@ -106,8 +106,8 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory 
     bool BlackBookSupportsVehicleType {
         get {
             return new List<VehicleType> {
-                VehicleType.Car,
-                VehicleType.Truck
+                VehicleType.Passenger,
+                VehicleType.Commercial
             }.Contains(GetVehicleType());
         }
     }
@@ -153,7 +153,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory 
                 case "Zenlaria.Shared.Api.Models.System.CustomFields.CustomFieldValueDataModel":
                     return new CustomerVehicleCustomFieldValidator(Lang, SystemRequiredFieldsService);
             }
-        } else if(ActiveVehicleProp?.PropType == (byte)PropType.Property) {
+        } else if(ActiveVehicleProp?.PropType == (byte)PropertyType.Personal) {
             return new CustomerPropertyDetailValidator(Lang, SystemRequiredFieldsService);
         }
 
@@ -183,13 +183,13 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory 
             // overlap with the permission checks and dropdown loading.
             Task setRequiredFieldsRequest = SystemRequiredFieldsService.SetRequiredFields(
                 company.CompanyId,
-                RequiredFieldsForm.CustomerProperty,
+                RequiredFieldsForm.PersonalPropertyRequiredFields,
                 RequiredFieldsGroup.Details
              );
 
             Task setRequiredFieldsRequest2 = SystemRequiredFieldsService.SetRequiredFields(
                 company.CompanyId,
-                RequiredFieldsForm.CustomerVehicle,
+                RequiredFieldsForm.VehicleRequiredFields,
                 RequiredFieldsGroup.Details
              );
 
@@ -295,7 +295,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory 
     private async Task InitializeDropDowns() {
         if(ActiveVehicleProp != null) {
             // Items with no type default to vehicle before the type list is built from it.
-            ActiveVehicleProp.PropType = ActiveVehicleProp.PropType ?? (byte)PropType.Vehicle;
+            ActiveVehicleProp.PropType = ActiveVehicleProp.PropType ?? (byte)PropertyType.Vehicle;
             SetCustomerVehicleTypes();
         }
 
@@ -349,17 +349,17 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory 
         states = await SystemService.GetStatesByCountryId(defaultCountry.Id);
 
         custVehicleInsTypes = new List<DdlUShort> {
-            new DdlUShort() { Id = Convert.ToUInt16(InsuranceType.NotAvailable), Type = Lang["Not Available"] },
-            new DdlUShort() { Id = Convert.ToUInt16(InsuranceType.Full), Type = Lang["Full"] },
-            new DdlUShort() { Id = Convert.ToUInt16(InsuranceType.Comprehensive), Type = Lang["Comprehensive"] },
-            new DdlUShort() { Id = Convert.ToUInt16(InsuranceType.Liability), Type = Lang["Liability Only"] },
-            new DdlUShort() { Id = Convert.ToUInt16(InsuranceType.Other), Type = Lang["Other"] }
+            new DdlUShort() { Id = Convert.ToUInt16(InsuranceCoverageType.NotAvailable), Type = Lang["Not Available"] },
+            new DdlUShort() { Id = Convert.ToUInt16(InsuranceCoverageType.Full), Type = Lang["Full"] },
+            new DdlUShort() { Id = Convert.ToUInt16(InsuranceCoverageType.Comprehensive), Type = Lang["Comprehensive"] },
+            new DdlUShort() { Id = Convert.ToUInt16(InsuranceCoverageType.Liability), Type = Lang["Liability Only"] },
+            new DdlUShort() { Id = Convert.ToUInt16(InsuranceCoverageType.Other), Type = Lang["Other"] }
         };
 
         custVehicleFeeType = new List<DdlUInt> {
-            new DdlUInt { Id = Convert.ToUInt16(FeeType.None), Type = Lang["None"] },
-            new DdlUInt { Id = Convert.ToUInt16(FeeType.Monthly), Type = Lang["Per Month"] },
-            new DdlUInt { Id = Convert.ToUInt16(FeeType.APR), Type = Lang["APR"] }
+            new DdlUInt { Id = Convert.ToUInt16(VehicleFeeType.None), Type = Lang["None"] },
+            new DdlUInt { Id = Convert.ToUInt16(VehicleFeeType.PerMonth), Type = Lang["Per Month"] },
+            new DdlUInt { Id = Convert.ToUInt16(VehicleFeeType.APR), Type = Lang["APR"] }
         };
 
         custVehicleInsPolicyStatuses = await SystemService.GetOptionItem(OptionClass.InsurancePolicyStatus);
@@ -374,7 +374,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory 
             ActiveVehicleProp.PropertyAddressLink = new PropertyAddressLink {
                 PropertyId = 0,
                 PropertyAddressId = 0,
-                Address = new Address()
+                Address = new Zenlaria.Shared.Api.Models.Customer.Address()
             };
         }
 

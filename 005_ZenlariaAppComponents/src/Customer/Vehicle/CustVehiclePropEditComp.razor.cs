@@ -9,8 +9,6 @@ using Zenlaria.App.Components.Helper;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Lms.Api.Utility;
-using Zenlaria.Lms.Api.Utility.Extensions;
-using Zenlaria.Shared.Api.Models.Border;
 using Zenlaria.Shared.Api.Models.BlackBook;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.Document;
@@ -117,9 +115,9 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
                                         // Foreclosure
                                         // MVR
                                         if (parsedStatus is Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.Voided or
-                                            Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.Paid or
-                                            Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.LoanDefault or
-                                            Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.Repoed or
+                                            Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.PaidOff or
+                                            Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.Default or
+                                            Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.Repossessed or
                                             Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.Deleted or
                                             Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.Foreclosure or
                                             Zenlaria.Lms.Api.Enumeration.Loan.LoanStatus.Mvr)
@@ -423,7 +421,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
             var customerRulesModel = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId);
 
 
-            ZenlariaRule? allowTitleLoanSecurePersonalRule = customerRulesModel.Where(x => x.Rule == Rule.AllowTitleLoansForSecurePersonalProperty).FirstOrDefault();
+            ZenlariaRule? allowTitleLoanSecurePersonalRule = customerRulesModel.Where(x => x.Rule == Rule.TitleLoanRuleAllowTitleLoanSecurePersonalPropery).FirstOrDefault();
             allowTitleLoanSecurePersonal = ((bool?)allowTitleLoanSecurePersonalRule?.Value) ?? false;
             // When title loans on secured personal property are not allowed, a new record is
             // forced to PropType 2 and the type buttons are rebuilt to match. Records being edited
@@ -434,12 +432,12 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
                 this.SetCustomerVehicleTypes();
             }
 
-            ZenlariaRule? allowTitleWithWritingOnBackRule = customerRulesModel.Where(x => x.Rule == Rule.AllowVehicleRegistrationWithWritingOnTheBack).FirstOrDefault();
+            ZenlariaRule? allowTitleWithWritingOnBackRule = customerRulesModel.Where(x => x.Rule == Rule.TitleLoanRuleAllowTitleWithWritingOnBack).FirstOrDefault();
             // Throughout this method, a rule that is missing or has a null value is treated as
             // false.
             allowTitleWithWritingOnBack = ((bool?)allowTitleWithWritingOnBackRule?.Value) ?? false;
 
-            ZenlariaRule? customerEnableItemizedPropertyOwnerName = customerRulesModel.Where(x => x.Rule == Rule.CustomerEnableItemizedPropertyOwnerName).FirstOrDefault();
+            ZenlariaRule? customerEnableItemizedPropertyOwnerName = customerRulesModel.Where(x => x.Rule == Rule.SytemRuleEnableItemizedPropertyOwnerName).FirstOrDefault();
             enableItemizedPropertyOwnerName = ((bool?)customerEnableItemizedPropertyOwnerName?.Value) ?? false;
 
             ZenlariaRule? loanCriteriaForDuplicateVin = customerRulesModel.Where(x => x.Rule == Rule.VinNumberDetectionLoanCriteria).FirstOrDefault();
@@ -448,16 +446,16 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
             ZenlariaRule? dontLinkCustomerNameRule = customerRulesModel.Where(x => x.Rule == Rule.ManualVinDontLinkCustomerName).FirstOrDefault();
             dontLinkCustomerName = ((bool?)dontLinkCustomerNameRule?.Value) ?? false;
 
-            ZenlariaRule? allowDuplicateVinNumbersRule = customerRulesModel.Where(x => x.Rule == Rule.AllowDuplicateVinNumbers).FirstOrDefault();
+            ZenlariaRule? allowDuplicateVinNumbersRule = customerRulesModel.Where(x => x.Rule == Rule.TitleLoanRuleAllowDuplicateVinNumber).FirstOrDefault();
             allowDuplicateVinNumbers = ((bool?)allowDuplicateVinNumbersRule?.Value) ?? false;
 
-            ZenlariaRule? customerDemographicsRule = customerRulesModel.Where(x => x.Rule == Rule.EnableCustomerDemographics).FirstOrDefault();
+            ZenlariaRule? customerDemographicsRule = customerRulesModel.Where(x => x.Rule == Rule.TitleLoanRuleEnableCustomerDemographics).FirstOrDefault();
             enableCustomerDemographics = ((bool?)customerDemographicsRule?.Value) ?? false;
 
             ZenlariaRule? defaultFeePercentage = customerRulesModel.Where(x => x.Rule == Rule.DefaultFeePercentage).FirstOrDefault();
             enableDefaultFeePercentage = ((bool?)defaultFeePercentage?.Value) ?? false;
 
-            ZenlariaRule? maxFeePercentageRule = customerRulesModel.Where(x => x.Rule == Rule.MaxFeePercentage).FirstOrDefault();
+            ZenlariaRule? maxFeePercentageRule = customerRulesModel.Where(x => x.Rule == Rule.TitleLoanRuleMaxFeePercentage).FirstOrDefault();
             // The maximum fee percentage is stored on the record itself, not in a field. It is
             // null when the rule is absent.
             this.ActiveVehicleProp.MaxFeePercentage = maxFeePercentageRule?.Decimal();
@@ -478,26 +476,26 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
         isBlackBookAdmin = groups.Any(group => group.Name == "title_blackbook");
 
         var blackBookRulesModel = await RulesService.GetRuleValues(RulesService.BlackBookRules(), storeId);
-        ZenlariaRule? useBlackBook = blackBookRulesModel.Where(x => x.Rule == Rule.UseBlackBook).FirstOrDefault();
+        ZenlariaRule? useBlackBook = blackBookRulesModel.Where(x => x.Rule == Rule.SystemRuleEnableeCashSvcBlackbook).FirstOrDefault();
         enableBlackBook = ((bool?)useBlackBook?.Value) ?? false;
 
-        ZenlariaRule? useCommercialBlackBook = blackBookRulesModel.Where(x => x.Rule == Rule.EnableCommercialBlackBook).FirstOrDefault();
+        ZenlariaRule? useCommercialBlackBook = blackBookRulesModel.Where(x => x.Rule == Rule.SystemRuleEnableeCashSvcBlackbookCommercial).FirstOrDefault();
         enableBlackBookCommercial = ((bool?)useCommercialBlackBook?.Value) ?? false;
 
         ZenlariaRule? useBlackBookVin = blackBookRulesModel.Where(x => x.Rule == Rule.BlackBookAllowVinOnlyTitleEdit).FirstOrDefault();
         blackBookByVin = ((bool?)useBlackBookVin?.Value) ?? false;
 
-        ZenlariaRule? allowBlackBookValueType = blackBookRulesModel.Where(x => x.Rule == Rule.BlackbookValueFields).FirstOrDefault();
+        ZenlariaRule? allowBlackBookValueType = blackBookRulesModel.Where(x => x.Rule == Rule.SystemRuleBlackbookValueField).FirstOrDefault();
         blackBookValueField = (string?)allowBlackBookValueType?.Value ?? "whole_rough";
         // A blank value, or the literal string "False" (a rule stored as an unset boolean), falls
         // back to "whole_rough".
         blackBookValueField = (string.IsNullOrWhiteSpace(blackBookValueField) || blackBookValueField == "False") ? "whole_rough" : blackBookValueField;
 
-        ZenlariaRule? allowCommBlackBookValueType = blackBookRulesModel.Where(x => x.Rule == Rule.CommercialBlackBookValueField).FirstOrDefault();
+        ZenlariaRule? allowCommBlackBookValueType = blackBookRulesModel.Where(x => x.Rule == Rule.SystemRuleBlackbookCommercialValueField).FirstOrDefault();
         blackBookCommercialValueField = (string?)allowCommBlackBookValueType?.Value ?? "whole_rough";
         blackBookCommercialValueField = (string.IsNullOrWhiteSpace(blackBookCommercialValueField) || blackBookCommercialValueField == "False") ? "whole_rough" : blackBookCommercialValueField;
 
-        ZenlariaRule? allowManualEntry = blackBookRulesModel.Where(x => x.Rule == Rule.BlackBookAllowManualEntry).FirstOrDefault();
+        ZenlariaRule? allowManualEntry = blackBookRulesModel.Where(x => x.Rule == Rule.TitleLoanRuleEnableManualVINEntryIfVINNotFoundInBlackbook).FirstOrDefault();
         blackBookAllowManualEntry = ((bool?)allowManualEntry?.Value) ?? false;
     }
 
@@ -518,16 +516,16 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
 
     private VehicleType GetVehicleType()
     {
-        // These are the one-letter vehicle type codes. Any other code, or a null record, gives 0,
-        // which is not one of the named values.
+        // These are the one-letter vehicle type codes of the type list. Any other code, or a null
+        // record, gives 0, which is not one of the named values.
         return (ActiveVehicleProp?.VehicleType) switch
         {
-            "p" => VehicleType.Car,
+            "p" => VehicleType.Passenger,
             "m" => VehicleType.Motorcycle,
-            "t" => VehicleType.Truck,
-            "r" => VehicleType.Rv,
-            "c" => VehicleType.Van,
-            "b" => VehicleType.Trailer,
+            "t" => VehicleType.Trailer,
+            "r" => VehicleType.RV,
+            "c" => VehicleType.Commercial,
+            "b" => VehicleType.Boat,
             _ => 0
         };
     }

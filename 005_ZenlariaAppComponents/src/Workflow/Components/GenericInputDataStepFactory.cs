@@ -42,7 +42,7 @@ namespace Zenlaria.App.Components.Workflow.Components
 
 
                     }
-                    else if (topic.Value == TopicList.ListOption)
+                    else if (topic.Value == TopicList.OptionItem)
                     {
                         genericStepComponent = new GenericOptionItemTopic(topic, dataType, systemService);
                         await genericStepComponent.GetListInfo(customerId);

@@ -19,7 +19,7 @@ namespace Zenlaria.App.Components.Workflow.Components
 
         public GenericTopic(TopicList? topicId, uint? dataType)
         {
-            CompType = ComponentType.Input;
+            CompType = ComponentType.Text;
             TopicId = topicId;
 
             DataType = dataType;

@@ -17,8 +17,8 @@ namespace Zenlaria.App.Components.Workflow.Components
         public static Type GetUIType(IWorkflowComponent component)
         {
             List<Type> interfaceCollection = component.GetType().GetInterfaces().ToList();
-            // Determine if Component is a header, controller, or plain component.
-            WorkflowComponentType resolvedType = WorkflowComponentType.Component;
+            // Determine if Component is a header, controller, or plain step.
+            WorkflowComponentType resolvedType = WorkflowComponentType.Step;
             // Header takes precedence over Controller when a component implements both.
             if (interfaceCollection.Contains(typeof(IWorkflowHeader)))
             {

@@ -6,27 +6,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Telerik.FontIcons;
-using Zenlaria.Api.Response;
 using Zenlaria.App.Components.Component;
 using Zenlaria.App.Components.Enumeration;
-using Zenlaria.App.Components.Message;
-using Zenlaria.App.Components.Message.Enumeration;
-using Zenlaria.App.Components.Message.Handler;
-using Zenlaria.App.Components.Message.Model;
 using Zenlaria.App.Components.Navigation;
 using Zenlaria.App.Components.Note;
 using Zenlaria.App.Components.Providers;
-using Zenlaria.App.Components.Resource;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.ServiceLock;
 using Zenlaria.App.Components.Workflow.Components.Dialogs;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
-using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Workflow.SharedResources.Response;
 using Zenlaria.Shared;
 using Zenlaria.Shared.Api.Models.Workflow;
 using Zenlaria.Shared.Workflow.Models;
-using WorkflowDescriptor = Zenlaria.Shared.Workflow.Models.WorkflowDescriptor;
 
 namespace Zenlaria.App.Components.Workflow.Components;
 
@@ -143,7 +135,7 @@ public partial class WorkflowContainer : ComponentBase, IAsyncDisposable
         // A conflict response means another user holds the workflow. Their name fills the
         // localized message, or an empty string if the response omits it. Once WfError is
         // non-empty, the markup shows only the error in place of the workflow panels.
-        if(workflowResponse?.Exceptiondetails?.ErrorType == ExceptionType.Conflict)
+        if(workflowResponse?.Exceptiondetails?.ErrorType == ExceptionType.WorkflowLocked)
         {
             var username = workflowResponse.Exceptiondetails.Params.GetValueOrDefault("UserName");
 

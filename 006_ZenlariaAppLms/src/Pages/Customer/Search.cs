@@ -12,7 +12,6 @@ using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Lms.Providers;
 using Zenlaria.App.Lms.Shared;
-using Zenlaria.Lms.Api.Enumeration.Configuration;
 using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.ResourceFiles;
@@ -72,14 +71,16 @@ namespace Zenlaria.App.Lms.Pages.Customer
         protected override async Task OnInitializedAsync()
         {
             // The feature flag is read first because SetRules uses it to choose the link root.
-            newCustomerPageEnabled = await SystemProvider.GetFeatureFlag(FeatureFlag.NewCustomerPage);
+            newCustomerPageEnabled = await SystemProvider.GetFeatureFlag((int)FeatureFlagType.BlazorCustomerPage);
 
             await SetRules();
 
             var uri = NavigationManager.ToAbsoluteUri(NavigationManager.Uri);
 
-            // The query string is read here because the Query route segment is bound to a separate
-            // parameter; "?Query=smith" fills the fuzzy search box with "smith".
+            // The Query route segment ("/customernew/search/smith") fills the fuzzy search box, and
+            // "?Query=smith" in the query string does the same.
+            fuzzySearchQuery = Query ?? string.Empty;
+
             if(QueryHelpers.ParseQuery(uri.Query).TryGetValue("Query", out var query))
             {
                 fuzzySearchQuery = query.ToString();

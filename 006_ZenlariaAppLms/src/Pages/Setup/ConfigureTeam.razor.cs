@@ -169,7 +169,7 @@ public class ConfigureTeam : ComponentBase
         builder.AddAttribute(9, "class", "component configure-team");
 
         builder.OpenComponent<ComponentHeader>(11);
-        builder.AddComponentParameter(12, "HeaderType", HeaderType.Page);
+        builder.AddComponentParameter(12, "HeaderType", HeaderType.ComponentContainer);
         builder.AddComponentParameter(13, "Closeable", true);
         builder.AddComponentParameter(14, "OnClose", EventCallback.Factory.Create(this, Cancel));
         builder.AddAttribute(15, "ChildContent", (RenderFragment)RenderHeader);

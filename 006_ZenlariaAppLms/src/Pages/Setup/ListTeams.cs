@@ -109,7 +109,7 @@ namespace Zenlaria.App.Lms.Pages.Setup
         /// Gets or sets the localizer.
         /// </summary>
         [Inject]
-        public IStringLocalizer<Shared.Lang> ZenlariaLocalizer { get; set; } = null!;
+        public IStringLocalizer<Zenlaria.Shared.Api.Models.ResourceFiles.Lang> ZenlariaLocalizer { get; set; } = null!;
 
         [Inject]
         public ITeamProvider TeamProvider { get; set; } = null!;
@@ -206,7 +206,7 @@ namespace Zenlaria.App.Lms.Pages.Setup
             builder.AddAttribute(4, CssScope);
 
             builder.OpenComponent<ComponentHeader>(5);
-            builder.AddComponentParameter(6, "HeaderType", HeaderType.Page);
+            builder.AddComponentParameter(6, "HeaderType", HeaderType.ComponentContainer);
             builder.AddAttribute(7, "ChildContent", (RenderFragment)RenderHeader);
             builder.CloseComponent();
 

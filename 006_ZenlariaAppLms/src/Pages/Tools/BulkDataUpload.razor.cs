@@ -86,10 +86,10 @@ namespace Zenlaria.App.Lms.Pages.Tools
             var statusMessage = string.Empty;
             switch (status)
             {
-                case DataUploadStatus.InvalidCredentials:
+                case DataUploadStatus.ConfigurationError:
                     statusMessage = this.Localizer["bulkdataupload_status_pswd"];
                     break;
-                case DataUploadStatus.General:
+                case DataUploadStatus.OtherError:
                     statusMessage = this.Localizer["bulkdataupload_status_general"];
                     break;
             }

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Localization;
 using Microsoft.JSInterop;
 using Telerik.Blazor.Components;
-using Zenlaria.App.Components.Extensions;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.Shared.Api.Models.CustomerPortal.Customer;

@@ -91,7 +91,7 @@ public partial class ExpirationDialog : ComponentBase, IDisposable
 
         // The warning shows once the time left falls to the countdown threshold, 30 seconds by
         // default, unless the lock is already invalid.
-        if (Lock.ExpiresIn.TotalSeconds <= CountdownFromSeconds && Lock.Status != LockStatus.Invalid)
+        if (Lock.ExpiresIn.TotalSeconds <= CountdownFromSeconds && Lock.Status != ServiceResourceLockStatus.NotAcquired)
         {
             isInExpirationPeriod = true;
             // Mouse watching stops while the warning is up, so only the button renews the lock.

@@ -72,7 +72,7 @@ public class CustomerEmployerHeaderUI : WorkflowComponentUIBase<CustomerEmployer
 				// the separators.
 				switch ((CustomerEmployerHeaderList)detail.Value)
 				{
-					case CustomerEmployerHeaderList.Employer:
+					case CustomerEmployerHeaderList.EmployerName:
 						builder.AddContent(3, $"{ZenlariaLocalizer["customer_emp_employer"]}: {this.Component.EmployerName}");
 						break;
 					case CustomerEmployerHeaderList.IncomeType:
@@ -83,7 +83,7 @@ public class CustomerEmployerHeaderUI : WorkflowComponentUIBase<CustomerEmployer
 							builder.AddContent(4, $"{ZenlariaLocalizer["customer_emp_income_type"]}: {ZenlariaLocalizer[EnumerationExtensions.GetDescription(this.Component.IncomeType.Value)]}");
 						}
 						break;
-					case CustomerEmployerHeaderList.PayFrequency:
+					case CustomerEmployerHeaderList.PayFrquency:
 						if (!string.IsNullOrWhiteSpace(this.Component.PayfrequencyName))
 						{
 							builder.AddContent(5, $"{ZenlariaLocalizer["customer_emp_pay_frequency"]}: {this.Component.PayfrequencyName}");

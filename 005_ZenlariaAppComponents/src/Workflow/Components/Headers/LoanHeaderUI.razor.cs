@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.Lms.Api.Loan.Enumeration;
-using Zenlaria.Lms.Api.Tools.ExtensionMethods.Enumeration;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
 using Zenlaria.Shared.Api.Models;
 
@@ -69,7 +68,7 @@ public partial class LoanHeaderUI : WorkflowComponentUIBase<LoanHeader>
                         LoanHeaderText += "(" + Component.InitialDraw.ToString() + ")";
                     }
                     break;
-                case (int)LoanHeaderList.AutoPayEnrolled:
+                case (int)LoanHeaderList.IsAutopay:
                     LoanHeaderText += (Component.IsEnrolledInAutoPay
                         ? ZenlariaLocalizer["generic_yes_capitalized"]
                         : ZenlariaLocalizer["generic_no_capitalized"]);

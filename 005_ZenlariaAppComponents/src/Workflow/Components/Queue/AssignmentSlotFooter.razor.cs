@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using System.Collections.Generic;
 using System.Linq;
 using TimeZoneConverter;
-using Zenlaria.Lms.Api.Utility.Date;
 using Zenlaria.Shared.Workflow.Models;
 
 namespace Zenlaria.App.Components.Workflow.Components.Queue {

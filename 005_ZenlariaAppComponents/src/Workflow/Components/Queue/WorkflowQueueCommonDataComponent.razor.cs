@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Components;
-using Zenlaria.App.Components.Workflow.Services;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow;
 using Zenlaria.Shared.Workflow.Models;
 using Telerik.Blazor.Components;

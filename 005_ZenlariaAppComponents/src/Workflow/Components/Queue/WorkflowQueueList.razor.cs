@@ -1,7 +1,5 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Localization;
-using Zenlaria.App.Components.Workflow.Enumerations;
-using Zenlaria.App.Components.Workflow.Services;
 using Zenlaria.Shared.Workflow.Models;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow;
 using Telerik.Blazor.Components;

@@ -189,7 +189,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
             builder.CloseElement();
             // The current document is linked only when it has a non-blank Url and its status is
             // Uploaded. A pending request with no file falls through to N/A.
-            if (!string.IsNullOrWhiteSpace(currentDocument?.Url) && currentDocument?.Status == CustomerRequestedDocumentStatus.Uploaded)
+            if (!string.IsNullOrWhiteSpace(currentDocument?.Url) && currentDocument?.Status == CustomerRequestedDocumentStatus.Received)
             {
                 builder.OpenElement(53, "a");
                 builder.AddAttribute(54, "href", currentDocument.Url);
@@ -222,7 +222,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
             builder.AddComponentParameter(68, "RequestId", currentDocument?.CustomerRequestedDocumentId);
             builder.AddComponentParameter(69, "RecordType", ObjectMaster.Customer);
             builder.AddComponentParameter(70, "DocumentType", ExternalDocumentType.IdBackPhoto);
-            builder.AddComponentParameter(71, "RequestStatus", (CustomerRequestedDocumentStatus?)CustomerRequestedDocumentStatus.Uploaded);
+            builder.AddComponentParameter(71, "RequestStatus", (CustomerRequestedDocumentStatus?)CustomerRequestedDocumentStatus.Received);
             builder.AddComponentParameter(72, "WorkflowContext", WorkflowContext);
             // Ties request creation to Enabled, so opening a read-only step does not create a
             // customer document request.

@@ -87,7 +87,7 @@ public class BelizeIdentificationStepUI : WorkflowComponentUIBase<BelizeIdentifi
         // previous latestDocument stays as it was.
         if (Component.InstanceProperties == null) return;
         var verificationDocuments = await DocumentProvider.GetDocuments(
-            Component.InstanceProperties.CustomerId, ObjectMaster.Customer, ExternalDocumentType.IdentificationDocument);
+            Component.InstanceProperties.CustomerId, ObjectMaster.Customer, ExternalDocumentType.CustomerId);
         // Only the last document in the returned order is shown; an empty list leaves no link.
         this.latestDocument = verificationDocuments.LastOrDefault();
     }
@@ -195,7 +195,7 @@ public class BelizeIdentificationStepUI : WorkflowComponentUIBase<BelizeIdentifi
             // With no instance properties the upload is bound to record 0.
             content.AddComponentParameter(41, "RecordId", Component.InstanceProperties?.CustomerId ?? 0u);
             content.AddComponentParameter(42, "RecordType", ObjectMaster.Customer);
-            content.AddComponentParameter(43, "DocumentType", ExternalDocumentType.IdentificationDocument);
+            content.AddComponentParameter(43, "DocumentType", ExternalDocumentType.CustomerId);
             content.AddComponentParameter(44, "WorkflowContext", WorkflowContext);
             content.AddComponentParameter(45, "CreateCustomerRequestOnLoad", Enabled);
             // After an upload the document list is reloaded so the link shows the new file.

@@ -13,9 +13,6 @@ using Microsoft.Extensions.Localization;
 using Microsoft.AspNetCore.Components;
 using Telerik.Blazor.Components;
 using Zenlaria.App.Components.Navigation;
-using Zenlaria.Shared.Api.Models.Stores;
-using Zenlaria.App.Components.Customer.Banking;
-using Zenlaria.App.Components.Common;
 
 namespace Zenlaria.App.Components.Workflow.Components.Steps
 {
@@ -199,7 +196,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
             CreditReportType reportType = (CreditReportType)chosenReport.ReportType;
 
             report = await CustomerService.GetCreditReport(Component.InstanceProperties.CompanyId,
-                                                            customer.Id, selectedReportId, reportType);
+                                                            customer.Id, selectedReportId, (int)reportType);
             alerts = report.AlertsSpecialMessages;
             publicRecords = report.PublicRecords;
             pdfVisible = true;

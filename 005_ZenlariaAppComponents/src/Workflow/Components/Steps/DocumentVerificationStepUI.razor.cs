@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Localization;
 using Telerik.Blazor.Components;
-using Zenlaria.App.Components.Component.Workflow.Component;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Document;

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Localization;
 using Telerik.Blazor.Components;
-using Zenlaria.App.Components.EventArgs.Workflow;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;

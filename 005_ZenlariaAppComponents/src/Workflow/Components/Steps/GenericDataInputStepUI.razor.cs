@@ -5,6 +5,7 @@ using Telerik.Blazor.Components;
 using Zenlaria.App.Components.Component;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
+using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.DataItemAttribute;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Microsoft.Extensions.Localization;
@@ -240,7 +241,7 @@ public class GenericDataInputStepUI : WorkflowComponentUIBase<GenericDataInputSt
       // For checkbox and radio lists the selected value is an item Id, so the display text is
       // looked up from ListData; an Id with no match gives an empty string rather than null.
       if (this.TopicClass?.ListData != null && this.TopicClass?.CompType != null
-                                            && ((this.TopicClass.CompType == ComponentType.ListCheckbox)
+                                            && ((this.TopicClass.CompType == ComponentType.List)
                                                 || (this.TopicClass.CompType == ComponentType.ListRadio)))
       {
         this.Component.CustomFieldText =

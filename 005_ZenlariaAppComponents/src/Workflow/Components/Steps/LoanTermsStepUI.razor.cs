@@ -131,7 +131,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
 
 			// More than one LOAN attachment means there is an earlier loan, so the Previous column
 			// is turned on from the start.
-			if (WorkflowContext?.AttachmentPoints.Count(x => x.AttachmentType == Lms.Api.Enumeration.Workflow.WorkflowAttachmentType.LOAN) > 1)
+			if (WorkflowContext?.AttachmentPoints.Count(x => x.AttachmentType == Lms.Api.Enumeration.Workflow.WorkflowAttachmentType.TransactionHeaderId) > 1)
             {
 				isPreviousLoanAvailable = true;
                 PreviousToggle = true;
@@ -295,7 +295,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
             // The previous loan is the highest-priority LOAN attachment other than the current
             // one, with lowest Priority first. When there is none, FirstOrDefault yields 0, and an
             // empty Loan is shown so the previous column still has an object to render.
-            PreviousLoanId = WorkflowContext.AttachmentPoints.Where(x => x.AttachmentType == Lms.Api.Enumeration.Workflow.WorkflowAttachmentType.LOAN && x.AttachmentId != transactionHeaderId).OrderBy(x => x.Priority).Select(x => x.AttachmentId).FirstOrDefault();
+            PreviousLoanId = WorkflowContext.AttachmentPoints.Where(x => x.AttachmentType == Lms.Api.Enumeration.Workflow.WorkflowAttachmentType.TransactionHeaderId && x.AttachmentId != transactionHeaderId).OrderBy(x => x.Priority).Select(x => x.AttachmentId).FirstOrDefault();
 
             if (PreviousLoanId > 0)
                 previousLoanInfo = await LoanProvider.Get(PreviousLoanId);
@@ -310,7 +310,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
                 // The previous loan is the second LOAN attachment by Priority. That can differ
                 // from GetLoanInfo's choice, which excludes the current loan id rather than
                 // skipping the first entry.
-                var previousLoanId = WorkflowContext.AttachmentPoints.Where(x => x.AttachmentType == Lms.Api.Enumeration.Workflow.WorkflowAttachmentType.LOAN).OrderBy(x => x.Priority).Select(x => x.AttachmentId).Skip(1).FirstOrDefault();
+                var previousLoanId = WorkflowContext.AttachmentPoints.Where(x => x.AttachmentType == Lms.Api.Enumeration.Workflow.WorkflowAttachmentType.TransactionHeaderId).OrderBy(x => x.Priority).Select(x => x.AttachmentId).Skip(1).FirstOrDefault();
 
                 if (previousLoanId > 0)
                 {
@@ -346,14 +346,14 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
 							await SaveState("Rescore was not completed successfully. Please contact a system administrator.");
 							arePreviousOffersAvailable = false;
 							break;
-						case DERescoreType.SameOffer:
+						case DERescoreType.SameOffers:
 							await SaveState("Rescore completed. Existing offer is still valid.");
 							arePreviousOffersAvailable = false;
 							Component.RequiresRescore = false;
 							break;
 						// With no new offer, the old offers and loan move into the previous
 						// column, and the current column is emptied.
-						case DERescoreType.NoOffer:
+						case DERescoreType.NoOffers:
 							await SaveState("Rescore completed. No offers available.");
 							PreviousToggle = true;
 							Component.RequiresRescore = false;
@@ -365,7 +365,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
 							break;
 						// The improved case reloads everything from the server, so both current
 						// and previous columns reflect the new decision.
-						case DERescoreType.Improved:
+						case DERescoreType.ChangedOffers:
 							await SaveState("Rescore completed and additional offers received. Click Change Loan Terms to select a new offer");
 							arePreviousOffersAvailable = true;
 							Component.RequiresRescore = false;
@@ -379,7 +379,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
 							break;
 						// A changed LTV makes the old offers irrelevant. The previous offers and
 						// both loans are replaced with empty values.
-						case DERescoreType.NewOffersChangedLtv:
+						case DERescoreType.OnlyNewOffers:
 							await SaveState("Rescore completed and new offers received. Click Change Loan Terms to select a new offer.");
 							arePreviousOffersAvailable = false;
 							Component.RequiresRescore = false;

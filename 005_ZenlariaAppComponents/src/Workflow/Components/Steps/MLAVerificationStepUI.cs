@@ -2,14 +2,12 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Localization;
 using Telerik.Blazor.Components;
-using Zenlaria.App.Components.Presenter;
 using Lang = Zenlaria.App.Components.ResourceFiles.Lang;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.Component;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Shared.Api.Models.Document;
 using Zenlaria.Lms.Api.Enumeration.Document;
-using Zenlaria.App.Components.Services.NextWorkflow;
 
 namespace Zenlaria.App.Components.Workflow.Components.Steps;
 
@@ -71,8 +69,8 @@ public class MLAVerificationStepUI : WorkflowComponentUIBase<Zenlaria.Lms.Api.Wo
         {
             var docs = await DocumentProvider.GetDocuments(
                 Component.InstanceProperties.CustomerId,
-                ObjectMaster.CUSTOMER,
-                ExternalDocumentType.MLA,
+                ObjectMaster.Customer,
+                ExternalDocumentType.MLASearchResult,
                 CancellationToken.None);
 
             // Only a saved document with a positive ApprovedId counts as the previous approval; if
@@ -82,7 +80,7 @@ public class MLAVerificationStepUI : WorkflowComponentUIBase<Zenlaria.Lms.Api.Wo
                 .FirstOrDefault();
 
             // Get new open document 
-            CurrentDocument = await DocumentProvider.GetCustomerRequestedDocument(Component.InstanceProperties.CustomerId, ExternalDocumentType.MLA, CancellationToken.None);
+            CurrentDocument = await DocumentProvider.GetCustomerRequestedDocument(Component.InstanceProperties.CustomerId, ExternalDocumentType.MLASearchResult, CancellationToken.None);
 
             // Cleared only when InstanceProperties is present, so a step without them stays in its
             // initial-load state.
@@ -116,7 +114,7 @@ public class MLAVerificationStepUI : WorkflowComponentUIBase<Zenlaria.Lms.Api.Wo
                 CurrentDocument?.ApplicationName,
                 CurrentDocument?.UploadedFileName,
                 CurrentDocument?.UploadedDate,
-                ExternalDocumentType.MLA,
+                ExternalDocumentType.MLASearchResult,
                 CancellationToken.None);
 
             // Reloads after approval so the approved file can show as the previous upload and the
@@ -232,9 +230,9 @@ public class MLAVerificationStepUI : WorkflowComponentUIBase<Zenlaria.Lms.Api.Wo
             // With no instance properties the upload gets record id 0 rather than null.
             content.AddComponentParameter(3, "RecordId", Component.InstanceProperties?.CustomerId ?? 0u);
             content.AddComponentParameter(4, "RequestId", CurrentDocument?.CustomerRequestedDocumentId);
-            content.AddComponentParameter(5, "RecordType", ObjectMaster.CUSTOMER);
-            content.AddComponentParameter(6, "DocumentType", ExternalDocumentType.MLA);
-            content.AddComponentParameter(7, "RequestStatus", (CustomerRequestedDocumentStatus?)CustomerRequestedDocumentStatus.Uploaded);
+            content.AddComponentParameter(5, "RecordType", ObjectMaster.Customer);
+            content.AddComponentParameter(6, "DocumentType", ExternalDocumentType.MLASearchResult);
+            content.AddComponentParameter(7, "RequestStatus", (CustomerRequestedDocumentStatus?)CustomerRequestedDocumentStatus.Received);
             content.AddComponentParameter(8, "WorkflowContext", WorkflowContext);
             // A disabled step does not create a customer document request on load.
             content.AddComponentParameter(9, "CreateCustomerRequestOnLoad", Enabled);
@@ -270,7 +268,7 @@ public class MLAVerificationStepUI : WorkflowComponentUIBase<Zenlaria.Lms.Api.Wo
         // A current document is linked only when it has a URL and its status is Uploaded; a
         // request that is still open without a file shows N/A.
         if (!string.IsNullOrWhiteSpace(CurrentDocument?.Url) &&
-            CurrentDocument?.Status == CustomerRequestedDocumentStatus.Uploaded)
+            CurrentDocument?.Status == CustomerRequestedDocumentStatus.Received)
         {
             // The link text is the uploaded file name, which may differ from the stored document's
             // own name.

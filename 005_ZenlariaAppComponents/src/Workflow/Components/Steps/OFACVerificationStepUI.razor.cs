@@ -74,7 +74,7 @@ public partial class OFACVerificationStepUI : WorkflowComponentUIBase<OFACVerifi
         {
             var allDocs =
                 await DocumentProvider.GetDocuments(Component.InstanceProperties.CustomerId, ObjectMaster.Customer,
-                    ExternalDocumentType.OFAC, default);
+                    ExternalDocumentType.OfacVerification, default);
 
             var previousDocument = allDocs
                 .Where(doc => doc.ApprovedId != null && doc.ApprovedId > 0 && doc.DocumentState == "saved")
@@ -82,7 +82,7 @@ public partial class OFACVerificationStepUI : WorkflowComponentUIBase<OFACVerifi
 
             PreviousDocument = previousDocument;
             CurrentDocument = await DocumentProvider.GetCustomerRequestedDocument(
-                Component.InstanceProperties.CustomerId, ExternalDocumentType.OFAC, CancellationToken.None);
+                Component.InstanceProperties.CustomerId, ExternalDocumentType.OfacVerification, CancellationToken.None);
 
             initialLoad = false;
         }
@@ -115,7 +115,7 @@ public partial class OFACVerificationStepUI : WorkflowComponentUIBase<OFACVerifi
                 CurrentDocument?.ApplicationName,
                 CurrentDocument?.UploadedFileName,
                 CurrentDocument?.UploadedDate,
-                ExternalDocumentType.OFAC,
+                ExternalDocumentType.OfacVerification,
                 CancellationToken.None);
         }
 

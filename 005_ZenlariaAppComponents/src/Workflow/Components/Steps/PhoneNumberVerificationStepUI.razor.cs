@@ -150,8 +150,8 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
             Preferences = await CustomerService.GetCustomerCommunicationPreferences();
             // The SMS preference stands for business texts and the Email preference for marketing
             // texts; a missing preference becomes a new, opted-out one.
-            BusinessPreference = Preferences.Where(pref => pref.CommunicationMethod == CommunicationMethod.Sms).FirstOrDefault() ?? new();
-            MarketingPreference = Preferences.Where(pref => pref.CommunicationMethod == CommunicationMethod.Email).FirstOrDefault() ?? new();
+            BusinessPreference = Preferences.Where(pref => pref.CommunicationMethod == CommunicationMethod.BusinessTextMessage).FirstOrDefault() ?? new();
+            MarketingPreference = Preferences.Where(pref => pref.CommunicationMethod == CommunicationMethod.MarketingTextMessage).FirstOrDefault() ?? new();
 
 
             // Exactly one of these four flags is true, matching the single-selection button group;

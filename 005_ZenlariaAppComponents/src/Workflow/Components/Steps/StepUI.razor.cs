@@ -198,10 +198,10 @@ public partial class StepUI : IDisposable
             // Without a workflow id nothing is saved, and the typed text is kept.
             if (WorkflowStep.InstanceProperties.WorkflowId != null)
             {
-                var note = new Note
+                var note = new Zenlaria.App.Components.Models.Note
                 {
                     Content = Notes,
-                    ObjectMaster = ObjectMaster.ACE_Workflows,
+                    ObjectMaster = ObjectMaster.Workflow,
                     RecordId = WorkflowStep.InstanceProperties.WorkflowId.Value,
                     Title = WorkflowStep.HeaderText.GetValue(System.Globalization.CultureInfo.CurrentCulture.Name) ?? ""
                 };

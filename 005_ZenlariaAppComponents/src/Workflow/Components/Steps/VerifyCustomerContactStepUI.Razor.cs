@@ -10,7 +10,6 @@ using Zenlaria.Shared.Api.Models;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
 using Zenlaria.App.Components.Services;
-using static Zenlaria.App.Components.Common.MyErrorBoundary;
 
 namespace Zenlaria.App.Components.Workflow.Components.Steps;
 

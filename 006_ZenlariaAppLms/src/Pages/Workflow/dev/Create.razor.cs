@@ -50,7 +50,7 @@ namespace Zenlaria.App.Lms.Pages.Workflow.dev
         {
             // Selectable workflow types
             var controllers = WorkflowConfiguration.GetComponentConfigurationInformation()
-                .Where(x => x.WorkflowComponentType == WorkflowComponentType.ClientWorkflow).ToList();
+                .Where(x => x.WorkflowComponentType == WorkflowComponentType.Controller).ToList();
 
             SelectableControllerInformation.Clear();
             // The empty key is the "All" entry and passes an empty filter to GetDefinitionList.
@@ -141,26 +141,28 @@ namespace Zenlaria.App.Lms.Pages.Workflow.dev
                     WorkflowStatusId = CreationParameters.ApplicationId == 0 ? null : WorkflowStatus.LoanFundingStatuses.ApplicationPending.StatusId
                 };
                 var attachments = new List<WorkflowAttachmentPoint>();
-                // Zero entries are dropped before Select, so idx counts only non-zero IDs, while
-                // PrimaryCustomerIdx is a position in the full list. Example: CustomerIds {0, 5,
-                // 7} with primary at index 2 gives 5 → 2, 7 → 1.
+                // The primary flag is taken from the position in the full list (the chosen radio
+                // button) before zero entries are dropped; idx then counts only non-zero IDs.
+                // Example: CustomerIds {0, 5, 7} with primary at index 2 gives 5 → 1, 7 → 0.
                 attachments.AddRange(CreationParameters
                     .CustomerIds
-                    .Where(id => id != 0)
-                    .Select((id, idx) => new WorkflowAttachmentPoint(WorkflowAttachmentType.Customer, id, (uint)(idx == CreationParameters.PrimaryCustomerIdx ? 0 : (idx + 1)))
+                    .Select((id, idx) => (id, primary: idx == CreationParameters.PrimaryCustomerIdx))
+                    .Where(x => x.id != 0)
+                    .Select((x, idx) => new WorkflowAttachmentPoint(WorkflowAttachmentType.CustomerId, x.id, (uint)(x.primary ? 0 : (idx + 1)))
                     ));
                 // Loans follow the same ordering rule as customers: primary at 0, the rest at idx
                 // + 1 over the non-zero IDs.
                 attachments.AddRange(CreationParameters
                     .LoanIds
-                    .Where(id => id != 0)
-                    .Select((id, idx) => new WorkflowAttachmentPoint(WorkflowAttachmentType.Loan, id, (uint)(idx == CreationParameters.PrimaryLoanIdx ? 0 : (idx + 1)))
+                    .Select((id, idx) => (id, primary: idx == CreationParameters.PrimaryLoanIdx))
+                    .Where(x => x.id != 0)
+                    .Select((x, idx) => new WorkflowAttachmentPoint(WorkflowAttachmentType.TransactionHeaderId, x.id, (uint)(x.primary ? 0 : (idx + 1)))
                     ));
 
                 // An application ID of 0 means none was entered, matching the null status above.
                 if (CreationParameters.ApplicationId > 0)
                 {
-                    attachments.Add(new WorkflowAttachmentPoint(WorkflowAttachmentType.Application, CreationParameters.ApplicationId, 0));
+                    attachments.Add(new WorkflowAttachmentPoint(WorkflowAttachmentType.LoanApplicationId, CreationParameters.ApplicationId, 0));
                 }
 
                 createWorkflowRequest.Attachments = attachments;

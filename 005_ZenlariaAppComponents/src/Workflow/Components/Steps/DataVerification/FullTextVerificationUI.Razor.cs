@@ -28,8 +28,8 @@ public class FullTextVerificationUI : ComponentBase, IDisposable
         {
             return currentResult switch
             {
-                VerificationResultType.Valid => "border-success",
-                VerificationResultType.Invalid => "border-danger",
+                VerificationResultType.Pass => "border-success",
+                VerificationResultType.Fail => "border-danger",
                 _ => "border-secondary",
             };
         }
@@ -41,7 +41,7 @@ public class FullTextVerificationUI : ComponentBase, IDisposable
         {
             return currentResult switch
             {
-                VerificationResultType.Valid => "btn-success",
+                VerificationResultType.Pass => "btn-success",
                 _ => "btn-outline-success"
             };
         }
@@ -53,7 +53,7 @@ public class FullTextVerificationUI : ComponentBase, IDisposable
         {
             return currentResult switch
             {
-                VerificationResultType.Invalid => "btn-danger",
+                VerificationResultType.Fail => "btn-danger",
                 _ => "btn-outline-danger"
             };
         }

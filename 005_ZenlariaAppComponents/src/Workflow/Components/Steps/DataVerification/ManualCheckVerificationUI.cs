@@ -18,19 +18,19 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps.DataVerification {
         /// A missing verification or result counts as None, so the border and both buttons fall
         /// back to their neutral styles.
         /// </summary>
-        private VerificationResultType currentResult => Verification?.Result ?? VerificationResultType.None;
+        private VerificationResultType currentResult => Verification?.Result ?? VerificationResultType.Unknown;
 
         private string borderValidationStateClass => currentResult switch {
-            VerificationResultType.Matched => "border-success",
-            VerificationResultType.NotMatched => "border-danger",
+            VerificationResultType.Pass => "border-success",
+            VerificationResultType.Fail => "border-danger",
             _ => "border-secondary"
             };
 
-        private string matchButtonClass => currentResult == VerificationResultType.Matched
+        private string matchButtonClass => currentResult == VerificationResultType.Pass
                 ? "btn-success"
                 : "btn-outline-success";
         
-        private string notMatchedButtonClass => currentResult == VerificationResultType.NotMatched
+        private string notMatchedButtonClass => currentResult == VerificationResultType.Fail
                 ? "btn-danger"
                 : "btn-outline-danger";
 

@@ -6,8 +6,8 @@ using Zenlaria.App.Components.Models;
 using Microsoft.Extensions.Localization;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.Shared.Api.Models.System;
-using Zenlaria.Shared.Api.Models.Enumeration;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 
 namespace Zenlaria.App.Components.Customer.Address
 {
@@ -135,7 +135,7 @@ namespace Zenlaria.App.Components.Customer.Address
             rules = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId);
 
             bool cpniRule = false;
-            ZenlariaRule cnpiRuleSetting = rules.Where(x => (int)x.Rule == (int)RuleEnumeration.CreditPerCNPITransactions).FirstOrDefault();
+            ZenlariaRule cnpiRuleSetting = rules.Where(x => (int)x.Rule == (int)Rule.CreditPerCNPITransactions).FirstOrDefault();
             if (cnpiRuleSetting != null && cnpiRuleSetting.Value != null)
                 cpniRule = (bool)cnpiRuleSetting.Value;
 
