@@ -234,7 +234,7 @@ public static class Startup
         services.AddScoped<IUserService, UserService>();
         services.AddScoped<ServiceResourceLocker>();
         services.AddScoped<WorkflowNavigator>();
-        services.AddScoped<ActionInvoker>();
+        services.AddActions();
         services.AddTransient(sp => new WorkflowConnection(BuildHub(sp, "hubs/workflow")));
         services.AddScoped(sp => new OmniaSignalingConnection(BuildHub(sp, "hubs/omnia")));
     }

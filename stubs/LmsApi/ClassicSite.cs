@@ -17,8 +17,8 @@ public static class ClassicSite
     private record Handoff(uint UserId, string ReturnUrl);
 
     // One-time hand-off guids and the classic site's signed-in sessions (cookie value -> user).
-    private static readonly ConcurrentDictionary<string, Handoff> Handoffs = new();
-    private static readonly ConcurrentDictionary<string, uint> Sessions = new();
+    private static ConcurrentDictionary<string, Handoff> Handoffs(Store s) => s.State<ConcurrentDictionary<string, Handoff>>("handoffs");
+    private static ConcurrentDictionary<string, uint> Sessions(Store s) => s.State<ConcurrentDictionary<string, uint>>("classicSessions");
 
     public static string BaseUrl(HttpRequest request) => $"{request.Scheme}://{request.Host}";
 
@@ -39,18 +39,18 @@ public static class ClassicSite
             });
         });
 
-        app.MapGet("/logon.aspx", (HttpRequest request, HttpResponse response, IConfiguration configuration) =>
+        app.MapGet("/logon.aspx", (HttpRequest request, HttpResponse response, IConfiguration configuration, Store store) =>
         {
             var returnUrl = request.Query["ReturnUrl"].ToString();
             var cookie = request.Cookies[SessionCookie];
             if (request.Query["signout"] == "1")
             {
-                if (cookie is not null) Sessions.TryRemove(cookie, out _);
+                if (cookie is not null) Sessions(store).TryRemove(cookie, out _);
                 response.Cookies.Delete(SessionCookie);
             }
-            else if (cookie is not null && Sessions.TryGetValue(cookie, out var signedIn))
+            else if (cookie is not null && Sessions(store).TryGetValue(cookie, out var signedIn))
             {
-                return Results.Redirect(HandoffUrl(configuration, signedIn, returnUrl));
+                return Results.Redirect(HandoffUrl(store, configuration, signedIn, returnUrl));
             }
             return LogonPage(returnUrl, null);
         });
@@ -65,14 +65,14 @@ public static class ClassicSite
                 return LogonPage(returnUrl, "Invalid username or password.");
             }
             var session = Guid.NewGuid().ToString("N");
-            Sessions[session] = user.Id;
+            Sessions(store)[session] = user.Id;
             response.Cookies.Append(SessionCookie, session, new CookieOptions { HttpOnly = true });
-            return Results.Redirect(HandoffUrl(configuration, user.Id, returnUrl));
+            return Results.Redirect(HandoffUrl(store, configuration, user.Id, returnUrl));
         });
 
         app.MapGet("/api/authenticate/handoff/Lms/{guid}", (string guid, Store store, Tokens tokens) =>
         {
-            if (!Handoffs.TryRemove(guid, out var handoff)) return Results.NotFound();
+            if (!Handoffs(store).TryRemove(guid, out var handoff)) return Results.NotFound();
             var user = store.Users().Find(handoff.UserId);
             var jwt = tokens.Issue(user);
             return Json.Ok(new
@@ -138,11 +138,11 @@ public static class ClassicSite
     private static IResult ClassicPage(string page)
         => Results.Content($"<!DOCTYPE html><html><head><title>Classic LMS</title></head><body><h1>Classic LMS</h1><p class=\"classic-page\">{WebUtility.HtmlEncode(page)}</p></body></html>", "text/html");
 
-    private static string HandoffUrl(IConfiguration configuration, uint userId, string returnUrl)
+    private static string HandoffUrl(Store store, IConfiguration configuration, uint userId, string returnUrl)
     {
         var guid = Guid.NewGuid().ToString();
         if (!string.IsNullOrWhiteSpace(returnUrl) && !returnUrl.StartsWith('/')) returnUrl = "/" + returnUrl;
-        Handoffs[guid] = new Handoff(userId, string.IsNullOrWhiteSpace(returnUrl) ? null : returnUrl);
+        Handoffs(store)[guid] = new Handoff(userId, string.IsNullOrWhiteSpace(returnUrl) ? null : returnUrl);
         return $"{(configuration["AppUrl"] ?? "http://127.0.0.1:5000").TrimEnd('/')}/h/{guid}";
     }
 

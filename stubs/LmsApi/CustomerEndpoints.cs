@@ -83,7 +83,7 @@ public static class CustomerEndpoints
 
     private static readonly string[] Topics = { "", "customer", "customer_phone", "customer_expense", "customer_addl_info", "customer_emp", "customer_id", "customer_addr", "customer_bank", "customer_conductor", "appointment", "customer_treatment_code", "customer_comm_opts", "customer_card" };
 
-    private static readonly HashSet<string> NotLogged = new() { "LastUpdateDate", "LastUpdateId", "SsnHidden", "ModifiedDate", "DateModified", "ModifiedBy" };
+    private static readonly HashSet<string> NotLogged = new() { "Id", "CompanyId", "CustomerId", "LastUpdateDate", "LastUpdateId", "SsnHidden", "ModifiedDate", "DateModified", "ModifiedBy" };
 
     /// <summary>
     /// Records the fields that differ between the stored and the saved object as one change-log
@@ -102,17 +102,22 @@ public static class CustomerEndpoints
         {
             var a = old[name];
             var b = now[name];
-            if (NotLogged.Contains(name) || !Plain(a) || !Plain(b) || JToken.DeepEquals(a ?? JValue.CreateNull(), b ?? JValue.CreateNull())) continue;
-            if (before is null && (b is null || b.Type == JTokenType.Null || b.ToString() == string.Empty)) continue;
+            if (NotLogged.Contains(name) || !Plain(a) || !Plain(b) || Text(a) == Text(b)) continue;
+            // A new row logs the values it was given; a removed row the values it had.
+            if ((before is null ? Text(b) : after is null ? Text(a) : null) is "" or "False" or "0") continue;
             items.Add(new ChangeLogTransactionItem
             {
-                FieldToken = name,
+                FieldToken = FieldToken(topicName, name),
                 Type = (b ?? a)?.Type.ToString().ToLowerInvariant() ?? "string",
                 PreviousValue = Text(a),
                 NextValue = Text(b),
             });
         }
         if (items.Count == 0) return;
+        if ((before is null || after is null) && RowTokens.TryGetValue(topicName, out var rowToken))
+        {
+            items.Insert(0, new ChangeLogTransactionItem { FieldToken = rowToken + (before is null ? "Created" : "Deleted"), Type = "string" });
+        }
         Changes(s).Save(new ChangeRecord
         {
             Id = Guid.NewGuid(),
@@ -127,6 +132,63 @@ public static class CustomerEndpoints
             TransactionDateTimeUtc = DateTime.UtcNow,
         });
     }
+
+    // The app shows each field through its Changelog resource: the key for a field of a topic,
+    // else the field's own name.
+    private static readonly Dictionary<string, string> RowTokens = new()
+    {
+        ["CustomerAddress"] = "CustomerAddress", ["CustomerBank"] = "CustomerBank", ["CustomerEmployer"] = "CustomerIncome", ["CustomerIdentification"] = "CustId",
+        ["CustomerExpense"] = "CustomerExpense", ["Appointment"] = "Appointment", ["CustomerPhone"] = "CustomerPhone", ["Conductor"] = "Conductor",
+        ["CustomerAdditionalInformation"] = "AdditionalInformation", ["CustomerTreatmentCode"] = "CustomerTreatmentCode",
+    };
+
+    private static readonly Dictionary<string, string> FieldTokens = new()
+    {
+        ["Customer.FirstName"] = "frmCustGeneral_lblFldFirstName", ["Customer.LastName"] = "frmCustGeneral_lblFldLastName", ["Customer.MiddleName"] = "frmCustGeneral_lblFldMidName",
+        ["Customer.Suffix"] = "frmCustGeneral_lblSuffix", ["Customer.EmailAddress"] = "frmCustGeneral_lblFldEmailAddress", ["Customer.Birthdate"] = "frmCustGeneral_lblFldBirthDate",
+        ["Customer.Ssn"] = "frmCustGeneral_lblFldSsn", ["Customer.Status"] = "frmCustGeneral_lblFldStatus", ["Customer.StoreId"] = "frmCustGeneral_lblFldStore",
+        ["Customer.HeardAboutId"] = "frmCustGeneral_lblFldHeardAbout", ["Customer.Language"] = "frmCustGeneral_lblFldPrefLanguage", ["Customer.Dba"] = "frmCustGeneral_lblFldDBA",
+        ["Customer.CaseNumber"] = "frmCustGeneral_lblFldCaseNumber", ["Customer.TypeOfBusiness"] = "frmCustGeneral_lblFldTypeOfBusiness", ["Customer.CustomerType"] = "frmCustGeneral_lblFldCustomerType",
+        ["Customer.BusinessDecription"] = "frmCustGeneral_lblFldBusinessDescription", ["Customer.PaydayLastSixMonths"] = "frmCustGeneral_lblFldPaydayLastSixMonths",
+        ["Customer.OiTimeInCountry"] = "frmCustGeneral_lblFldTimeInUs", ["Customer.ReferrerId"] = "frmCustGeneral_lblReferredById", ["Customer.IsMilitary"] = "lblFldIsMilitary",
+        ["Customer.MaxAdvLoanAmount"] = "MaxAdvLoanAmount", ["Customer.MaxTtlLoanAmount"] = "MaxTTLLoanAmount", ["Customer.MaxLocLoanAmount"] = "MaxLOCLoanAmount",
+        ["Customer.MaxIntLoanAmount"] = "MaxInstLoanAmount", ["Customer.ExemptCertNum"] = "ExemptCertNum", ["Customer.WorkCompExempt"] = "WorkCompExempt",
+        ["Customer.VehicleMake"] = "FrmCustVehicle_lblFldMake", ["Customer.VehicleModel"] = "FrmCustVehicle_lblFldModel", ["Customer.VehicleYear"] = "FrmCustVehicle_lblFldYear",
+        ["Customer.VehicleVin"] = "FrmCustVehicle_lblFldVIN", ["Customer.VehicleColor"] = "FrmCustVehicle_lblFldColor", ["Customer.Mileage"] = "FrmCustVehicle_lblFldMileage",
+        ["Customer.EstimatedValue"] = "FrmCustVehicle_lblFldEstimatedValue", ["Customer.MaxLoanAmount"] = "FrmCustVehicle_lblFldMaxLoanAmount", ["Customer.VehicleTagNum"] = "FrmCustVehicle_lblFldTagNumber",
+        ["Customer.VehicleTitleNum"] = "FrmCustVehicle_lblFldTitleNumber", ["Customer.BbSeries"] = "FrmCustVehicle_lblFldSeries", ["Customer.Active"] = "FrmCustVehicle_lblActiveStatus",
+        ["CustomerAddress.City"] = "CustomerAddressCity", ["CustomerAddress.CountryId"] = "CustomerAddressCountry", ["CustomerAddress.County"] = "CustomerAddressCounty",
+        ["CustomerAddress.IsBad"] = "CustomerAddressIsBad", ["CustomerAddress.IsHidden"] = "CustomerAddressIsHidden", ["CustomerAddress.LandlordName"] = "CustomerAddressLandlord",
+        ["CustomerAddress.LandlordPhone"] = "CustomerAddressLandlordPhone", ["CustomerAddress.MonthlyPayment"] = "CustomerAddressMonthlyPayment", ["CustomerAddress.MonthsAt"] = "CustomerAddressMonthsAt",
+        ["CustomerAddress.Ownership"] = "CustomerAddressOwnership", ["CustomerAddress.IsPrimary"] = "CustomerAddressPrimary", ["CustomerAddress.StartDate"] = "CustomerAddressStartDate",
+        ["CustomerAddress.Status"] = "CustomerAddressStatus", ["CustomerAddress.TypeId"] = "CustomerAddressType", ["CustomerAddress.IsBilling"] = "CustomerAddressBilling",
+        ["CustomerPhone.Number"] = "PhoneNumber", ["CustomerPhone.Dnc"] = "DNC", ["CustomerPhone.Dnt"] = "DNT", ["CustomerPhone.IsBad"] = "Bad", ["CustomerPhone.IsHidden"] = "IsHidden", ["CustomerPhone.IsPrimary"] = "lblFldPrimary",
+        ["CustomerBank.AccountNumber"] = "CustomerBankAccountNumber", ["CustomerBank.AccountOpenDate"] = "CustomerBankAccountOpen", ["CustomerBank.Status"] = "CustomerBankActive",
+        ["CustomerBank.BeginBalanceAmt"] = "CustomerBankBeginningBalance", ["CustomerBank.CreditAmt"] = "CustomerBankCredits", ["CustomerBank.DebitAmt"] = "CustomerBankDebits",
+        ["CustomerBank.IsDirectDeposit"] = "CustomerBankDirectDeposit", ["CustomerBank.EndBalanceAmt"] = "CustomerBankEndBalance", ["CustomerBank.IsHidden"] = "CustomerBankHidden",
+        ["CustomerBank.Name"] = "CustomerBankName", ["CustomerBank.NumNSFs"] = "CustomerBankNsf", ["CustomerBank.Phone"] = "CustomerBankPhone", ["CustomerBank.PrevStmtDate"] = "CustomerBankPrevStatement",
+        ["CustomerBank.IsPrimary"] = "CustomerBankPrimary", ["CustomerBank.RoutingNumber"] = "CustomerBankRoutingNumber", ["CustomerBank.BankVerificationOptionId"] = "CustomerBankVerification",
+        ["CustomerEmployer.City"] = "CustomerIncomeCity", ["CustomerEmployer.DateEmployed"] = "CustomerIncomeDateEmployed", ["CustomerEmployer.Department"] = "CustomerIncomeDepartment",
+        ["CustomerEmployer.IsDirectDep"] = "CustomerIncomeDirectDeposit", ["CustomerEmployer.Fax"] = "CustomerIncomeFax", ["CustomerEmployer.WorkHoursEnd"] = "CustomerIncomeHoursEnd",
+        ["CustomerEmployer.WorkHoursStart"] = "CustomerIncomeHoursStart", ["CustomerEmployer.JobTitle"] = "CustomerIncomeJobTitle", ["CustomerEmployer.Name"] = "CustomerIncomeName",
+        ["CustomerEmployer.Occupation"] = "CustomerIncomeOccupation", ["CustomerEmployer.PayAmount"] = "CustomerIncomePayAmount", ["CustomerEmployer.PayFrequencyId"] = "CustomerIncomePayFrequency",
+        ["CustomerEmployer.Phone"] = "CustomerIncomePhone", ["CustomerEmployer.PrevPayDate"] = "CustomerIncomePrevPayDate", ["CustomerEmployer.LastPayStubDate"] = "CustomerIncomePrevPayStubDate",
+        ["CustomerEmployer.IsPrimary"] = "CustomerIncomePrimary", ["CustomerEmployer.ProofOfIncome"] = "CustomerIncomeProofOfIncome", ["CustomerEmployer.StateId"] = "CustomerIncomeState",
+        ["CustomerEmployer.Supervisor"] = "CustomerIncomeSupervisor", ["CustomerEmployer.SupervisorPhone"] = "CustomerIncomeSupervisorPhone", ["CustomerEmployer.Type"] = "CustomerIncomeType",
+        ["CustomerEmployer.WorkHoursNote"] = "CustomerIncomeWorkHoursNote", ["CustomerEmployer.Zip"] = "CustomerIncomeZip",
+        ["CustomerIdentification.Status"] = "CustIdActive", ["CustomerIdentification.CountryId"] = "CustIdCountry", ["CustomerIdentification.IsHidden"] = "CustIdDisplay",
+        ["CustomerIdentification.IdExpirationDate"] = "CustIdExpiration", ["CustomerIdentification.IdIssuedOnDate"] = "CustIdIssuedOn", ["CustomerIdentification.IdNumber"] = "CustIdNumber",
+        ["CustomerIdentification.IdOrigin"] = "CustIdOrigin", ["CustomerIdentification.IdState"] = "CustIdState", ["CustomerIdentification.TypeId"] = "CustIdType",
+        ["CustomerIdentification.IdVerificationOption"] = "CustIdVerification", ["CustomerIdentification.IdZip"] = "CustIdZip",
+        ["CustomerExpense.Amount"] = "CustomerExpenseAmount", ["CustomerExpense.OptionId"] = "CustomerExpenseType",
+        ["Appointment.CommitmentAmount"] = "AppointmentCommitment", ["Appointment.ApptDate"] = "AppointmentDate", ["Appointment.Notes"] = "AppointmentNotes",
+        ["Appointment.SubjectId"] = "AppointmentSubject", ["Appointment.ApptKept"] = "AppointmentKept", ["Appointment.NotKept"] = "AppointmentNotKept", ["Appointment.ScheduleId"] = "AppointmentHasSchedule",
+        ["Conductor.ConductorType"] = "ConductorType", ["Conductor.BusinessName"] = "BusinessName",
+        ["CustomerAdditionalInformation.OptItemId"] = "AdditionalInformationItem", ["CustomerAdditionalInformation.Option"] = "AdditionalInformationOption",
+        ["CustomerAdditionalInformation.OtherReason"] = "AdditionalInformationReason", ["CustomerTreatmentCode.TreatmentCodeOptId"] = "CustomerTreatmentCode",
+    };
+
+    private static string FieldToken(string topicName, string field) => FieldTokens.TryGetValue($"{topicName}.{field}", out var token) ? token : field;
 
     // Values and lists of values are logged; nested objects are not.
     private static bool Plain(JToken token) => token is null or JValue || token is JArray array && array.All(x => x is JValue);

@@ -61,8 +61,8 @@ public static class CustomerSectionEndpoints
 
     // The text-message service is not rebuilt: the PIN last sent to each number, and every text
     // "sent" (GET /outbox lists them, so a person trying the app can read the PIN).
-    private static readonly ConcurrentDictionary<string, string> Pins = new();
-    public static readonly ConcurrentQueue<string> Outbox = new();
+    private static ConcurrentDictionary<string, string> Pins(Store s) => s.State<ConcurrentDictionary<string, string>>("pins");
+    public static ConcurrentQueue<string> Outbox(Store s) => s.State<ConcurrentQueue<string>>("outbox");
 
     private static string Digits(string text) => new((text ?? string.Empty).Where(char.IsDigit).ToArray());
 
@@ -480,29 +480,29 @@ public static class CustomerSectionEndpoints
         });
 
         // Text messages (PIN verification) are not sent anywhere: the PIN is kept and listed in /outbox.
-        app.MapPost("/api/Communication/RequestPinByText", async (HttpContext c) =>
+        app.MapPost("/api/Communication/RequestPinByText", async (HttpContext c, Store s) =>
         {
             var request = await Json.Body<JObject>(c.Request);
             var number = Digits((string)request?["PhoneNumber"]);
             if (number.Length < 10) return Json.Ok(new { Result = false, ErrorCode = 1, Message = "Invalid phone number." });
             var pin = Random.Shared.Next(0, 10000).ToString("D4");
-            Pins[number] = pin;
-            Outbox.Enqueue($"{DateTime.Now:O} to {number}: Your verification PIN is {pin}");
+            Pins(s)[number] = pin;
+            Outbox(s).Enqueue($"{DateTime.Now:O} to {number}: Your verification PIN is {pin}");
             return Json.Ok(new { Result = true, ErrorCode = 0, Message = "PIN sent." });
         });
         app.MapPost("/api/Communication/VerifyPin", async (HttpContext c, Store s) =>
         {
             var request = await Json.Body<JObject>(c.Request);
             var number = Digits((string)request?["PhoneNumber"]);
-            if (!Pins.TryGetValue(number, out var pin) || pin != ((string)request?["Pin"])?.Trim())
+            if (!Pins(s).TryGetValue(number, out var pin) || pin != ((string)request?["Pin"])?.Trim())
             {
                 return Json.Ok(new { Result = false, ErrorCode = 2, Message = "The PIN does not match." });
             }
-            Pins.TryRemove(number, out _);
+            Pins(s).TryRemove(number, out _);
             foreach (var phone in Phones(s).Where(p => Digits(p.Number) == number)) phone.IsVerified = true;
             return Json.Ok(new { Result = true, ErrorCode = 0, Message = "Phone verified." });
         });
-        app.MapGet("/outbox", () => Results.Text(string.Join("\n", Outbox)));
+        app.MapGet("/outbox", (Store s) => Results.Text(string.Join("\n", Outbox(s))));
         app.MapPost("/api/communication/email/validate", (HttpRequest q) =>
         {
             var email = q.Query["emailAddress"].ToString();

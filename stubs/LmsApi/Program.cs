@@ -24,7 +24,6 @@ public static class Program
         builder.Services.AddSingleton<WorkflowQueueSource>();
         builder.Services.AddSignalR();
         builder.Services.AddCors(o => o.AddDefaultPolicy(p => p.SetIsOriginAllowed(_ => true).AllowAnyHeader().AllowAnyMethod().AllowCredentials()));
-        // workflow host: services
 
         var app = builder.Build();
         app.UseCors();

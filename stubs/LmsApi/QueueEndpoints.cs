@@ -42,7 +42,7 @@ public class QueueRecord
 
 /// <summary>
 /// Where the activity queue takes its Workflow items from: the workflow host may set both (its
-/// workflows with their assignment slots); until then the seeded Workflow items are used.
+/// workflows with their assignment slots); until then stored Workflow items are used.
 /// </summary>
 public class WorkflowQueueSource
 {

@@ -49,6 +49,9 @@ public class Store
         });
 
     public uint NextId() => (uint)Interlocked.Increment(ref nextId);
+
+    /// <summary>Working state that is not a table (hand-offs, sent PINs ...), one object per name.</summary>
+    public T State<T>(string name) where T : new() => (T)tables.GetOrAdd("state:" + name, _ => new T());
 }
 
 /// <summary>

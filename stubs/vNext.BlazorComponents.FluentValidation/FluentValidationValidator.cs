@@ -3,11 +3,13 @@
 // this component runs the validator on the EditContext's model and reports its messages through a
 // ValidationMessageStore (whole form on validation requests, one field on field changes).
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Reflection;
 using FluentValidation;
 using FluentValidation.Results;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace vNext.BlazorComponents.FluentValidation
 {
@@ -46,6 +48,8 @@ namespace vNext.BlazorComponents.FluentValidation
 
         private EditContext? attached;
         private ValidationMessageStore? store;
+        private IValidator? found;
+        private Type? foundFor;
 
         [CascadingParameter] public EditContext? CurrentEditContext { get; set; }
         [Inject] private IServiceProvider ServiceProvider { get; set; } = default!;
@@ -68,6 +72,7 @@ namespace vNext.BlazorComponents.FluentValidation
         private void Attach(EditContext editContext)
         {
             attached = editContext;
+            found = null;
             store = new ValidationMessageStore(editContext);
             editContext.OnValidationRequested += OnValidationRequested;
             editContext.OnFieldChanged += OnFieldChanged;
@@ -106,8 +111,41 @@ namespace vNext.BlazorComponents.FluentValidation
             {
                 return Validator;
             }
-            return ServiceProvider.GetService(typeof(IValidator<>).MakeGenericType(model.GetType())) as IValidator;
+            if (found == null || !ReferenceEquals(foundFor, model.GetType()))
+            {
+                foundFor = model.GetType();
+                found = ServiceProvider.GetService(typeof(IValidator<>).MakeGenericType(foundFor)) as IValidator
+                        ?? (FindValidatorType(foundFor) is { } type ? (IValidator)ActivatorUtilities.CreateInstance(ServiceProvider, type) : null);
+            }
+            return found;
         }
+
+        private static readonly ConcurrentDictionary<Type, Type?> ValidatorTypes = new();
+
+        /// <summary>
+        /// The validator class for a model type, when no Validator is given: the one class in the loaded
+        /// assemblies implementing IValidator&lt;model type&gt; (or, among several, the one named after the model).
+        /// </summary>
+        private static Type? FindValidatorType(Type modelType) => ValidatorTypes.GetOrAdd(modelType, key =>
+        {
+            var wanted = typeof(IValidator<>).MakeGenericType(key);
+            var candidates = AppDomain.CurrentDomain.GetAssemblies()
+                .Where(assembly => !assembly.IsDynamic)
+                .SelectMany(assembly =>
+                {
+                    try
+                    {
+                        return assembly.GetTypes();
+                    }
+                    catch (ReflectionTypeLoadException ex)
+                    {
+                        return ex.Types.Where(t => t != null).Cast<Type>().ToArray();
+                    }
+                })
+                .Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && wanted.IsAssignableFrom(t))
+                .ToList();
+            return candidates.Count == 1 ? candidates[0] : candidates.FirstOrDefault(t => t.Name == key.Name + "Validator");
+        });
 
         private static ValidationResult Run(IValidator validator, object model)
         {

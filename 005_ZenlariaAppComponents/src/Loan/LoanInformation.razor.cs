@@ -282,7 +282,7 @@ namespace Zenlaria.App.Components.Loan
 
                 // APR is hidden only for the OpenEndedCreditEmpty class type; every other class
                 // shows it, as N/A when absent.
-                if (Loan?.LoanClassType != LoanClassType.LineOfCredit)
+                if (Loan?.LoanClassType != LoanClassType.OpenEndedCreditEmpty)
                 {
                     // APR
                     __builder.OpenElement(120, "tr");
@@ -330,7 +330,7 @@ namespace Zenlaria.App.Components.Loan
                 __builder.CloseElement();
 
                 // The payment count row follows the same class type rule as APR.
-                if (Loan?.LoanClassType != LoanClassType.LineOfCredit)
+                if (Loan?.LoanClassType != LoanClassType.OpenEndedCreditEmpty)
                 {
                     // Number of Payments
                     __builder.OpenElement(137, "tr");

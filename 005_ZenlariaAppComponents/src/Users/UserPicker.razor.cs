@@ -43,6 +43,13 @@ public class UserPicker : ComponentBase, IDisposable
     /// </summary>
     [Parameter]
     public bool LimitSingleSelection { set; get; }
+
+    /// <summary>
+    /// Colour of the border drawn around the picker (a page sets it to red when its member
+    /// validation failed); no border when unset.
+    /// </summary>
+    [Parameter]
+    public string? BorderColor { get; set; }
     #endregion
 
     #region Services
@@ -216,6 +223,10 @@ public class UserPicker : ComponentBase, IDisposable
     {
         builder.OpenElement(0, "div");
         builder.AddAttribute(1, "class", "user-picker");
+        if (!string.IsNullOrEmpty(BorderColor))
+        {
+            builder.AddAttribute(17, "style", $"border: 1px solid {BorderColor};");
+        }
 
         // While the selection is loading, the loader replaces the add button and the tiles.
         if (context.Selection.IsBusy)

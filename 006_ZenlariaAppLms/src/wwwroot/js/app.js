@@ -143,3 +143,8 @@ function checkScan() { }
 function vphEndScanner() { }
 function setFinixBankIframe() { }
 function configurePaylianceIframe() { }
+
+// The eCash page that embeds the app is not here: its observers are kept, its notices posted to the parent.
+class ECashObserver { constructor(name, callback) { this.name = name; this.callback = callback; } }
+window.ECashObservers = { list: [], register(observer) { this.list.push(observer); } };
+window.notifyECash = (name, args) => window.parent.postMessage({ eCash: name, args }, "*");
