@@ -1,3 +1,4 @@
+using System.Net.Http.Json;
 using Bunit;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
@@ -8,7 +9,7 @@ using Zenlaria.App.Lms.Core;
 namespace Zenlaria.App.Tests;
 
 /// <summary>
-/// Starts the stand-in LMS API on a free 127.0.0.1 port and builds a bUnit context with the app's
+/// Starts the stand-in LMS API on a free 127.0.0.1 port and builds bUnit contexts with the app's
 /// own service registration pointed at it.
 /// </summary>
 public sealed class AppHost : IAsyncLifetime
@@ -34,10 +35,22 @@ public sealed class AppHost : IAsyncLifetime
         return response.Headers.Location?.Segments.Last();
     }
 
-    public async Task<BunitContext> CreateContext()
+    /// <summary>
+    /// A context with the app's services, prepared as the app's start prepares them; when a user
+    /// is given, the browser storage holds that user's token as it does after the hand-off.
+    /// </summary>
+    public async Task<BunitContext> CreateContext(string username = null, string password = null)
     {
         var context = new BunitContext();
         context.JSInterop.Mode = JSRuntimeMode.Loose;
+        if (username != null)
+        {
+            var guid = await SignInOnClassicPage(username, password);
+            using var http = new HttpClient();
+            var handoff = await http.GetFromJsonAsync<HandoffAnswer>($"{ApiUrl}/api/authenticate/handoff/Lms/{guid}");
+            context.JSInterop.Setup<string>("localStorage.getItem", "jwt").SetResult(handoff.Jwt);
+            context.JSInterop.Setup<string>("localStorage.getItem", "username").SetResult(username);
+        }
         context.Services.AddSingleton<IConfiguration>(new ConfigurationBuilder()
             .AddInMemoryCollection(new Dictionary<string, string> { ["ProductsUrl"] = $"{ApiUrl}/products.json" })
             .Build());
@@ -45,4 +58,6 @@ public sealed class AppHost : IAsyncLifetime
         await context.Services.GetRequiredService<SessionContext>().Prepare();
         return context;
     }
+
+    private sealed record HandoffAnswer(string Jwt);
 }
