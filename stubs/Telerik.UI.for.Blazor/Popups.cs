@@ -20,8 +20,9 @@ namespace Telerik.Blazor.Components
                 await using var module = await js.InvokeAsync<IJSObjectReference>("import", Path);
                 return await module.InvokeAsync<IJSObjectReference>(function, args);
             }
-            catch (Exception ex) when (ex is JSException or InvalidOperationException or NotSupportedException or TaskCanceledException)
+            catch (Exception)
             {
+                // No browser script here (prerendering, a test host without JS): the feature stays off.
                 return null;
             }
         }
