@@ -13,7 +13,7 @@ public class SignInTests(AppHost host) : IClassFixture<AppHost>
     public async Task HandOffFromTheClassicSignInSignsTheUserInAndOpensTheHomePage()
     {
         var guid = await host.SignInOnClassicPage("admin", "zenlaria");
-        using var context = await host.CreateContext();
+        await using var context = await host.CreateContext();
         var navigation = (BunitNavigationManager)context.Services.GetRequiredService<NavigationManager>();
 
         var page = context.Render<FromLms>(p => p.Add(c => c.HandoffGuid, guid));
