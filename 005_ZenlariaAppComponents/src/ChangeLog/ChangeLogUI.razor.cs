@@ -39,9 +39,9 @@ public partial class ChangeLogUI {
 	private IEnumerable<ApiUser> users;
 
 	protected override async Task OnInitializedAsync() {
-		// Without both a topic and a record id there is nothing to query, so loading stops and no
-		// log is rendered.
-		if (Topic == default || RecordId == default) {
+		// Without a topic, or a record id for a single record's log, there is nothing to query, so
+		// loading stops and no log is rendered.
+		if (Topic == default || (RecordId == default && !IsAggregate)) {
 			loading = false;
 			return;
 		}

@@ -97,12 +97,10 @@ public class ReportHeader : ComponentBase
             builder.CloseElement();
         }
 
-        // This send-date range uses the same "Created Between" label as the created-date range
-        // above.
         if (!string.IsNullOrEmpty(Report.RptFilters.SendDateBegin) && !string.IsNullOrEmpty(Report.RptFilters.SendDateEnd))
         {
             builder.OpenElement(23, "li");
-            builder.AddContent(24, $"Created Between: {Report.RptFilters.SendDateBegin} and {Report.RptFilters.SendDateEnd}");
+            builder.AddContent(24, $"Send Between: {Report.RptFilters.SendDateBegin} and {Report.RptFilters.SendDateEnd}");
             builder.CloseElement();
         }
 

@@ -20,6 +20,9 @@ namespace Zenlaria.App.Components.Tools
 		public string? ErrorMessage { get; set; }
 
 		[Parameter]
+		public bool EnableUpload { get; set; } = true;
+
+		[Parameter]
 		public string? Header { get; set; }
 
 		[Parameter]
@@ -76,7 +79,7 @@ namespace Zenlaria.App.Components.Tools
 			builder.AddComponentParameter(17, "MaxFileSize", (int?)MaxFileSize);
 			// Any non-null ErrorMessage, even an empty one, disables file selection and shows the
 			// error block.
-			builder.AddComponentParameter(18, "Enabled", ErrorMessage == null);
+			builder.AddComponentParameter(18, "Enabled", EnableUpload && ErrorMessage == null);
 			builder.AddAttribute(19, "SelectFilesButtonTemplate", (RenderFragment)(template => template.AddContent(0, "Upload")));
 			// The captured reference lets ClearButton reset the selector's own file list along
 			// with ListOfUploads.

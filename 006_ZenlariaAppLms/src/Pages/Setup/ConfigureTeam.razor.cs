@@ -57,6 +57,8 @@ public class ConfigureTeam : ComponentBase
     #region Injected Properties
     [Inject]
     public IStringLocalizer<Lang> ZenlariaLocalizer { get; set; }
+    [Inject]
+    public IStringLocalizer<Zenlaria.App.Components.ResourceFiles.Lang> ValidationLocalizer { get; set; }
     #endregion Injected Properties
 
     #region Parameters
@@ -74,7 +76,7 @@ public class ConfigureTeam : ComponentBase
     #region Overrides
     protected override async Task OnInitializedAsync()
     {
-
+        validator = new Zenlaria.App.Components.Validation.TeamValidator(ValidationLocalizer);
         await LoadTeam();
     }
     #endregion Overrides

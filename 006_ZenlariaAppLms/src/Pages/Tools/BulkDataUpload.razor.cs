@@ -109,7 +109,7 @@ namespace Zenlaria.App.Lms.Pages.Tools
                 __builder.AddComponentParameter(2, "Prompt", (string)this.Localizer["bulkdataupload_prompt"]);
                 // While the connection check is still pending, ErrorMessage is null, so the tool
                 // first renders with upload enabled.
-                __builder.AddComponentParameter(3, "StatusMessage", this.ErrorMessage);
+                __builder.AddComponentParameter(3, "ErrorMessage", this.ErrorMessage);
                 __builder.AddComponentParameter(4, "EnableUpload", this.EnableUpload);
                 __builder.AddComponentParameter(5, "MaxFileSize", this.MaxFileSize);
                 __builder.CloseComponent();
