@@ -198,6 +198,8 @@ public static class CustomerEndpoints
         null => string.Empty,
         JArray array => string.Join(", ", array.Select(x => x.ToString())),
         _ when token.Type == JTokenType.Null => string.Empty,
+        // 1500 and 1500.0 are one amount: numbers are written without trailing zeros.
+        JValue { Type: JTokenType.Integer or JTokenType.Float } number => Convert.ToDouble(number.Value).ToString(System.Globalization.CultureInfo.InvariantCulture),
         _ => token.ToString(),
     };
 
@@ -528,7 +530,8 @@ public static class CustomerEndpoints
             {
                 CustomerId = id,
                 Customer = ToModel(c),
-                CustomerDetails = ToDetails(s, c, true),
+                // The number in full: the screens mask it themselves (FormatNIN) and unhide it for Show_full_SSN.
+                CustomerDetails = ToDetails(s, c, false),
                 ReferredCustomer = Customers(s).Where(x => x.ReferralId != null && x.ReferralId == c.ReferrerId).Select(x => ToDetails(s, x, true)).FirstOrDefault(),
                 Addresses = CustomerSectionEndpoints.AddressesOf(s, id),
                 Banks = CustomerSectionEndpoints.BanksOf(s, id),

@@ -211,6 +211,7 @@ namespace Telerik.Blazor.Components
             {
                 return string.Empty;
             }
+            textField = FieldOrDefault(item, textField, "Text");
             if (!string.IsNullOrEmpty(textField))
             {
                 return Convert.ToString(GetValue(item, textField), CultureInfo.CurrentCulture) ?? string.Empty;
@@ -218,9 +219,13 @@ namespace Telerik.Blazor.Components
             return Convert.ToString(item, CultureInfo.CurrentCulture) ?? string.Empty;
         }
 
+        /// <summary>Items with no field named read their "Text" and "Value" members where they have them.</summary>
+        private static string FieldOrDefault(object item, string field, string defaultField)
+            => !string.IsNullOrEmpty(field) || item.GetType().GetProperty(defaultField) == null ? field : defaultField;
+
         /// <summary>The item's value: its ValueField, or the item itself when no field is given.</summary>
         public static TValue GetItemValue<TValue>(object item, string valueField)
-            => ConvertTo<TValue>(string.IsNullOrEmpty(valueField) ? item : GetValue(item, valueField));
+            => ConvertTo<TValue>(string.IsNullOrEmpty(valueField = item == null ? valueField : FieldOrDefault(item, valueField, "Value")) ? item : GetValue(item, valueField));
 
         public static TValue ConvertTo<TValue>(object value)
         {

@@ -6,6 +6,9 @@ using Microsoft.Extensions.DependencyInjection;
 using Zenlaria.App.Lms;
 using Zenlaria.App.Lms.Core;
 
+// The app keeps some state in statics (Flurl's settings, the rules cache): one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Zenlaria.App.Tests;
 
 /// <summary>

@@ -168,7 +168,7 @@ public class CustNewAppComp : ComponentBase
 		try
 		{
             applicationResponse.ResponseApplicationContext = ApplicationContext;
-            applicationResponse.ShowHide = LoaderAction.Hide;
+            applicationResponse.ShowHide = LoaderAction.Show;
 
             await OnShowHideModal.InvokeAsync(applicationResponse);
 
@@ -196,7 +196,7 @@ public class CustNewAppComp : ComponentBase
             try
             {
                 applicationResponse.ResponseApplicationContext = ApplicationContext;
-                applicationResponse.ShowHide = LoaderAction.Hide;
+                applicationResponse.ShowHide = LoaderAction.Show;
 
                 await OnShowHideModal.InvokeAsync(applicationResponse);
 

@@ -226,7 +226,7 @@ public partial class CustInfoEditComp : ComponentBase
                 // We do not want to lookup if this is a new customer.
                 if (!string.IsNullOrEmpty(CustomerDetails?.Ssn) && CustomerDetails.Ssn.Contains('*'))
                 {
-                    CustomerDetails = await CustomerService.GetCustomerDetails(true);
+                    CustomerDetails = await CustomerService.GetCustomerDetails(true, false);
                 }
 
                 SetModel();

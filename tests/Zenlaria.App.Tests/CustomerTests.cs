@@ -1,0 +1,172 @@
+using System.Globalization;
+using System.Runtime.CompilerServices;
+using Bunit;
+using LmsApi;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
+using Zenlaria.App.Components.Customer;
+using Zenlaria.App.Components.Models;
+using Zenlaria.App.Components.Note;
+using Zenlaria.App.Components.Services;
+using Zenlaria.App.Lms.Pages.Customer;
+using Zenlaria.App.Lms.Providers;
+using Zenlaria.App.Lms.Shared;
+using Zenlaria.Lms.Api.Enumeration;
+
+namespace Zenlaria.App.Tests;
+
+/// <summary>Customer search, the customer page, general information, notes and a new application (J03-J05, J17, J18).</summary>
+public class CustomerTests(AppHost host) : IClassFixture<AppHost>
+{
+    private static readonly TimeSpan Wait = TimeSpan.FromSeconds(15);
+
+    private Store Store => host.Api.Services.GetRequiredService<Store>();
+
+    /// <summary>A signed-in context whose browser store holds no saved panel layout, so the page reads the shipped CustCompConfig.json.</summary>
+    private async Task<BunitContext> SignedIn()
+    {
+        var context = await host.CreateContext("admin", "zenlaria");
+        var wwwroot = Path.Combine(Path.GetDirectoryName(SourceFile())!, "../../006_ZenlariaAppLms/src/wwwroot");
+        context.JSInterop.Setup<string>("CustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "CustCompConfig.json")));
+        context.JSInterop.Setup<string>("BusinessCustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "BusinessCustCompConfig.json")));
+        context.JSInterop.Setup<WindowSize>("getMediaSize").SetResult(new WindowSize { Width = 1400, Height = 900 });
+        return context;
+    }
+
+    private static string SourceFile([CallerFilePath] string path = "") => path;
+
+    /// <summary>The customer page as the router shows it: inside the main layout.</summary>
+    private static IRenderedComponent<MainLayout> OpenCustomer(BunitContext context, int customerId) =>
+        context.Render<MainLayout>(p => p.Add(l => l.Body, b =>
+        {
+            b.OpenComponent<Default>(0);
+            b.AddComponentParameter(1, nameof(Default.CustomerId), (int?)customerId);
+            b.CloseComponent();
+        }));
+
+    [Fact]
+    public async Task SearchByLastNameListsTheMatchingCustomersAndAnUnknownNameNone()
+    {
+        await using var context = await SignedIn();
+
+        var found = context.Render<Search>(p => p.Add(s => s.Query, "Smith"));
+        found.WaitForAssertion(() => Assert.Contains("Maria", found.Find("tbody").TextContent), Wait);
+        Assert.Contains("John", found.Find("tbody").TextContent);
+        Assert.DoesNotContain("Garcia", found.Find("tbody").TextContent);
+
+        var none = context.Render<Search>(p => p.Add(s => s.Query, "Zyxwv"));
+        none.WaitForAssertion(() => Assert.Contains("Total Results: 0", none.Markup), Wait);
+    }
+
+    [Fact]
+    public async Task TheCustomerPageShowsItsPanelsWithItsData()
+    {
+        await using var context = await SignedIn();
+
+        var page = OpenCustomer(context, 1001);
+
+        page.WaitForAssertion(() => Assert.Contains("maria.smith@mail.example", page.Find("#General_Information-CustInfoComp").TextContent), Wait);
+        Assert.NotEmpty(page.FindAll("#CustomerComponents .draggable > div"));
+        Assert.NotEmpty(page.FindAll("#CustActionsComp"));
+
+        Assert.DoesNotContain("123-45-6781", page.Find("#General_Information-CustInfoComp").TextContent);
+        page.Find("#General_Information-CustInfoComp .ssn-toggle").Click();
+        page.WaitForAssertion(() => Assert.Contains("123-45-6781", page.Find("#General_Information-CustInfoComp").TextContent), Wait);
+    }
+
+    [Fact]
+    public async Task AnEditedEmailIsSavedShownAndLogged()
+    {
+        CultureInfo.CurrentCulture = new CultureInfo("en-US"); // the form reads the birth date in the app's culture
+        await using var context = await SignedIn();
+        var page = OpenCustomer(context, 1004);
+        page.WaitForElement("#info-edit", Wait).Click();
+
+        page.WaitForElement("#email", Wait).Change("aisha.new@mail.example");
+        page.Find("form.cust-info-edit").Submit();
+
+        page.WaitForAssertion(() => Assert.Equal("aisha.new@mail.example", CustomerEndpoints.Customers(Store).Find(1004).EmailAddress), Wait);
+        page.WaitForAssertion(() => Assert.Contains("aisha.new@mail.example", page.Find("#General_Information-CustInfoComp").TextContent), Wait);
+
+        page.Find("#changelog-btn").Click();
+        page.WaitForAssertion(() => Assert.Contains("aisha.new@mail.example", page.Find(".changelog").TextContent), Wait);
+    }
+
+    [Fact]
+    public async Task ClearingARequiredFieldShowsItsMessageAndSavesNothing()
+    {
+        CultureInfo.CurrentCulture = new CultureInfo("en-US"); // the form reads the birth date in the app's culture
+        await using var context = await SignedIn();
+        var page = OpenCustomer(context, 1005);
+        page.WaitForElement("#info-edit", Wait).Click();
+
+        page.WaitForElement("#last_name", Wait).Change("");
+        page.Find("form.cust-info-edit").Submit();
+
+        page.WaitForAssertion(() => Assert.NotEmpty(page.FindAll(".k-form-error, .validation-message")), Wait);
+        Assert.Equal("Nguyen", CustomerEndpoints.Customers(Store).Find(1005).LastName);
+    }
+
+    [Fact]
+    public async Task AnAddedNoteIsListed()
+    {
+        await using var context = await SignedIn();
+        var notes = context.Render<NoteListComp>(p => p
+            .Add(n => n.Enabled, true)
+            .Add(n => n.RecordId, 1002u)
+            .Add(n => n.ObjectMaster, ObjectMaster.Customer));
+
+        notes.WaitForElement("#txtNoteContent", Wait).Change("Called about the payment date");
+        notes.Find("#customer-note-component button").Click();
+
+        notes.WaitForAssertion(() => Assert.Contains("Called about the payment date", notes.Markup), Wait);
+    }
+
+    [Fact]
+    public async Task ANewApplicationIsCreatedAndReported()
+    {
+        await using var context = await SignedIn();
+        var page = OpenCustomer(context, 1003);
+        var before = CustomerEndpoints.Applications(Store).Where(a => a.CustomerId == 1003).Count;
+
+        page.WaitForAssertion(() => page.FindAll("#CustActionsComp button")[0].Click(), Wait);
+        page.WaitForElement("#purpose", Wait).Change("0");
+        page.Find("#loan_amount").Change("500");
+        page.FindAll(".k-dialog button").First(b => b.TextContent.Contains("eview")).Click();
+
+        page.WaitForAssertion(() => Assert.Equal(before + 1, CustomerEndpoints.Applications(Store).Where(a => a.CustomerId == 1003).Count), Wait);
+        page.WaitForAssertion(() => Assert.Contains("Loan submitted to underwriting.", page.Markup), Wait);
+    }
+
+    [Fact]
+    public async Task ANumberAnotherCustomerHoldsIsListedAsDuplicateAndNotSaved()
+    {
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        Store.Table<DocumentEndpoints.RuleRecord>("ruleValues").Save(new() { Name = "SsnEditable@11", Value = false });
+        RulesProviderMemoryCache.ClearCache();
+        await using var context = await SignedIn();
+        var page = OpenCustomer(context, 1005);
+        page.WaitForElement("#info-edit", Wait).Click();
+
+        page.WaitForElement("#ssn", Wait).Change("123456784");
+        page.Find("#confirm_ssn").Change("123456784");
+        page.Find("form.cust-info-edit").Submit();
+
+        page.WaitForAssertion(() => Assert.Contains("Johnson, Aisha", page.Find(".cust-info-duplicates").TextContent), Wait);
+        Assert.Equal("123456785", CustomerEndpoints.Customers(Store).Find(1005).Ssn);
+    }
+
+    [Fact]
+    public async Task AnApplicationTheApiRefusesIsReportedAndNotCreated()
+    {
+        await using var context = await SignedIn();
+        var page = OpenCustomer(context, 1006);
+
+        page.WaitForAssertion(() => page.FindAll("#CustActionsComp button")[0].Click(), Wait);
+        page.WaitForElement("#loan_amount", Wait).Change("0");
+        page.FindAll(".k-dialog button").First(b => b.TextContent.Contains("eview")).Click();
+
+        page.WaitForAssertion(() => Assert.Contains("The loan amount must be greater than zero.", page.Markup), Wait);
+        Assert.Empty(CustomerEndpoints.Applications(Store).Where(a => a.CustomerId == 1006));
+    }
+}
