@@ -225,7 +225,7 @@ namespace Telerik.Blazor.Components
 
         /// <summary>The item's value: its ValueField, or the item itself when no field is given.</summary>
         public static TValue GetItemValue<TValue>(object item, string valueField)
-            => ConvertTo<TValue>(string.IsNullOrEmpty(valueField = item == null ? valueField : FieldOrDefault(item, valueField, "Value")) ? item : GetValue(item, valueField));
+            => ConvertTo<TValue>(string.IsNullOrEmpty(valueField = item is null or TValue ? valueField : FieldOrDefault(item, valueField, "Value")) ? item : GetValue(item, valueField));
 
         public static TValue ConvertTo<TValue>(object value)
         {

@@ -141,7 +141,7 @@ public class CustomerHeader : WorkflowComponent, IWorkflowHeaderV2, IRequestData
                     Configuration = enumDetail,
                     Label = "customer_info_ssn",
                     Value = NIN ?? string.Empty,
-                    FormatType = "SSN",
+                    FormatType = "ssn",
                 },
                 CustomerHeaderList.DateOfBirth => new HeaderDetail
                 {

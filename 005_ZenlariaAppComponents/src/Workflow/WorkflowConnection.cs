@@ -62,6 +62,7 @@ public class WorkflowConnection : IAsyncDisposable
         if (workflowId is not null)
         {
             await hubConnection.InvokeAsync("LeaveWorkflow", workflowId.Value);
+            workflowId = null;
         }
 
         foreach (var listener in listeners)

@@ -63,7 +63,7 @@ public static class WorkflowHostSetup
             {
                 attachments.Add(new(WorkflowAttachmentType.TransactionHeaderId, loanId));
             }
-            await Create(container, user, seed.DefinitionId, attachments, null, "127.0.0.1");
+            await Create(container, user, seed.DefinitionId, attachments, seed.StatusId is uint statusId ? WorkflowStatus.FromStatusId(statusId) : null, "127.0.0.1");
         }
     }
 
@@ -169,6 +169,7 @@ public static class WorkflowHostSetup
                 await workflow.Save(scope, Log.Logger, UserIdOf(user), IpOf(context));
             }
             var row = repository.Get(user.CompanyId, id);
+            AllowAssigning(store, user, workflow.AssignmentSlots);
             var componentData = JsonConvert.SerializeObject(workflow, new WorkflowSerializationSettings());
             return Json.Ok(new { WorkflowInfo = InfoOf(row, componentData, workflow.AssignmentSlots), ExceptionDetails = (ExceptionInfo)null });
         });
@@ -318,12 +319,7 @@ public static class WorkflowHostSetup
             if (filter.AssignedToUserId is uint assigned && row.AssignedUserId != assigned && !slots.Any(s => s.UserId == assigned)) continue;
             if (filter.AssignableToUserId is uint assignable && !slots.Any(s => teams.Find(s.TeamId) is { } team && AdminEndpoints.MemberIds(team).Contains(assignable))) continue;
 
-            foreach (var slot in slots)
-            {
-                var team = teams.Find(slot.TeamId);
-                slot.CanAssignToSelf = team is not null && AdminEndpoints.MemberIds(team).Contains(user.Id);
-                slot.CanAssignToOthers = team?.SupervisorUserIds?.Contains(user.Id) == true;
-            }
+            AllowAssigning(store, user, slots);
 
             items.Add(new WorkflowQueueItem
             {
@@ -355,6 +351,18 @@ public static class WorkflowHostSetup
             });
         }
         return items;
+    }
+
+    /// <summary>What the user may do with each slot: team members take it, supervisors give it to others.</summary>
+    private static void AllowAssigning(Store store, UserRecord user, IEnumerable<WorkflowAssignmentSlot> slots)
+    {
+        var teams = AdminEndpoints.Teams(store);
+        foreach (var slot in slots ?? Enumerable.Empty<WorkflowAssignmentSlot>())
+        {
+            var team = teams.Find(slot.TeamId);
+            slot.CanAssignToSelf = team is not null && AdminEndpoints.MemberIds(team).Contains(user.Id);
+            slot.CanAssignToOthers = team?.SupervisorUserIds?.Contains(user.Id) == true;
+        }
     }
 
     /// <summary>The open workflows as activity-queue items, with their slots and their open actions.</summary>

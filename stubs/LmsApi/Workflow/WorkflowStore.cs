@@ -33,6 +33,8 @@ public class SeedWorkflow
     public uint CustomerId { get; set; }
     public uint? LoanId { get; set; }
     public uint UserId { get; set; }
+    /// <summary>The status it starts in; none starts it New.</summary>
+    public uint? StatusId { get; set; }
 }
 
 public class WorkflowStore

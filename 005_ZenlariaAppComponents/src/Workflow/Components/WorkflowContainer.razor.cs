@@ -261,7 +261,8 @@ public partial class WorkflowContainer : ComponentBase, IAsyncDisposable
         }
         else
         {
-            StateHasChanged();
+            // Raised from the lock's timer thread, so the render goes through the dispatcher.
+            InvokeAsync(StateHasChanged);
         }
     }
 

@@ -79,8 +79,8 @@ public partial class WorkflowIndexListItem : ComponentBase, IDisposable
     private FontIcon? GetIconName(WorkflowStepStatus? status)
     {
         if (status is null) return FontIcon.CheckboxIndeterminate;
-        if (status.Value.IsComplete) return FontIcon.CheckboxIndeterminate;
-        if (status.Value.IsSkipped) return FontIcon.Checkbox;
-        return FontIcon.CheckboxChecked;
+        if (status.Value.IsComplete) return FontIcon.CheckboxChecked;
+        if (status.Value.IsSkipped) return FontIcon.CheckboxIndeterminate;
+        return FontIcon.Checkbox;
     }
 }
