@@ -1,8 +1,11 @@
 // Stand-in for the classic LMS site and the LMS API's sign-in: the products document, logon.aspx
 // (a plain sign-in form against the seeded users), the hand-off back to the app's /h/{guid},
-// the JWT hand-off/extend/authenticate endpoints, and a plain page for any other classic page.
+// the JWT hand-off/extend/authenticate endpoints, and a plain page for any other classic page
+// (a customer page viewed there joins the signed-in user's recent-customers cookie the app reads).
 using System.Collections.Concurrent;
 using System.Net;
+using System.Text;
+using Newtonsoft.Json;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
@@ -19,6 +22,7 @@ public static class ClassicSite
     // One-time hand-off guids and the classic site's signed-in sessions (cookie value -> user).
     private static ConcurrentDictionary<string, Handoff> Handoffs(Store s) => s.State<ConcurrentDictionary<string, Handoff>>("handoffs");
     private static ConcurrentDictionary<string, uint> Sessions(Store s) => s.State<ConcurrentDictionary<string, uint>>("classicSessions");
+    private static ConcurrentDictionary<uint, List<uint>> RecentCustomers(Store s) => s.State<ConcurrentDictionary<uint, List<uint>>>("recentCustomers");
 
     public static string BaseUrl(HttpRequest request) => $"{request.Scheme}://{request.Host}";
 
@@ -124,19 +128,45 @@ public static class ClassicSite
         // Any other classic page (it fills the app's iframe), util/heartbeat.ashx included; the
         // site's root is its home page, default.aspx.
         app.MapGet("/", (HttpRequest request) => ClassicPage("default.aspx" + request.QueryString));
-        app.MapFallback("{*path}", (HttpRequest request) =>
+        app.MapFallback("{*path}", (HttpRequest request, HttpResponse response, Store store) =>
         {
             var path = request.Path.Value ?? string.Empty;
             if (!path.EndsWith(".aspx", StringComparison.OrdinalIgnoreCase) && !path.EndsWith(".ashx", StringComparison.OrdinalIgnoreCase))
             {
                 return Results.NotFound();
             }
-            return ClassicPage(path.TrimStart('/') + request.QueryString);
+            return ClassicPage(path.TrimStart('/') + request.QueryString, RememberCustomer(request, response, store));
         });
     }
 
-    private static IResult ClassicPage(string page)
-        => Results.Content($"<!DOCTYPE html><html><head><title>Classic LMS</title></head><body><h1>Classic LMS</h1><p class=\"classic-page\">{WebUtility.HtmlEncode(page)}</p></body></html>", "text/html");
+    private static IResult ClassicPage(string page, bool recentCustomersChanged = false)
+        => Results.Content($"<!DOCTYPE html><html><head><title>Classic LMS</title></head><body><h1>Classic LMS</h1><p class=\"classic-page\">{WebUtility.HtmlEncode(page)}</p>"
+            + (recentCustomersChanged ? "<script>parent.postMessage({ recentCustomers: true }, \"*\");</script>" : string.Empty) + "</body></html>", "text/html");
+
+    /// <summary>
+    /// A customer page (customer/...?id=N) viewed by a signed-in user puts that customer first in the
+    /// user's recent customers (five at most), written to the cookie "recentCustomer " + base64 of
+    /// "cid:{company} uid:{user} sid:{store}" (no '='), its value base64 JSON [{CustomerId, CustomerName}].
+    /// </summary>
+    private static bool RememberCustomer(HttpRequest request, HttpResponse response, Store store)
+    {
+        var session = request.Cookies[SessionCookie];
+        if (!request.Path.Value!.Contains("customer/", StringComparison.OrdinalIgnoreCase) || !uint.TryParse(request.Query["id"], out var id)
+            || CustomerEndpoints.Customers(store).Find(id) is null || session is null || !Sessions(store).TryGetValue(session, out var userId))
+            return false;
+        var user = store.Users().Find(userId);
+        var recent = RecentCustomers(store).GetOrAdd(userId, _ => new List<uint>());
+        lock (recent)
+        {
+            recent.Remove(id);
+            recent.Insert(0, id);
+            if (recent.Count > 5) recent.RemoveAt(5);
+            var list = recent.Select(c => CustomerEndpoints.Customers(store).Find(c)).Select(c => new { CustomerId = c.Id, CustomerName = $"{c.FirstName} {c.LastName}" });
+            var name = "recentCustomer " + Convert.ToBase64String(Encoding.UTF8.GetBytes($"cid:{user.CompanyId} uid:{user.Id} sid:{user.StoreId}")).Replace("=", "");
+            response.Headers.Append("Set-Cookie", $"{name}={Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(list)))}; Path=/");
+        }
+        return true;
+    }
 
     private static string HandoffUrl(Store store, IConfiguration configuration, uint userId, string returnUrl)
     {

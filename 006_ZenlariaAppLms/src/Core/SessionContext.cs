@@ -151,11 +151,11 @@ namespace Zenlaria.App.Lms.Core
         public async Task<bool> TryRefreshSession()
         {
             // The token is reloaded from browser storage. The result is true only when a token is
-            // present, unchanged from the one in memory, and not yet past its expiry.
+            // present, different from the one in memory (another tab renewed it), and not yet past its expiry.
             string currentAuthToken = authenticationToken;
             await PrepareAuthToken();
             if (string.IsNullOrWhiteSpace(authenticationToken) ||
-                currentAuthToken != authenticationToken)
+                currentAuthToken == authenticationToken)
                 return false; //use can't extend login if there's no login to extend
 
             var newExpiration = GetJwtExpiration(authenticationToken);

@@ -123,9 +123,8 @@ namespace Zenlaria.App.Lms.Core
                 timer.Enabled = true;
             }
 
-            // A negative warningMS, meaning less than 35 s left, is not zero. Setting it as the
-            // timer interval throws.
-            if (warningMS != 0)
+            // A negative warningMS means less than 35 s left: no warning timer then.
+            if (warningMS > 0)
             {
                 // The warning timer is reused rather than replaced. Replacing it would attach
                 // Elapsed a second time. DisposeTimer does not touch it.

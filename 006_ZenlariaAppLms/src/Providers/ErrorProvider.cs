@@ -1,6 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using Flurl.Http;
+using Flurl.Http.Configuration;
+using Newtonsoft.Json;
 using Zenlaria.App.Lms.Core;
 
 namespace Zenlaria.App.Lms.Providers
@@ -20,13 +22,14 @@ namespace Zenlaria.App.Lms.Providers
 
         /// <summary>
         /// The Exception object itself is serialized as the body, so only members the JSON
-        /// serializer can write get sent.
+        /// serializer can write get sent (members that throw when read, or loop, are skipped).
         /// </summary>
         public async Task LogError(Exception exception)
          => await sessionContext.RelatedProducts.ApiUrl
                 .WithHeader("x-api-key", sessionContext.ApiKey)
                 .WithHeader("Authorization", $"Bearer {sessionContext.AuthenticationToken}")
                 .AppendPathSegment("api/Error/Save")
+                .ConfigureRequest(s => s.JsonSerializer = new NewtonsoftJsonSerializer(new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore, Error = (_, e) => e.ErrorContext.Handled = true }))
                 .PostJsonAsync(exception);
 
         # endregion

@@ -233,7 +233,7 @@ public class MainLayout : LayoutComponentBase
     {
         HeartbeatUrl = SessionContext.RelatedProducts.ClassicLmsUrl.AppendPathSegment("util/heartbeat.ashx");
         Console.WriteLine("Reloading Heartbeat IFrame: " + HeartbeatUrl);
-        StateHasChanged();
+        await InvokeAsync(StateHasChanged);
 
         await JSRuntime.InvokeVoidAsync("doHeartbeat");
     }
@@ -439,8 +439,15 @@ public class MainLayout : LayoutComponentBase
                 }
                 ));
                 __builder.AddAttribute(47, "ErrorContent", (RenderFragment<Exception>)((Exception) => (__builder2) => {
-                    __builder2.OpenComponent<Zenlaria.App.Components.Error>(48);
-                    __builder2.AddComponentParameter(49, "Exception", Exception);
+                    // The error panel shows the SessionId as its correlation id, so it gets the
+                    // same cascading value as the body.
+                    __builder2.OpenComponent<CascadingValue<string>>(97);
+                    __builder2.AddAttribute(98, "Value", SessionId);
+                    __builder2.AddAttribute(99, "ChildContent", (RenderFragment)((__builder3) => {
+                        __builder3.OpenComponent<Zenlaria.App.Components.Error>(48);
+                        __builder3.AddComponentParameter(49, "Exception", Exception);
+                        __builder3.CloseComponent();
+                    }));
                     __builder2.CloseComponent();
                 }
                 ));
@@ -496,8 +503,15 @@ public class MainLayout : LayoutComponentBase
                 }
                 ));
                 __builder.AddAttribute(72, "ErrorContent", (RenderFragment<Exception>)((Exception) => (__builder2) => {
-                    __builder2.OpenComponent<Zenlaria.App.Components.Error>(73);
-                    __builder2.AddComponentParameter(74, "Exception", Exception);
+                    // The error panel shows the SessionId as its correlation id, so it gets the
+                    // same cascading value as the body.
+                    __builder2.OpenComponent<CascadingValue<string>>(100);
+                    __builder2.AddAttribute(101, "Value", SessionId);
+                    __builder2.AddAttribute(102, "ChildContent", (RenderFragment)((__builder3) => {
+                        __builder3.OpenComponent<Zenlaria.App.Components.Error>(73);
+                        __builder3.AddComponentParameter(74, "Exception", Exception);
+                        __builder3.CloseComponent();
+                    }));
                     __builder2.CloseComponent();
                 }
                 ));

@@ -27,6 +27,9 @@ function switchColorMode(mode) {
     document.documentElement.setAttribute("data-color-mode", (mode || "Light").toLowerCase());
 }
 
+// The language the user chose (LanguageSelect); index.html starts Blazor with it.
+window.blazorCulture = { get: () => localStorage.getItem("culture"), set: name => localStorage.setItem("culture", name) };
+
 function getMediaSize() {
     return { width: window.innerWidth, height: window.innerHeight };
 }
@@ -53,6 +56,8 @@ window.addEventListener("message", e => {
         legacyUrl = e.data.legacyUrl;
         DotNet.invokeMethodAsync("Zenlaria.App.Lms", "NavigateFromLegacyJs");
     }
+    // A classic customer page updated the recent-customers cookie.
+    if (e.data && e.data.recentCustomers) DotNet.invokeMethodAsync("Zenlaria.App.Lms", "GetRecentCustCookieValue");
 });
 function getLegacyUrl() { return legacyUrl; }
 
