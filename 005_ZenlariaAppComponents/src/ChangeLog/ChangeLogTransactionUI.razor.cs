@@ -19,7 +19,7 @@ public partial class ChangeLogTransactionUI {
 	/// Turns each change item's field token into a display label.
 	/// </summary>
 	[Inject]
-	private IStringLocalizer<Changelog> ChangelogStrings { get; set; }
+	private IStringLocalizer<Zenlaria.Shared.Api.Models.ResourceFiles.Changelog> ChangelogStrings { get; set; }
 
 	/// <summary>
 	/// Starts expanded so each edit's field list is visible.
