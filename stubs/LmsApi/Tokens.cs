@@ -64,10 +64,10 @@ public class Tokens
         }
     }
 
-    private static readonly string[] OpenPaths = { "/api/authenticate", "/api/Error/Save" };
+    private static readonly string[] OpenPaths = { "/api/authenticate", "/api/Error/Save", "/api/System/Suffix/GetSuffixList" };
 
     /// <summary>
-    /// Every api/* call but sign-in and the error log needs a valid bearer token; the signed-in
+    /// Every api/* call but sign-in, the error log and the suffix list (sent with the API key only) needs a valid bearer token; the signed-in
     /// user is kept in HttpContext.Items for the endpoints (see CurrentUser).
     /// </summary>
     public static async Task RequireBearer(HttpContext context, RequestDelegate next)

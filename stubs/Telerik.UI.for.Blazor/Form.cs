@@ -74,6 +74,8 @@ namespace Telerik.Blazor.Components
             if (!items.Contains(item))
             {
                 items.Add(item);
+                // Items come and go while the form re-renders: the template waits until they settle.
+                itemsReady = false;
                 Refresh();
             }
         }
@@ -82,6 +84,7 @@ namespace Telerik.Blazor.Components
         {
             if (items.Remove(item))
             {
+                itemsReady = false;
                 Refresh();
             }
         }
@@ -102,7 +105,7 @@ namespace Telerik.Blazor.Components
 
         protected override void OnAfterRender(bool firstRender)
         {
-            if (firstRender)
+            if (!itemsReady)
             {
                 itemsReady = true;
                 StateHasChanged();

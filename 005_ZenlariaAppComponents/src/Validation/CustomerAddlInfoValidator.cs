@@ -22,11 +22,11 @@ namespace Zenlaria.App.Components.Validation
                 RuleFor( data => data.OtherReason ).NotNullOrWhitespace().WithMessage( lang["cust_addl_info_answer_required"] );
             } );
 
-            // Option 0 counts as no answer. Both rules report the same message, and they read the
-            // settings captured at construction time.
+            // No answer (null) or option 0 counts as no answer. Both rules report the same message,
+            // and they read the settings captured at construction time.
             When( data => fields.IsInformationTypeRequired, () =>
             {
-                RuleFor( data => data.Option ).GreaterThan( 0u ).WithMessage( lang["cust_addl_info_answer_required"] );
+                RuleFor( data => data.Option ).NotNull().WithMessage( lang["cust_addl_info_answer_required"] ).GreaterThan( 0u ).WithMessage( lang["cust_addl_info_answer_required"] );
             } );
         }
     }

@@ -204,6 +204,7 @@ public class CustPhoneComp : ComponentBase
     {
         confirmVisible = true;
         EditVisible = false;
+        StateHasChanged();
     }
 
     protected override async Task OnInitializedAsync()
