@@ -185,14 +185,16 @@ namespace Telerik.Blazor.Components
                 builder.CloseElement();
             }
             var maximized = State == WindowState.Maximized;
+            // A window given no Top or Left opens centred, above its modal overlay.
+            var centered = Centered || (Top == null && Left == null);
             var style = maximized
                 ? "position: fixed; top: 0; left: 0; width: 100%; height: 100%;"
                 : Style(("width", Width), ("height", Height), ("max-height", MaxHeight), ("min-width", MinWidth),
-                    ("top", Centered ? "50%" : Top), ("left", Centered ? "50%" : Left), ("transform", Centered ? "translate(-50%, -50%)" : null),
-                    ("position", Centered || Top != null || Left != null ? "fixed" : null), ("overflow", "auto"));
+                    ("top", centered ? "50%" : Top), ("left", centered ? "50%" : Left), ("transform", centered ? "translate(-50%, -50%)" : null),
+                    ("position", centered || Top != null || Left != null ? "fixed" : null), ("overflow", "auto"));
             builder.OpenElement(3, "div");
             AddAdditional(builder, 4);
-            builder.AddAttribute(5, "class", Css("k-window", Centered ? "k-centered" : null, maximized ? "k-window-maximized" : null, State == WindowState.Minimized ? "k-window-minimized" : null, Class));
+            builder.AddAttribute(5, "class", Css("k-window", centered ? "k-centered" : null, maximized ? "k-window-maximized" : null, State == WindowState.Minimized ? "k-window-minimized" : null, Class));
             builder.AddAttribute(6, "role", "dialog");
             builder.AddAttribute(7, "style", style);
             builder.OpenElement(8, "div");
