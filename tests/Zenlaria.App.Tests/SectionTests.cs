@@ -405,7 +405,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         Set(view, ".comm-comp-switch-column input", false);
         ClickButton(view, Text(context, "generic_save_label"));
         section.WaitForAssertion(() => Assert.False(CustomerSectionEndpoints.CommPreferencesOf(Store, 1006)[0].In), Wait);
-        Assert.Single(CustomerSectionEndpoints.CommHistory(Store).All(), h => h.CustomerId == 1006 && h.IsOut);
+        section.WaitForAssertion(() => Assert.Single(CustomerSectionEndpoints.CommHistory(Store).All(), h => h.CustomerId == 1006 && h.IsOut), Wait);
 
         section.Find(".btn-change-all").Click();
         ClickButton(view, Text(context, "generic_save_label"));
