@@ -1,9 +1,13 @@
 using Flurl.Http;
+using Flurl.Http.Configuration;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 using System;
 using System.Threading.Tasks;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Lms.Core;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Shared.Api.Models.Actions;
 using Zenlaria.Shared.Api.Models.ActivityQueue;
 
 namespace Zenlaria.App.Lms.Providers
@@ -61,7 +65,20 @@ namespace Zenlaria.App.Lms.Providers
                 .AppendPathSegment($"api/activityqueue")
                 .AppendPathSegment(page)
                 .AppendPathSegment(pageSize)
+                .ConfigureRequest(settings => settings.JsonSerializer = new NewtonsoftJsonSerializer(actionDataSettings))
                 .GetJsonAsync<ActivityQueueResponse>();
+        }
+
+        /// <summary>The action arguments are read by their "$type", bound only to action-data classes.</summary>
+        private static readonly JsonSerializerSettings actionDataSettings = new() { TypeNameHandling = TypeNameHandling.Auto, SerializationBinder = new ActionDataBinder() };
+
+        private class ActionDataBinder : DefaultSerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = base.BindToType(assemblyName, typeName);
+                return typeof(IActionData).IsAssignableFrom(type) ? type : throw new JsonSerializationException($"Type '{typeName}' is not an action.");
+            }
         }
     }
 }
