@@ -532,18 +532,6 @@ namespace Telerik.Blazor.Components
         protected override string PartCss => "k-card-body";
     }
 
-    public class CardFooter : CardPartBase
-    {
-        protected override string Element => "div";
-        protected override string PartCss => "k-card-footer";
-    }
-
-    public class CardActions : CardPartBase
-    {
-        protected override string Element => "div";
-        protected override string PartCss => "k-card-actions";
-    }
-
     public class CardSeparator : TelerikComponentBase
     {
         protected override void BuildRenderTree(RenderTreeBuilder builder)
