@@ -37,8 +37,9 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
         }));
     }
 
+    /// <summary>Chooses an option, again when a render replaced the select in between.</summary>
     private static void Choose(IRenderedComponent<MainLayout> page, string select, string text)
-        => page.Find(select).Change(page.FindAll($"{select} option").First(o => o.TextContent == text).GetAttribute("value"));
+        => page.WaitForAssertion(() => page.Find(select).Change(page.FindAll($"{select} option").First(o => o.TextContent == text).GetAttribute("value")), Wait);
 
     /// <summary>From the list's add button to the editor of a new checklist definition.</summary>
     private static IRenderedComponent<MainLayout> NewChecklistDefinition(BunitContext context)
@@ -68,11 +69,11 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
         foreach (var header in new[] { "Check identity", "Check income" })
         {
             Choose(editor, "#componentHeader select", "workflow_definition_component_step_checklist");
-            editor.Find("#componentHeader button").Click();
+            editor.WaitForAssertion(() => editor.Find("#componentHeader button").Click(), Wait);
             editor.WaitForAssertion(() => editor.FindAll("input#header-text").First().Change(header), Wait);
         }
         editor.FindAll("button").First(b => b.TextContent.Contains("workflow_defintion_condition_add_button")).Click();
-        editor.WaitForAssertion(() => Choose(editor, "#Conditions select", "workflow_definition_condition_name_customer_state"), Wait);
+        Choose(editor, "#Conditions select", "workflow_definition_condition_name_customer_state");
         editor.WaitForAssertion(() => Assert.Equal(3, editor.FindAll("#Conditions select").Count), Wait);
         editor.FindAll("#Conditions select")[1].Change(editor.FindAll("#Conditions select")[1].QuerySelectorAll("option").First(o => o.TextContent == "workflow_condition_operator_equals").GetAttribute("value"));
         editor.FindAll("#Conditions select")[2].Change(editor.FindAll("#Conditions select")[2].QuerySelectorAll("option").First(o => o.TextContent == "Texas").GetAttribute("value"));

@@ -93,7 +93,7 @@ public class WorkflowRuntimeTests(AppHost host) : IClassFixture<AppHost>
         cut.FindAll(".k-window button").First(b => b.TextContent.Contains("workflow_common_close")).Click();
 
         var navigation = (BunitNavigationManager)context.Services.GetRequiredService<NavigationManager>();
-        Assert.EndsWith("workflow/queue", navigation.History.First().Uri);
+        cut.WaitForAssertion(() => Assert.EndsWith("workflow/queue", navigation.History.First().Uri), Wait);
         var stored = await context.Services.GetRequiredService<IWorkflowProvider>().GetWorkflow(workflowId);
         Assert.True(stored.Workflow.InstanceProperties.WorkflowStatus.IsClosed);
     }

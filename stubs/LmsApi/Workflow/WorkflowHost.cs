@@ -37,6 +37,9 @@ public static class WorkflowHostSetup
 {
     private static readonly TimeSpan LockLifetime = TimeSpan.FromMinutes(5);
 
+    /// <summary>One change of a stored workflow at a time: each loads, changes and saves it whole.</summary>
+    private static readonly SemaphoreSlim Changes = new(1, 1);
+
     /// <summary>The engine's services as the LMS API registers them; each request works in its own scope.</summary>
     public static IContainer BuildContainer(Store store, WorkflowStore data, IWorkflowEventPublisher publisher)
     {
@@ -220,13 +223,21 @@ public static class WorkflowHostSetup
             workflowEvent.CompanyId = user.CompanyId;
             workflowEvent.MibevanLMSUserId = user.Id;
             await using var scope = container.BeginLifetimeScope();
-            var workflow = await EngineWorkflow.Load(scope, user.CompanyId, workflowEvent.WorkflowId, UserIdOf(user));
-            if (workflow is null)
+            await Changes.WaitAsync();
+            try
             {
-                return Results.NotFound();
+                var workflow = await EngineWorkflow.Load(scope, user.CompanyId, workflowEvent.WorkflowId, UserIdOf(user));
+                if (workflow is null)
+                {
+                    return Results.NotFound();
+                }
+                await workflow.ProcessEvent(scope, Log.Logger, workflowEvent, IpOf(context));
+                return Results.Ok();
             }
-            await workflow.ProcessEvent(scope, Log.Logger, workflowEvent, IpOf(context));
-            return Results.Ok();
+            finally
+            {
+                Changes.Release();
+            }
         });
 
         app.MapGet("/api/workflow/{id:int}/GetWorkflowEventResponse/{eventGuid:guid}", async (uint id, Guid eventGuid, HttpContext context) =>
@@ -473,19 +484,27 @@ public static class WorkflowHostSetup
     {
         var user = Tokens.CurrentUser(context);
         await using var scope = container.BeginLifetimeScope();
-        var workflow = await EngineWorkflow.Load(scope, user.CompanyId, workflowId, UserIdOf(user));
-        var step = workflow?.WorkflowComponents.OfType<TStep>().FirstOrDefault(s => s.WorkflowComponentId == componentId);
-        if (step is null)
+        await Changes.WaitAsync();
+        try
         {
-            return Results.NotFound();
-        }
+            var workflow = await EngineWorkflow.Load(scope, user.CompanyId, workflowId, UserIdOf(user));
+            var step = workflow?.WorkflowComponents.OfType<TStep>().FirstOrDefault(s => s.WorkflowComponentId == componentId);
+            if (step is null)
+            {
+                return Results.NotFound();
+            }
 
-        var changed = apply(step);
-        workflow.CheckConditions();
-        scope.Resolve<IWorkflowRepository>().AddActivityLog(workflowId, user.CompanyId, DateTime.UtcNow, UserIdOf(user), componentId, WorkflowConfiguration.GetDisplayName(step), ActivityCategory.PropertiesUpdates, activity, IpOf(context));
-        await workflow.Save(scope, Log.Logger, UserIdOf(user), IpOf(context));
-        await scope.Resolve<IWorkflowEventPublisher>().Publish(changed);
-        return Results.Ok();
+            var changed = apply(step);
+            workflow.CheckConditions();
+            scope.Resolve<IWorkflowRepository>().AddActivityLog(workflowId, user.CompanyId, DateTime.UtcNow, UserIdOf(user), componentId, WorkflowConfiguration.GetDisplayName(step), ActivityCategory.PropertiesUpdates, activity, IpOf(context));
+            await workflow.Save(scope, Log.Logger, UserIdOf(user), IpOf(context));
+            await scope.Resolve<IWorkflowEventPublisher>().Publish(changed);
+            return Results.Ok();
+        }
+        finally
+        {
+            Changes.Release();
+        }
     }
 
     private static void MapDefinitionEndpoints(WebApplication app, IContainer container, Store store, WorkflowStore data)
