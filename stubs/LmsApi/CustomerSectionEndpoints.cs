@@ -211,17 +211,20 @@ public static class CustomerSectionEndpoints
         appointment.TimeZoneId = (string)posted["TimeZoneId"];
         appointment.ModifiedDate = DateTime.Now;
         appointment.CreatedBy ??= user.Fullname;
+        appointment.RescheduledId ??= 0;
         if ((bool?)posted["Kept"] == true && appointment.ApptKept != true)
         {
             appointment.ApptKept = true;
             appointment.KeptById = user.Id;
             appointment.KeptByName = user.Fullname;
+            appointment.KeptTransId = 0; // kept by hand, not by a payment
             appointment.KeptDate = appointment.LocalKeptDate = DateTime.Now;
         }
         if ((bool?)posted["NotKept"] == true && !appointment.NotKept)
         {
             appointment.NotKept = true;
             appointment.NotKeptByName = user.Fullname;
+            appointment.NotKeptTransId = 0;
             appointment.NotKeptDate = appointment.LocalNotKeptDate = DateTime.Now;
         }
         appointment.Status = appointment.ApptKept == true ? "Kept" : appointment.NotKept ? "Not Kept" : "Scheduled";
@@ -234,7 +237,8 @@ public static class CustomerSectionEndpoints
             schedule.UserId = user.Id;
             appointment.ScheduleId = schedule.Id;
         }
-        appointment.AppointmentSchedule = schedule;
+        else appointment.ScheduleId = 0;
+        appointment.AppointmentSchedule = appointment.ScheduleId == 0 ? new Schedule() : schedule;
         var customer = CustomerEndpoints.Customers(s).Find(appointment.CustomerId ?? 0);
         appointment.FirstName = customer?.FirstName;
         appointment.LastName = customer?.LastName;

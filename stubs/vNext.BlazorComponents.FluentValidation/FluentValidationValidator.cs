@@ -147,7 +147,12 @@ namespace vNext.BlazorComponents.FluentValidation
             return candidates.Count == 1 ? candidates[0] : candidates.FirstOrDefault(t => t.Name == key.Name + "Validator");
         });
 
-        private static ValidationResult Run(IValidator validator, object model)
+        /// <summary>
+        /// Validates synchronously; a validator with asynchronous rules that do not finish at once
+        /// answers null (blocking on them would deadlock the renderer's thread, and the browser
+        /// cannot block at all) and reports its messages when they finish.
+        /// </summary>
+        private ValidationResult? Run(IValidator validator, object model)
         {
             var context = new ValidationContext<object>(model);
             try
@@ -156,17 +161,25 @@ namespace vNext.BlazorComponents.FluentValidation
             }
             catch (AsyncValidatorInvokedSynchronouslyException)
             {
-                return validator.ValidateAsync(new ValidationContext<object>(model)).GetAwaiter().GetResult();
+                var pending = validator.ValidateAsync(new ValidationContext<object>(model));
+                if (pending.IsCompleted)
+                {
+                    return pending.GetAwaiter().GetResult();
+                }
+                _ = ReportWhenDone(model, pending);
+                return null;
             }
         }
 
+        private async Task ReportWhenDone(object model, Task<ValidationResult> pending) => Report(model, await pending);
+
         private void OnValidationRequested(object? sender, ValidationRequestedEventArgs e)
         {
-            if (attached?.Model is not { } model || GetValidator(model) is not { } validator)
+            if (attached?.Model is not { } model || GetValidator(model) is not { } validator || Run(validator, model) is not { } result)
             {
                 return;
             }
-            Report(model, Run(validator, model));
+            Report(model, result);
         }
 
         /// <summary>Validates the whole model asynchronously and reports its messages.</summary>

@@ -1,0 +1,79 @@
+using Bunit;
+using LmsApi;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Localization;
+using Zenlaria.App.Components.Customer.Appointment;
+using Zenlaria.App.Components.ResourceFiles;
+using Zenlaria.App.Components.Services;
+
+namespace Zenlaria.App.Tests;
+
+/// <summary>J16: the customer page's appointments section, its add/edit window (AppointmentComp) and its history.</summary>
+public class AppointmentTests(AppHost host) : IClassFixture<AppHost>
+{
+    private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+    private const string Window = ".k-window:not(.k-dialog)";
+
+    private Store Store => host.Api.Services.GetRequiredService<Store>();
+
+    private static string Text(BunitContext context, string key) => context.Services.GetRequiredService<IStringLocalizer<Lang>>()[key];
+
+    /// <summary>Chooses an option by its text once the list holds it.</summary>
+    private static void Pick(IRenderedComponent<CustApptComp> view, string selector, string text) => view.WaitForAssertion(() =>
+    {
+        var select = view.Find(selector);
+        select.Change(select.QuerySelectorAll("option").First(o => o.TextContent.Trim() == text).GetAttribute("value"));
+    }, Wait);
+
+    /// <summary>Acts on an element once it is rendered (re-found on each try, as the window re-renders).</summary>
+    private static void On(IRenderedComponent<CustApptComp> view, string selector, Action<AngleSharp.Dom.IElement> act)
+        => view.WaitForAssertion(() => act(view.Find(selector)), Wait);
+
+    private static void Click(IRenderedComponent<CustApptComp> view, string selector, string text)
+        => view.WaitForAssertion(() => view.FindAll(selector).Last(b => b.TextContent.Trim() == text).Click(), Wait);
+
+    [Fact(Timeout = 60_000)]
+    public async Task AppointmentsAreAddedEditedDeletedAndListedInTheHistory()
+    {
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        await context.Services.GetRequiredService<ICustomerService>().SetCustomerData(1001);
+        var section = context.Render<CustApptComp>();
+        string Listed() => section.Find(".appt-list").TextContent;
+        List<Zenlaria.Shared.Api.Models.Customer.CustomerAppointment> Stored() => CustomerSectionEndpoints.Appointments(Store).Where(a => a.CustomerId == 1001 && a.Notes == "Bring the title").ToList();
+        section.WaitForAssertion(() => Assert.Contains("Payment promise", Listed()), Wait);
+
+        // The add window, submitted empty: the subject is required and nothing is saved.
+        On(section, "#appointment-add", e => e.Click());
+        section.WaitForElement($"{Window} form #subject", Wait);
+        On(section, $"{Window} form", e => e.Submit());
+        section.WaitForAssertion(() => Assert.Contains(Text(context, "customer_appointment_subject_is_required"), section.Find(Window).TextContent), Wait);
+        Assert.Empty(Stored());
+
+        Pick(section, $"{Window} #subject", "Document drop-off");
+        On(section, $"{Window} #appointment-datepicker", e => e.Change(DateTime.Today.AddDays(3).AddHours(10).ToString("yyyy-MM-ddTHH:mm")));
+        On(section, $"{Window} #note", e => e.Change("Bring the title"));
+        On(section, $"{Window} form", e => e.Submit());
+        section.WaitForAssertion(() => Assert.Contains("Document drop-off", Listed()), Wait);
+        Assert.Single(Stored());
+
+        // Edit it (the latest appointment is listed last): another subject and an amount.
+        section.WaitForAssertion(() => section.FindAll(".appt .k-i-pencil").Last().Click(), Wait);
+        Pick(section, $"{Window} #subject", "Follow-up call");
+        On(section, $"{Window} #commitment-amount", e => e.Change("75"));
+        On(section, $"{Window} form", e => e.Submit());
+        section.WaitForAssertion(() => Assert.Contains("Follow-up call", Listed()), Wait);
+        Assert.Equal(75m, Stored().Single().CommitmentAmount);
+
+        // The history lists it beside the kept one.
+        Click(section, "button", Text(context, "customer_history"));
+        section.WaitForAssertion(() => Assert.Contains("Bring the title", section.Find("#AppointmentHistory").TextContent), Wait);
+        Assert.Contains("Called back", section.Find("#AppointmentHistory").TextContent);
+
+        // Delete it from its edit window, through the confirmation.
+        section.WaitForAssertion(() => section.FindAll(".appt .k-i-pencil").Last().Click(), Wait);
+        Click(section, $"{Window} button", Text(context, "generic_delete_label"));
+        Click(section, ".k-dialog button", Text(context, "generic_delete_label"));
+        section.WaitForAssertion(() => Assert.DoesNotContain("Follow-up call", Listed()), Wait);
+        Assert.Empty(Stored());
+    }
+}
