@@ -338,7 +338,7 @@ public static class CustomerSectionEndpoints
             string routing = request.Headers["routingNumber"], account = request.Headers["accountNumber"];
             if (string.IsNullOrWhiteSpace(routing) || string.IsNullOrWhiteSpace(account)) return Json.Ok(new { MatchFound = false, ErrorMessage = "Routing and account numbers are required.", ResponseCode = "400" });
             var match = Banks(s).Where(b => b.RoutingNumber == routing.Trim() && b.AccountNumber == account.Trim() && b.Status == false).Any();
-            return Json.Ok(new { MatchFound = match, ErrorMessage = (string)null, ResponseCode = match ? "01" : "00", ResponseToken = match ? "veristop_match" : "veristop_no_match" });
+            return Json.Ok(new { MatchFound = match, ErrorMessage = (string)null, ResponseCode = match ? "01" : "00", ResponseCodeMessageToken = match ? "veristop_match" : "veristop_no_match" });
         });
         app.MapGet("/api/Customer/Banks/TokenizeFinixBank/{tokenId}", (string tokenId) =>
             Json.Ok(new { TokenId = tokenId, MaskedAccountNumber = "XXXXXX" + Digits(tokenId).PadLeft(4, '0')[^4..], AccountType = "PERSONAL_CHECKING", BankCode = string.Empty }));
@@ -429,7 +429,7 @@ public static class CustomerSectionEndpoints
         app.MapGet("/api/appraisal/BlackBookSOAP/BlackBookLookup", (HttpRequest q, Store s) =>
         {
             var vin = q.Query["Vin"].ToString().Trim().ToUpperInvariant();
-            if (vin.Length != 17) return Json.Ok(new { Error = "The VIN must be 17 characters.", Years = new int[0], Makes = new string[0], Models = new string[0], Series = new string[0], Styles = new string[0] });
+            if (vin.Length != 17) return Json.Ok(new { IsError = true, Error = "The VIN must be 17 characters.", Years = new int[0], Makes = new string[0], Models = new string[0], Series = new string[0], Styles = new string[0] });
             var entries = s.Value<List<BlackBookEntry>>("blackBook").Where(b => vin.StartsWith(b.VinPrefix, StringComparison.OrdinalIgnoreCase)).ToList();
             if (entries.Count == 0) return Json.Ok(null);
             int.TryParse(q.Query["Mileage"], out var mileage);

@@ -47,6 +47,21 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
 
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
 
+    /// <summary>The customer page as the router shows it (inside the main layout), with the shipped panel layouts.</summary>
+    private static IRenderedComponent<Zenlaria.App.Lms.Shared.MainLayout> OpenPage(BunitContext context, int customerId, [System.Runtime.CompilerServices.CallerFilePath] string source = "")
+    {
+        var wwwroot = Path.Combine(Path.GetDirectoryName(source)!, "../../006_ZenlariaAppLms/src/wwwroot");
+        context.JSInterop.Setup<string>("CustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "CustCompConfig.json")));
+        context.JSInterop.Setup<string>("BusinessCustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "BusinessCustCompConfig.json")));
+        context.JSInterop.Setup<Zenlaria.App.Components.Models.WindowSize>("getMediaSize").SetResult(new() { Width = 1400, Height = 900 });
+        return context.Render<Zenlaria.App.Lms.Shared.MainLayout>(p => p.Add(l => l.Body, b =>
+        {
+            b.OpenComponent<Zenlaria.App.Lms.Pages.Customer.Default>(0);
+            b.AddComponentParameter(1, nameof(Zenlaria.App.Lms.Pages.Customer.Default.CustomerId), (int?)customerId);
+            b.CloseComponent();
+        }));
+    }
+
     [Fact]
     public async Task AddressesAreAddedEditedAndRequireTheirFields()
     {
@@ -157,6 +172,34 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         Assert.Contains(CustomerSectionEndpoints.BanksOf(Store, 1005), b => b.Name == "River Bank East");
     }
 
+    /// <summary>Only Show_full_SSN users may unmask an account number; only access_veristop users ask VeriStop, which knows the lender's bad accounts.</summary>
+    [Theory]
+    [InlineData("admin", "zenlaria", 1005u, "000555000111", "veristop_success_message")]
+    [InlineData("admin", "zenlaria", 1001u, "000123456789", "veristop_no_match")]
+    [InlineData("casey", "zenlaria2", 1001u, null, null)]
+    public async Task AccountNumbersUnmaskAndVeriStopAnswersOnlyForTheirGroups(string user, string password, uint customerId, string? unmasked, string? veriStop)
+    {
+        await using var context = await host.CreateContext(user, password);
+        await context.Services.GetRequiredService<ICustomerService>().SetCustomerData(customerId);
+        var section = context.Render<Zenlaria.App.Components.Customer.Bank.CustBankComp>();
+        string Listed() => section.Find("#Bank-CustBankComp").TextContent;
+        section.WaitForAssertion(() => Assert.Contains("********", Listed()), Wait);
+        Assert.Equal(unmasked != null, section.FindAll(".bank-account-toggle").Any());
+        if (unmasked != null)
+        {
+            section.Find(".bank-account-toggle").Click();
+            section.WaitForAssertion(() => Assert.Contains(unmasked, Listed()), Wait);
+        }
+
+        section.Find("#Bank-CustBankComp .k-i-pencil").Click();
+        section.WaitForElement(".k-dialog #routingNumber", Wait);
+        var button = section.FindAll(".k-dialog button").Where(b => b.TextContent == Text(context, "veristop_validate_button_label"));
+        Assert.Equal(veriStop != null, button.Any());
+        if (veriStop == null) return;
+        button.Single().Click();
+        section.WaitForAssertion(() => Assert.Contains(Text(context, veriStop), section.Find(".k-dialog").TextContent), Wait);
+    }
+
     [Fact]
     public async Task EmployersAreAddedEditedAndRequireTheirFields()
     {
@@ -168,7 +211,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         section.WaitForElement(".k-dialog form #pay-amount", Wait);
         section.Find(".k-dialog form").Submit();
         section.WaitForAssertion(() => Assert.Contains(Text(context, "customer_employer_name_required"), section.Find(".k-dialog").TextContent), Wait);
-        Assert.Empty(CustomerSectionEndpoints.EmployersOf(Store, 1006).Where(e => e.Name == "Acme Tools"));
+        Assert.DoesNotContain(CustomerSectionEndpoints.EmployersOf(Store, 1006), e => e.Name == "Acme Tools");
         foreach (var name in new[] { "Acme Tools", "Bolt Works" })
         {
             if (section.FindAll(".k-dialog #pay-amount").Count == 0) section.Find("#employers-add").Click();
@@ -301,6 +344,28 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         Assert.Contains(CustomerSectionEndpoints.Vehicles(Store).All(), v => v.CustomerId == 1003 && v.VehicleModel == "Maverick");
     }
 
+    /// <summary>Black Book fills the form from a VIN it holds, clears it for one it does not, and shows its error for a malformed one.</summary>
+    [Theory]
+    [InlineData("1HGCV1F30KA000456", "Honda", null)]
+    [InlineData("5YJ3E1EA7KF000001", "", "Vin was not found by Blackbook.")]
+    [InlineData("1HGCV1F30", "", "The VIN must be 17 characters.")]
+    public async Task BlackBookLooksTheVehicleUpByItsVin(string vin, string make, string? notice)
+    {
+        await using var context = await Open(1006);
+        var section = context.Render<Zenlaria.App.Components.Customer.Vehicle.CustVehiclePropComp>();
+        IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view = section;
+        section.WaitForElement("#vehicle-add", Wait).Click();
+        Pick(view, ".k-dialog #customer_vehicle_type", "Passenger");
+        Set(view, ".k-dialog #customer_vehicle_make", "Tesla");
+        Set(view, ".k-dialog #customer_vehicle_vin", vin);
+        ClickButton(view, "Black Book");
+        section.WaitForAssertion(() =>
+        {
+            Assert.Equal(make, section.Find(".k-dialog #customer_vehicle_make").GetAttribute("value"));
+            Assert.Contains(notice ?? "Accord", section.Find(".k-dialog").InnerHtml);
+        }, Wait);
+    }
+
     [Fact]
     public async Task AdditionalInfoIsAddedEditedDeletedAndRequiresItsType()
     {
@@ -392,6 +457,21 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         section.WaitForAssertion(() => Set(view, ".k-dialog #conductor-type", "1"), Wait);
         section.Find(".k-dialog form").Submit();
         section.WaitForAssertion(() => Assert.Contains(CustomerSectionEndpoints.Conductors(Store).All(), c => c.BusinessId == 1007 && (int)c.ConductorType == 1), Wait);
+    }
+
+    [Fact]
+    public async Task TheCustomerPageShowsSpousesConductorsAndTreatmentCodesByCustomerType()
+    {
+        await using var person = await host.CreateContext("admin", "zenlaria");
+        var page = OpenPage(person, 1001);
+        page.WaitForAssertion(() => Assert.Contains("Carlos Smith", page.FindComponent<Zenlaria.App.Components.Customer.Spouse.CustSpouseComp>().Markup), Wait);
+        page.WaitForAssertion(() => Assert.Contains("Standard", page.FindComponent<Zenlaria.App.Components.Customer.Treatment_Code.CustTreatmentCodeComp>().Markup), Wait);
+        Assert.Empty(page.FindComponents<Zenlaria.App.Components.Customer.Conductor.CustConductorsComp>());
+
+        await using var business = await host.CreateContext("admin", "zenlaria");
+        var businessPage = OpenPage(business, 1007);
+        businessPage.WaitForAssertion(() => Assert.Contains("Robert Nguyen", businessPage.FindComponent<Zenlaria.App.Components.Customer.Conductor.CustConductorsComp>().Markup), Wait);
+        Assert.Empty(businessPage.FindComponents<Zenlaria.App.Components.Customer.Spouse.CustSpouseComp>());
     }
 
     [Fact]

@@ -243,7 +243,14 @@ namespace Zenlaria.App.Lms.Services
                 Rule.MaxFrontEndLTV,
                 Rule.BookMinLoanAmt,
                 Rule.WarnFrontEndLTV,
-                Rule.BookMaxLoanAmt
+                Rule.BookMaxLoanAmt,
+                // Also read by the vehicle edit form's Black Book lookup.
+                Rule.SystemRuleEnableeCashSvcBlackbook,
+                Rule.SystemRuleEnableeCashSvcBlackbookCommercial,
+                Rule.BlackBookAllowVinOnlyTitleEdit,
+                Rule.SystemRuleBlackbookValueField,
+                Rule.SystemRuleBlackbookCommercialValueField,
+                Rule.TitleLoanRuleEnableManualVINEntryIfVINNotFoundInBlackbook
             };
         }
     }
