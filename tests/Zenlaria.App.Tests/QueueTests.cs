@@ -2,15 +2,21 @@ using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Zenlaria.App.Components.Models;
+using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Lms.Pages;
 using Zenlaria.App.Lms.Shared;
+using Zenlaria.Lms.Api.Enumeration.Workflow;
+using Zenlaria.Shared.Api.Models.Actions;
 using Zenlaria.Shared.Api.Models.ActivityQueue;
+using Zenlaria.Shared.Workflow.Models;
+using ActivityQueuePage = Zenlaria.App.Lms.Pages.ActivityQueue;
+using DevCreate = Zenlaria.App.Lms.Pages.Workflow.dev.Create;
 using WorkflowQueuePage = Zenlaria.App.Lms.Pages.Workflow.Queue;
 
 namespace Zenlaria.App.Tests;
 
-/// <summary>The activity queue (J19), the workflow queue (J20).</summary>
+/// <summary>The activity queue (J19), the workflow queue (J20), creating a workflow on the dev page (J23).</summary>
 public class QueueTests(AppHost host) : IClassFixture<AppHost>
 {
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(15);
@@ -45,5 +51,66 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
         page.Find("input[placeholder='workflow_queue_filter_customername_placeholder']").Input("Nobody Matches");
         page.Find("form.workflow-filter-form").Submit();
         page.WaitForAssertion(() => Assert.Empty(page.FindAll(".workflow-queue-item")), Wait);
+    }
+
+    /// <summary>The queue item as the stand-in holds it now.</summary>
+    private static async Task<ActivityQueueItem> Stored(IActivityQueueService queue, ActivityQueueItem item)
+        => (await queue.GetQueueItems(1, 100)).Queue!.Single(q => q.Topic == item.Topic && q.TopicItemId == item.TopicItemId);
+
+    [Fact]
+    public async Task ActivityQueuePagesAssignsASlotToOneselfAssignsNextAndOpensAWorkflow()
+    {
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        var queue = context.Services.GetRequiredService<IActivityQueueService>();
+        var page = InLayout<ActivityQueuePage>(context);
+        page.WaitForAssertion(() => Assert.StartsWith("1 - 10 of", page.Find(".activity-queue-list .k-pager-info").TextContent), Wait);
+        page.Find(".activity-queue-list button[title='Go to the next page']").Click();
+        var second = (await queue.GetQueueItems(2, 10)).Queue!.ToList();
+        page.WaitForAssertion(() => Assert.All(second.Zip(page.FindAll(".activity-queue-item")), p => Assert.Contains(p.First.Title, p.Second.TextContent)), Wait);
+        Assert.StartsWith("11 - 20 of", page.Find(".activity-queue-list .k-pager-info").TextContent);
+
+        var target = second.First(q => q.Slots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
+        page.WaitForAssertion(() => page.FindAll(".activity-queue-item")[second.IndexOf(target)].QuerySelector(".assignment-slot-item-action")!.Click(), Wait);
+        page.WaitForAssertion(() => Assert.Contains("Alex Admin", page.FindAll(".activity-queue-item")[second.IndexOf(target)].TextContent), Wait);
+        for (var tries = 0; tries < 50 && !(await Stored(queue, target)).Slots.Any(s => s.UserFullName == "Alex Admin"); tries++) await Task.Delay(200);
+        Assert.Contains((await Stored(queue, target)).Slots, s => s.UserFullName == "Alex Admin");
+
+        var next = (await queue.GetQueueItems(1, 100)).Queue!.First(q => q.Slots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
+        await page.FindAll("button").Single(b => b.TextContent == "Ready").ClickAsync(new());
+        Assert.Contains((await Stored(queue, next)).Slots, s => s.UserFullName == "Alex Admin");
+
+        var at = second.FindIndex(q => q.ActionItems[0].Arguments is OpenWorkflow);
+        var open = (OpenWorkflow)second[at].ActionItems[0].Arguments;
+        page.FindAll(".activity-queue-item")[at].QuerySelectorAll("button").First(b => b.TextContent == "Open workflow").Click();
+        Assert.EndsWith($"/customernew/{open.CustomerId}/workflow/{open.WorkflowId}", context.Services.GetRequiredService<NavigationManager>().Uri);
+    }
+
+    /// <summary>Sets the n-th id entry of a list on the dev page, again when a render replaced it.</summary>
+    private static void Enter(IRenderedComponent<MainLayout> dev, string list, int n, string id)
+        => dev.WaitForAssertion(() => dev.FindAll($"input[id^='{list}-id-entry-']")[n].Change(id), Wait);
+
+    [Fact]
+    public async Task DevPageCreatesAWorkflowWithTheChosenPrimaryCustomerAndLoan()
+    {
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        var dev = InLayout<DevCreate>(context);
+        dev.WaitForAssertion(() => dev.Find("#definitions").Change(dev.FindAll("#definitions option").First(o => o.TextContent == "Identity verification").GetAttribute("value")), Wait);
+        dev.FindAll(".k-form-field > button")[0].Click();
+        dev.WaitForAssertion(() => dev.FindAll(".k-form-field > button")[0].Click(), Wait);
+        dev.WaitForAssertion(() => dev.FindAll(".k-form-field > button")[1].Click(), Wait);
+        Enter(dev, "customer", 1, "1002");
+        Enter(dev, "customer", 2, "1001");
+        Enter(dev, "loan", 0, "9501");
+        Enter(dev, "loan", 1, "9502");
+        dev.WaitForAssertion(() => dev.Find("#customer-id-1001").Change(true), Wait);
+        dev.WaitForAssertion(() => dev.Find("#loan-id-9502").Change(true), Wait);
+        dev.FindAll("form").First(f => f.QuerySelector("#definitions") != null).Submit();
+        dev.WaitForAssertion(() => Assert.Contains("The form was submitted successfully.", dev.Markup), Wait);
+
+        var workflows = context.Services.GetRequiredService<IWorkflowProvider>();
+        var created = (await workflows.GetWorkflowQueueItems(new WorkflowQueueFilterOptions { CustomerId = 1001, WorkflowDefinitionIds = [2] })).Max(w => w.WorkflowId);
+        var attachments = (await workflows.GetWorkflowAttachmentPoints(created)).Select(a => (a.AttachmentType, a.AttachmentId, a.Priority));
+        Assert.Equal([(WorkflowAttachmentType.CustomerId, 1001u, 0u), (WorkflowAttachmentType.CustomerId, 1002u, 1u),
+            (WorkflowAttachmentType.TransactionHeaderId, 9501u, 1u), (WorkflowAttachmentType.TransactionHeaderId, 9502u, 0u)], attachments.Order());
     }
 }

@@ -26,7 +26,7 @@ public class ActionButton : ComponentBase
     [Parameter]
     public IActionData? Data { get; set; }
 
-    [CascadingParameter]
+    [CascadingParameter(Name = "ActionHostContext")]
     public ActionHostContext? ActionHostContext { get; set; }
 
     [Inject]

@@ -18,7 +18,7 @@ public class ActionButtonMenu : ComponentBase
     [Parameter]
     public IEnumerable<ActionButtonMenuItem>? Items { get; set; }
 
-    [CascadingParameter]
+    [CascadingParameter(Name = "ActionHostContext")]
     public ActionHostContext? ActionHostContext { get; set; }
 
     [Inject]
