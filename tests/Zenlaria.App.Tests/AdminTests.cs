@@ -8,8 +8,8 @@ using Zenlaria.App.Lms.Pages.Reports;
 using Zenlaria.App.Lms.Pages.Setup;
 using Zenlaria.App.Lms.Pages.toolbox;
 using Zenlaria.App.Lms.Pages.Tools;
-using Zenlaria.App.Components.Models;
-using Zenlaria.App.Lms.Shared;
+
+using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
@@ -19,13 +19,6 @@ public class AdminTests(AppHost host) : IClassFixture<AppHost>
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
 
     private Store Store => host.Api.Services.GetRequiredService<Store>();
-
-    /// <summary>Renders a page inside the app's MainLayout, as the router does.</summary>
-    private static IRenderedComponent<MainLayout> InLayout<TPage>(BunitContext context) where TPage : IComponent
-    {
-        context.JSInterop.Setup<WindowSize>("getMediaSize").SetResult(new WindowSize { Width = 1600, Height = 900 });
-        return context.Render<MainLayout>(p => p.Add(l => l.Body, b => { b.OpenComponent<TPage>(0); b.CloseComponent(); }));
-    }
 
     [Fact]
     public async Task TeamWithTwoMembersIsSavedAndListed()

@@ -1,10 +1,16 @@
 using System.Net.Http.Json;
+using System.Runtime.CompilerServices;
 using Bunit;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Localization;
+using Zenlaria.App.Components.Models;
+using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Lms;
 using Zenlaria.App.Lms.Core;
+using Zenlaria.App.Lms.Shared;
 
 // The app keeps some state in statics (Flurl's settings, the rules cache): one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -63,4 +69,49 @@ public sealed class AppHost : IAsyncLifetime
     }
 
     private sealed record HandoffAnswer(string Jwt);
+
+    /// <summary>Renders the body inside the app's MainLayout, as the router does.</summary>
+    public static IRenderedComponent<MainLayout> InLayout(BunitContext context, RenderFragment body)
+    {
+        context.JSInterop.Setup<WindowSize>("getMediaSize").SetResult(new WindowSize { Width = 1600, Height = 900 });
+        return context.Render<MainLayout>(p => p.Add(l => l.Body, body));
+    }
+
+    /// <summary>Renders a page, with at most one parameter, inside the app's MainLayout.</summary>
+    public static IRenderedComponent<MainLayout> InLayout<TPage>(BunitContext context, string parameter = null, object value = null) where TPage : IComponent
+        => InLayout(context, Page<TPage>(parameter, value));
+
+    public static RenderFragment Page<TPage>(string parameter = null, object value = null) where TPage : IComponent => b =>
+    {
+        b.OpenComponent<TPage>(0);
+        if (parameter != null) b.AddComponentParameter(1, parameter, value);
+        b.CloseComponent();
+    };
+
+    /// <summary>The browser store holds no saved panel layout, so the customer page reads the shipped CustCompConfig.json files.</summary>
+    public static void ShippedPanelLayouts(BunitContext context)
+    {
+        var wwwroot = Path.Combine(Path.GetDirectoryName(SourceFile())!, "../../006_ZenlariaAppLms/src/wwwroot");
+        context.JSInterop.Setup<string>("CustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "CustCompConfig.json")));
+        context.JSInterop.Setup<string>("BusinessCustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "BusinessCustCompConfig.json")));
+    }
+
+    private static string SourceFile([CallerFilePath] string path = "") => path;
+
+    private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
+
+    /// <summary>The app's text for a resource key.</summary>
+    public static string Text(BunitContext context, string key) => context.Services.GetRequiredService<IStringLocalizer<Lang>>()[key];
+
+    /// <summary>Chooses an option (by its text, or by its value) once the list holds it, again when a render replaced the select.</summary>
+    public static void Pick<TComponent>(IRenderedComponent<TComponent> view, string selector, string text = null, string value = null) where TComponent : IComponent
+        => view.WaitForAssertion(() =>
+        {
+            var select = view.Find(selector);
+            select.Change(select.QuerySelectorAll("option").First(o => text == null ? o.GetAttribute("value") == value : o.TextContent.Trim() == text).GetAttribute("value"));
+        }, Wait);
+
+    /// <summary>Sets an input once it is rendered (re-found on each try, as the forms re-render).</summary>
+    public static void Set<TComponent, T>(IRenderedComponent<TComponent> view, string selector, T value) where TComponent : IComponent
+        => view.WaitForAssertion(() => view.Find(selector).Change(value), Wait);
 }

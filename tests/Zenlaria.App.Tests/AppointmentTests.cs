@@ -1,10 +1,10 @@
 using Bunit;
 using LmsApi;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Localization;
 using Zenlaria.App.Components.Customer.Appointment;
-using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
+
+using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
@@ -15,15 +15,6 @@ public class AppointmentTests(AppHost host) : IClassFixture<AppHost>
     private const string Window = ".k-window:not(.k-dialog)";
 
     private Store Store => host.Api.Services.GetRequiredService<Store>();
-
-    private static string Text(BunitContext context, string key) => context.Services.GetRequiredService<IStringLocalizer<Lang>>()[key];
-
-    /// <summary>Chooses an option by its text once the list holds it.</summary>
-    private static void Pick(IRenderedComponent<CustApptComp> view, string selector, string text) => view.WaitForAssertion(() =>
-    {
-        var select = view.Find(selector);
-        select.Change(select.QuerySelectorAll("option").First(o => o.TextContent.Trim() == text).GetAttribute("value"));
-    }, Wait);
 
     /// <summary>Acts on an element once it is rendered (re-found on each try, as the window re-renders).</summary>
     private static void On(IRenderedComponent<CustApptComp> view, string selector, Action<AngleSharp.Dom.IElement> act)
@@ -50,8 +41,8 @@ public class AppointmentTests(AppHost host) : IClassFixture<AppHost>
         Assert.Empty(Stored());
 
         Pick(section, $"{Window} #subject", "Document drop-off");
-        On(section, $"{Window} #appointment-datepicker", e => e.Change(DateTime.Today.AddDays(3).AddHours(10).ToString("yyyy-MM-ddTHH:mm")));
-        On(section, $"{Window} #note", e => e.Change("Bring the title"));
+        Set(section, $"{Window} #appointment-datepicker", DateTime.Today.AddDays(3).AddHours(10).ToString("yyyy-MM-ddTHH:mm"));
+        Set(section, $"{Window} #note", "Bring the title");
         On(section, $"{Window} form", e => e.Submit());
         section.WaitForAssertion(() => Assert.Contains("Document drop-off", Listed()), Wait);
         Assert.Single(Stored());
@@ -59,7 +50,7 @@ public class AppointmentTests(AppHost host) : IClassFixture<AppHost>
         // Edit it (the latest appointment is listed last): another subject and an amount.
         section.WaitForAssertion(() => section.FindAll(".appt .k-i-pencil").Last().Click(), Wait);
         Pick(section, $"{Window} #subject", "Follow-up call");
-        On(section, $"{Window} #commitment-amount", e => e.Change("75"));
+        Set(section, $"{Window} #commitment-amount", "75");
         On(section, $"{Window} form", e => e.Submit());
         section.WaitForAssertion(() => Assert.Contains("Follow-up call", Listed()), Wait);
         Assert.Equal(75m, Stored().Single().CommitmentAmount);

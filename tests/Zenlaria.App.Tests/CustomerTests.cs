@@ -1,17 +1,16 @@
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using Bunit;
 using LmsApi;
-using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Zenlaria.App.Components.Customer;
-using Zenlaria.App.Components.Models;
 using Zenlaria.App.Components.Note;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Lms.Pages.Customer;
 using Zenlaria.App.Lms.Providers;
 using Zenlaria.App.Lms.Shared;
 using Zenlaria.Lms.Api.Enumeration;
+
+using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
@@ -26,23 +25,13 @@ public class CustomerTests(AppHost host) : IClassFixture<AppHost>
     private async Task<BunitContext> SignedIn()
     {
         var context = await host.CreateContext("admin", "zenlaria");
-        var wwwroot = Path.Combine(Path.GetDirectoryName(SourceFile())!, "../../006_ZenlariaAppLms/src/wwwroot");
-        context.JSInterop.Setup<string>("CustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "CustCompConfig.json")));
-        context.JSInterop.Setup<string>("BusinessCustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "BusinessCustCompConfig.json")));
-        context.JSInterop.Setup<WindowSize>("getMediaSize").SetResult(new WindowSize { Width = 1400, Height = 900 });
+        ShippedPanelLayouts(context);
         return context;
     }
 
-    private static string SourceFile([CallerFilePath] string path = "") => path;
-
     /// <summary>The customer page as the router shows it: inside the main layout.</summary>
     private static IRenderedComponent<MainLayout> OpenCustomer(BunitContext context, int customerId) =>
-        context.Render<MainLayout>(p => p.Add(l => l.Body, b =>
-        {
-            b.OpenComponent<Default>(0);
-            b.AddComponentParameter(1, nameof(Default.CustomerId), (int?)customerId);
-            b.CloseComponent();
-        }));
+        InLayout<Default>(context, nameof(Default.CustomerId), (int?)customerId);
 
     [Fact]
     public async Task SearchByLastNameListsTheMatchingCustomersAndAnUnknownNameNone()

@@ -2,7 +2,6 @@ using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
-using Zenlaria.App.Components.Models;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Lms.Pages.Workflow;
 using Zenlaria.App.Lms.Shared;
@@ -13,6 +12,8 @@ using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
 using Zenlaria.Shared.Workflow.Models;
 using DevCreate = Zenlaria.App.Lms.Pages.Workflow.dev.Create;
 using WorkflowDefinition = Zenlaria.App.Components.WorkflowDefinition.Models.WorkflowDefinition;
+
+using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
@@ -25,28 +26,12 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
     private static Task<List<WorkflowDefinition>> Stored(BunitContext context)
         => context.Services.GetRequiredService<IWorkflowDefinitionProvider>().GetDefinitions(false, null);
 
-    /// <summary>Renders a page inside the app's MainLayout, as the router does.</summary>
-    private static IRenderedComponent<MainLayout> InLayout<TPage>(BunitContext context, string parameter = null, object value = null) where TPage : IComponent
-    {
-        context.JSInterop.Setup<WindowSize>("getMediaSize").SetResult(new WindowSize { Width = 1600, Height = 900 });
-        return context.Render<MainLayout>(p => p.Add(l => l.Body, b =>
-        {
-            b.OpenComponent<TPage>(0);
-            if (parameter != null) b.AddComponentParameter(1, parameter, value);
-            b.CloseComponent();
-        }));
-    }
-
-    /// <summary>Chooses an option, again when a render replaced the select in between.</summary>
-    private static void Choose(IRenderedComponent<MainLayout> page, string select, string text)
-        => page.WaitForAssertion(() => page.Find(select).Change(page.FindAll($"{select} option").First(o => o.TextContent == text).GetAttribute("value")), Wait);
-
     /// <summary>From the list's add button to the editor of a new checklist definition.</summary>
     private static IRenderedComponent<MainLayout> NewChecklistDefinition(BunitContext context)
     {
         var list = InLayout<Definitions>(context);
         list.WaitForElement("select#selectedController", Wait);
-        Choose(list, "select#selectedController", "workflow_definition_type_checklist_controller");
+        Pick(list, "select#selectedController", "workflow_definition_type_checklist_controller");
         list.FindAll("button").First(b => b.TextContent.Contains("workflow_definition_adddefinition")).Click();
         var nav = context.Services.GetRequiredService<NavigationManager>();
         list.WaitForAssertion(() => Assert.Contains("/workflow/definition/new/", nav.Uri), Wait);
@@ -68,12 +53,12 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
         editor.FindAll("input[type=checkbox]").First().Change(true);
         foreach (var header in new[] { "Check identity", "Check income" })
         {
-            Choose(editor, "#componentHeader select", "workflow_definition_component_step_checklist");
+            Pick(editor, "#componentHeader select", "workflow_definition_component_step_checklist");
             editor.WaitForAssertion(() => editor.Find("#componentHeader button").Click(), Wait);
             editor.WaitForAssertion(() => editor.FindAll("input#header-text").First().Change(header), Wait);
         }
         editor.FindAll("button").First(b => b.TextContent.Contains("workflow_defintion_condition_add_button")).Click();
-        Choose(editor, "#Conditions select", "workflow_definition_condition_name_customer_state");
+        Pick(editor, "#Conditions select", "workflow_definition_condition_name_customer_state");
         editor.WaitForAssertion(() => Assert.Equal(3, editor.FindAll("#Conditions select").Count), Wait);
         editor.FindAll("#Conditions select")[1].Change(editor.FindAll("#Conditions select")[1].QuerySelectorAll("option").First(o => o.TextContent == "workflow_condition_operator_equals").GetAttribute("value"));
         editor.FindAll("#Conditions select")[2].Change(editor.FindAll("#Conditions select")[2].QuerySelectorAll("option").First(o => o.TextContent == "Texas").GetAttribute("value"));
@@ -103,7 +88,7 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
 
         var dev = InLayout<DevCreate>(context);
         dev.WaitForElement("#definitions", Wait);
-        Choose(dev, "#definitions", "Onboarding checks (copy)");
+        Pick(dev, "#definitions", "Onboarding checks (copy)");
         dev.Find("#customer-id-entry-0").Change("1001");
         dev.FindAll("form").First(f => f.QuerySelector("#definitions") != null).Submit();
         var workflows = context.Services.GetRequiredService<IWorkflowProvider>();

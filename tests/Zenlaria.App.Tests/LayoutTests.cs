@@ -13,6 +13,8 @@ using Zenlaria.App.Lms.Pages;
 using Zenlaria.App.Lms.Shared;
 using HomePage = Zenlaria.App.Lms.Pages.Index;
 
+using static Zenlaria.App.Tests.AppHost;
+
 namespace Zenlaria.App.Tests;
 
 /// <summary>Session extend and expiry warning (J01), and the layout (J02).</summary>
@@ -21,20 +23,6 @@ public class LayoutTests(AppHost host) : IClassFixture<AppHost>
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
 
     private Store Store => host.Api.Services.GetRequiredService<Store>();
-
-    /// <summary>Renders the body inside the app's MainLayout, as the router does.</summary>
-    private static IRenderedComponent<MainLayout> InLayout(BunitContext context, RenderFragment body)
-    {
-        context.JSInterop.Setup<WindowSize>("getMediaSize").SetResult(new WindowSize { Width = 1600, Height = 900 });
-        return context.Render<MainLayout>(p => p.Add(l => l.Body, body));
-    }
-
-    private static RenderFragment Page<TPage>(string parameter = null, object value = null) where TPage : IComponent => b =>
-    {
-        b.OpenComponent<TPage>(0);
-        if (parameter != null) b.AddComponentParameter(1, parameter, value);
-        b.CloseComponent();
-    };
 
     [Fact]
     public async Task ContinuingFromTheExpiryWarningRenewsTheTokenAtTheApi()

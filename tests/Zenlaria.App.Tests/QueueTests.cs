@@ -1,7 +1,6 @@
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
-using Zenlaria.App.Components.Models;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Lms.Pages;
@@ -14,19 +13,14 @@ using ActivityQueuePage = Zenlaria.App.Lms.Pages.ActivityQueue;
 using DevCreate = Zenlaria.App.Lms.Pages.Workflow.dev.Create;
 using WorkflowQueuePage = Zenlaria.App.Lms.Pages.Workflow.Queue;
 
+using static Zenlaria.App.Tests.AppHost;
+
 namespace Zenlaria.App.Tests;
 
 /// <summary>The activity queue (J19), the workflow queue (J20), creating a workflow on the dev page (J23).</summary>
 public class QueueTests(AppHost host) : IClassFixture<AppHost>
 {
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(15);
-
-    /// <summary>Renders a page inside the app's MainLayout, as the router does.</summary>
-    private static IRenderedComponent<MainLayout> InLayout<TPage>(BunitContext context) where TPage : IComponent
-    {
-        context.JSInterop.Setup<WindowSize>("getMediaSize").SetResult(new WindowSize { Width = 1600, Height = 900 });
-        return context.Render<MainLayout>(p => p.Add(l => l.Body, b => { b.OpenComponent<TPage>(0); b.CloseComponent(); }));
-    }
 
     [Fact]
     public async Task WorkflowQueuePagesAndFiltersByStatusAndName()

@@ -1,10 +1,9 @@
-using AngleSharp.Dom;
 using Bunit;
-using Microsoft.Extensions.Localization;
-using Zenlaria.App.Components.ResourceFiles;
 using Microsoft.Extensions.DependencyInjection;
 using LmsApi;
 using Zenlaria.App.Components.Services;
+
+using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
@@ -20,22 +19,8 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         return context;
     }
 
-    private static string Text(BunitContext context, string key) => context.Services.GetRequiredService<IStringLocalizer<Lang>>()[key];
-
     private static void ClickButton(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> section, string text)
         => section.WaitForAssertion(() => section.FindAll("button").Last(b => b.TextContent.Trim() == text && !b.HasAttribute("disabled")).Click(), Wait);
-
-    /// <summary>Chooses an option (by its text, or by its value) once the list holds it.</summary>
-    private static void Pick(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view, string selector, string text = null, string value = null)
-        => view.WaitForAssertion(() =>
-        {
-            var select = view.Find(selector);
-            select.Change(select.QuerySelectorAll("option").First(o => text == null ? o.GetAttribute("value") == value : o.TextContent.Trim() == text).GetAttribute("value"));
-        }, Wait);
-
-    /// <summary>Sets an input once it is rendered (re-found on each try, as the forms re-render).</summary>
-    private static void Set<T>(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view, string selector, T value)
-        => view.WaitForAssertion(() => view.Find(selector).Change(value), Wait);
 
     /// <summary>Delete in the edit dialog, then Delete in the confirmation that replaces it.</summary>
     private static void DeleteConfirmed(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view, string label)
@@ -48,18 +33,10 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);
 
     /// <summary>The customer page as the router shows it (inside the main layout), with the shipped panel layouts.</summary>
-    private static IRenderedComponent<Zenlaria.App.Lms.Shared.MainLayout> OpenPage(BunitContext context, int customerId, [System.Runtime.CompilerServices.CallerFilePath] string source = "")
+    private static IRenderedComponent<Zenlaria.App.Lms.Shared.MainLayout> OpenPage(BunitContext context, int customerId)
     {
-        var wwwroot = Path.Combine(Path.GetDirectoryName(source)!, "../../006_ZenlariaAppLms/src/wwwroot");
-        context.JSInterop.Setup<string>("CustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "CustCompConfig.json")));
-        context.JSInterop.Setup<string>("BusinessCustCompConfig.get").SetResult(File.ReadAllText(Path.Combine(wwwroot, "BusinessCustCompConfig.json")));
-        context.JSInterop.Setup<Zenlaria.App.Components.Models.WindowSize>("getMediaSize").SetResult(new() { Width = 1400, Height = 900 });
-        return context.Render<Zenlaria.App.Lms.Shared.MainLayout>(p => p.Add(l => l.Body, b =>
-        {
-            b.OpenComponent<Zenlaria.App.Lms.Pages.Customer.Default>(0);
-            b.AddComponentParameter(1, nameof(Zenlaria.App.Lms.Pages.Customer.Default.CustomerId), (int?)customerId);
-            b.CloseComponent();
-        }));
+        ShippedPanelLayouts(context);
+        return InLayout<Zenlaria.App.Lms.Pages.Customer.Default>(context, nameof(Zenlaria.App.Lms.Pages.Customer.Default.CustomerId), (int?)customerId);
     }
 
     [Fact]
