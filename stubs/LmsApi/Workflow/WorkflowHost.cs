@@ -40,6 +40,19 @@ public static class WorkflowHostSetup
     /// <summary>One change of a stored workflow at a time: each loads, changes and saves it whole.</summary>
     private static readonly SemaphoreSlim Changes = new(1, 1);
 
+    private static async Task<IResult> OneChangeAtATime(Func<Task<IResult>> change)
+    {
+        await Changes.WaitAsync();
+        try
+        {
+            return await change();
+        }
+        finally
+        {
+            Changes.Release();
+        }
+    }
+
     /// <summary>The engine's services as the LMS API registers them; each request works in its own scope.</summary>
     public static IContainer BuildContainer(Store store, WorkflowStore data, IWorkflowEventPublisher publisher)
     {
@@ -160,21 +173,24 @@ public static class WorkflowHostSetup
             }
 
             await using var scope = container.BeginLifetimeScope();
-            var workflow = await EngineWorkflow.Load(scope, user.CompanyId, id, UserIdOf(user));
-            if (workflow is null)
+            return await OneChangeAtATime(async () =>
             {
-                return Results.NotFound();
-            }
-            var repository = scope.Resolve<IWorkflowRepository>();
-            if (repository.Get(user.CompanyId, id).WorkflowStatusId != workflow.InstanceProperties.WorkflowStatusId)
-            {
-                // Opening a new workflow puts it in progress (the controller does so for a user); that is kept.
-                await workflow.Save(scope, Log.Logger, UserIdOf(user), IpOf(context));
-            }
-            var row = repository.Get(user.CompanyId, id);
-            AllowAssigning(store, user, workflow.AssignmentSlots);
-            var componentData = JsonConvert.SerializeObject(workflow, new WorkflowSerializationSettings());
-            return Json.Ok(new { WorkflowInfo = InfoOf(row, componentData, workflow.AssignmentSlots), ExceptionDetails = (ExceptionInfo)null });
+                var workflow = await EngineWorkflow.Load(scope, user.CompanyId, id, UserIdOf(user));
+                if (workflow is null)
+                {
+                    return Results.NotFound();
+                }
+                var repository = scope.Resolve<IWorkflowRepository>();
+                if (repository.Get(user.CompanyId, id).WorkflowStatusId != workflow.InstanceProperties.WorkflowStatusId)
+                {
+                    // Opening a new workflow puts it in progress (the controller does so for a user); that is kept.
+                    await workflow.Save(scope, Log.Logger, UserIdOf(user), IpOf(context));
+                }
+                var row = repository.Get(user.CompanyId, id);
+                AllowAssigning(store, user, workflow.AssignmentSlots);
+                var componentData = JsonConvert.SerializeObject(workflow, new WorkflowSerializationSettings());
+                return Json.Ok(new { WorkflowInfo = InfoOf(row, componentData, workflow.AssignmentSlots), ExceptionDetails = (ExceptionInfo)null });
+            });
         });
 
         app.MapGet("/api/workflow/{id:int}/attachmentpoints", (uint id, HttpContext context) =>
@@ -223,8 +239,7 @@ public static class WorkflowHostSetup
             workflowEvent.CompanyId = user.CompanyId;
             workflowEvent.MibevanLMSUserId = user.Id;
             await using var scope = container.BeginLifetimeScope();
-            await Changes.WaitAsync();
-            try
+            return await OneChangeAtATime(async () =>
             {
                 var workflow = await EngineWorkflow.Load(scope, user.CompanyId, workflowEvent.WorkflowId, UserIdOf(user));
                 if (workflow is null)
@@ -233,11 +248,7 @@ public static class WorkflowHostSetup
                 }
                 await workflow.ProcessEvent(scope, Log.Logger, workflowEvent, IpOf(context));
                 return Results.Ok();
-            }
-            finally
-            {
-                Changes.Release();
-            }
+            });
         });
 
         app.MapGet("/api/workflow/{id:int}/GetWorkflowEventResponse/{eventGuid:guid}", async (uint id, Guid eventGuid, HttpContext context) =>
@@ -277,16 +288,19 @@ public static class WorkflowHostSetup
         {
             var user = Tokens.CurrentUser(context);
             await using var scope = container.BeginLifetimeScope();
-            var workflow = await EngineWorkflow.Load(scope, user.CompanyId, id, UserIdOf(user));
-            var step = workflow?.WorkflowComponents.OfType<LoanSigningStatusStep>().FirstOrDefault(s => s.WorkflowComponentId == componentId);
-            if (step is null)
+            return await OneChangeAtATime(async () =>
             {
-                return Results.NotFound();
-            }
-            step.RemoveDeferral();
-            await workflow.Save(scope, Log.Logger, UserIdOf(user), IpOf(context));
-            var row = scope.Resolve<IWorkflowRepository>().Get(user.CompanyId, id);
-            return Json.Ok(InfoOf(row, row.ComponentData, workflow.AssignmentSlots));
+                var workflow = await EngineWorkflow.Load(scope, user.CompanyId, id, UserIdOf(user));
+                var step = workflow?.WorkflowComponents.OfType<LoanSigningStatusStep>().FirstOrDefault(s => s.WorkflowComponentId == componentId);
+                if (step is null)
+                {
+                    return Results.NotFound();
+                }
+                step.RemoveDeferral();
+                await workflow.Save(scope, Log.Logger, UserIdOf(user), IpOf(context));
+                var row = scope.Resolve<IWorkflowRepository>().Get(user.CompanyId, id);
+                return Json.Ok(InfoOf(row, row.ComponentData, workflow.AssignmentSlots));
+            });
         });
     }
 
@@ -484,8 +498,7 @@ public static class WorkflowHostSetup
     {
         var user = Tokens.CurrentUser(context);
         await using var scope = container.BeginLifetimeScope();
-        await Changes.WaitAsync();
-        try
+        return await OneChangeAtATime(async () =>
         {
             var workflow = await EngineWorkflow.Load(scope, user.CompanyId, workflowId, UserIdOf(user));
             var step = workflow?.WorkflowComponents.OfType<TStep>().FirstOrDefault(s => s.WorkflowComponentId == componentId);
@@ -500,11 +513,7 @@ public static class WorkflowHostSetup
             await workflow.Save(scope, Log.Logger, UserIdOf(user), IpOf(context));
             await scope.Resolve<IWorkflowEventPublisher>().Publish(changed);
             return Results.Ok();
-        }
-        finally
-        {
-            Changes.Release();
-        }
+        });
     }
 
     private static void MapDefinitionEndpoints(WebApplication app, IContainer container, Store store, WorkflowStore data)
