@@ -62,7 +62,7 @@ public static class DocumentEndpoints
     /// The value of each asked rule: a value set through SetRuleValue, else the seeded one (a
     /// store's own value "Rule@storeId" first); unset rules answer null.
     /// </summary>
-    private static List<ZenlariaRule> RuleValues(Store s, IEnumerable<Rule> rules, uint storeId)
+    public static List<ZenlariaRule> RuleValues(Store s, IEnumerable<Rule> rules, uint storeId)
     {
         var values = s.Value<Dictionary<string, JToken>>("rules") ?? new();
         foreach (var set in s.Table<RuleRecord>("ruleValues").All()) values[set.Name] = set.Value;
@@ -170,11 +170,7 @@ public static class DocumentEndpoints
         app.MapPost("/api/ofac/search", async (HttpContext c, Store s) =>
         {
             var request = await Json.Body<OfacSearchRequest>(c.Request);
-            var customer = CustomerEndpoints.Customers(s).Find(request?.CustomerId ?? 0);
-            var whitelisted = s.Table<WhitelistRecord>("ofacWhitelist").Where(w => w.CustomerId == request?.CustomerId).Select(w => w.SdnEntryId).ToHashSet();
-            var name = $"{customer?.FirstName} {customer?.LastName}".Trim();
-            var matches = (s.Value<List<OfacListEntry>>("ofacList") ?? new())
-                .Where(e => customer is not null && string.Equals(e.Name, name, StringComparison.OrdinalIgnoreCase) && (!request.ExcludeWhitelist || !whitelisted.Contains(e.SdnEntryId)))
+            var matches = OfacMatches(s, request?.CustomerId ?? 0, request?.ExcludeWhitelist ?? false)
                 .Select(e => new OfacEntry { SdnEntryId = e.SdnEntryId, Score = 100, LogId = s.NextId() }).ToList();
             return Json.Ok(new OfacSearchResponse { Matches = matches });
         });
@@ -195,6 +191,16 @@ public static class DocumentEndpoints
         app.MapGet("/api/DecisionEngine/RequiresRescore", () => Json.Ok(false));
         app.MapGet("/api/DecisionEngine/DecisionEngineLogId", (HttpContext c, Store s) => Json.Ok((int)s.NextId()));
         app.MapGet("/api/DecisionEngine/RunRescore", (HttpContext c, Store s) => Json.Ok((int)s.NextId()));
+    }
+
+    /// <summary>The seeded OFAC entries named as the customer is; whitelisted entries drop out when asked.</summary>
+    public static List<OfacListEntry> OfacMatches(Store s, uint customerId, bool excludeWhitelist)
+    {
+        var customer = CustomerEndpoints.Customers(s).Find(customerId);
+        var whitelisted = s.Table<WhitelistRecord>("ofacWhitelist").Where(w => w.CustomerId == customerId).Select(w => w.SdnEntryId).ToHashSet();
+        var name = $"{customer?.FirstName} {customer?.LastName}".Trim();
+        return (s.Value<List<OfacListEntry>>("ofacList") ?? new())
+            .Where(e => customer is not null && string.Equals(e.Name, name, StringComparison.OrdinalIgnoreCase) && (!excludeWhitelist || !whitelisted.Contains(e.SdnEntryId))).ToList();
     }
 
     private static DecisionEngineProductOffered[] Offers(Store s, uint applicationId, decimal share)

@@ -1,4 +1,8 @@
+using LmsApi;
+using Serilog;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.Document;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions;
 using Zenlaria.Shared.Workflow.Models;
@@ -64,5 +68,26 @@ public class ConditionTests
 
         Assert.False(new StepPropertyCondition { InstanceProperties = instance, DefinitionComponentId = Guid.NewGuid(), ExpectedStepPropertyId = "AnswerValue", ExpectedStepPropertyValue = "Yes" }.EvaluateCondition());
         Assert.False(new StepStatusCondition { InstanceProperties = instance, DefinitionComponentId = Guid.NewGuid(), StepStatusOperator = WorkflowConditionOperators.Equals }.EvaluateCondition());
+    }
+
+    [Fact]
+    public async Task RuleAndDocumentRequestConditions_FollowTheStandInsRulesAndRequestedDocuments()
+    {
+        var host = new EngineHost();
+        var id = await host.Create(1);
+        var (scope, workflow) = await host.Load(id);
+        var steps = workflow.WorkflowComponents.OfType<ChecklistStep>().ToList();
+        steps[0].InclusionCondition = new RuleCondition { RuleId = (uint)Rule.SystemRuleEnableRequestDocuments, RuleOperator = WorkflowConditionOperators.Equals, ConditionValue = true };
+        steps[1].InclusionCondition = new DocumentRequestCondition { DocumentType = (uint)ExternalDocumentType.BankStatement, Operator = WorkflowConditionOperators.Contains };
+        await workflow.Save(scope, Log.Logger, host.AdminId, "127.0.0.1");
+        async Task<bool[]> Included() => (await host.Load(id)).Workflow.WorkflowComponents.OfType<ChecklistStep>().Select(s => s.IsIncluded).ToArray();
+        var rules = host.Store.Table<DocumentEndpoints.RuleRecord>("ruleValues");
+
+        Assert.Equal(new[] { false, false }, await Included());
+        var rule = rules.Save(new DocumentEndpoints.RuleRecord { Name = nameof(Rule.SystemRuleEnableRequestDocuments), Value = true });
+        DocumentEndpoints.Requested(host.Store).Save(new RequestedDocumentRecord { CustomerId = 1001, DocumentType = ExternalDocumentType.BankStatement, IsActive = true, Status = CustomerRequestedDocumentStatus.Requested });
+        Assert.Equal(new[] { true, true }, await Included());
+        rules.Save(new DocumentEndpoints.RuleRecord { Id = rule, Name = nameof(Rule.SystemRuleEnableRequestDocuments), Value = false });
+        Assert.Equal(new[] { false, true }, await Included());
     }
 }

@@ -5,6 +5,7 @@ using Zenlaria.Abstractions;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Customer;
 using Zenlaria.Lms.Api.Enumeration.Loan;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.CustomerPortal.Customer;
 using Zenlaria.Shared.Workflow.Models;
@@ -57,7 +58,7 @@ public class StoreDataProvider : IDataProvider
         CustomerArgs a when responseType == typeof(IEnumerable<CustomerRequestedDocument>) => RequestedDocumentsOf(a.CustomerId),
         CustomerArgs a when responseType == typeof(CustomerEmployer) => EmployerOf(a.CustomerId),
         ApplicationCustomerArgs a when responseType == typeof(ApplicationIntentResponse) => ApplicationIntentResponse.Default,
-        ApplicationCustomerArgs a when responseType == typeof(DecisionOFACResult) => new DecisionOFACResult { OFACVerificationStatus = a.CustomerId is uint id && CustomerOf(id) is not null ? false : null },
+        ApplicationCustomerArgs a when responseType == typeof(DecisionOFACResult) => new DecisionOFACResult { OFACVerificationStatus = a.CustomerId is uint id && CustomerOf(id) is not null ? DocumentEndpoints.OfacMatches(store, id, true).Count > 0 : null },
         ApplicationCustomerArgs a when responseType == typeof(DecisionMLAResult) => new DecisionMLAResult { MLAVerificationStatus = a.CustomerId is uint id ? CustomerEndpoints.Customers(store).Find(id)?.IsMilitary ?? false : null },
         DecisionEngineLogProviderArgs when responseType == typeof(DecisionEngineLogProviderResponse) => DecisionEngineLogProviderResponse.Default,
         RuleArgs a when responseType == typeof(RuleValue) => RuleOf(a),
@@ -132,8 +133,8 @@ public class StoreDataProvider : IDataProvider
             .Select(t => new CustomerTreatmentCodes.TreatmentCode { OptionItemId = t.TreatmentCodeOptId, AppliedOnUTC = t.CreatedOnUTC }).ToList(),
     };
 
-    /// <summary>The stand-in keeps no document requests, so a customer has none.</summary>
-    private IEnumerable<CustomerRequestedDocument> RequestedDocumentsOf(uint customerId) => Array.Empty<CustomerRequestedDocument>();
+    private IEnumerable<CustomerRequestedDocument> RequestedDocumentsOf(uint customerId) => DocumentEndpoints.Requested(store).Where(r => r.CustomerId == customerId && r.IsActive)
+        .Select(r => new CustomerRequestedDocument { CustomerRequestedDocumentId = r.CustomerRequestedDocumentId, CustomerId = r.CustomerId, DocumentTypeId = (uint)r.DocumentType, StatusId = (uint)r.Status, DocumentType = r.DocumentType.ToString() }).ToList();
 
     private CustomerEmployer EmployerOf(uint customerId)
     {
@@ -152,8 +153,10 @@ public class StoreDataProvider : IDataProvider
         };
     }
 
-    /// <summary>Rules the stand-in knows are boolean and off.</summary>
-    private static RuleValue RuleOf(RuleArgs args) => new() { RuleType = "Boolean", Value = false };
+    /// <summary>The rule's value for the customer's store, typed by its value (bool: "Boolean"); an unset rule answers null.</summary>
+    private RuleValue RuleOf(RuleArgs args)
+        => DocumentEndpoints.RuleValues(store, new[] { (Rule)args.RuleId }, CustomerEndpoints.Customers(store).Find(args.CustomerId)?.StoreId ?? 0).Single().Value is { } value
+            ? new() { RuleType = value.GetType().Name, Value = value } : null;
 
     private LoanInfo LoanOf(uint hdrId)
     {
