@@ -42,18 +42,23 @@ public class WorkflowRuntimeTests(AppHost host) : IClassFixture<AppHost>
         cut.Find(".workflow-bottom .workflow-controller button").HasAttribute("disabled");
 
     [Fact]
-    public async Task AnsweringAChecklistStepCompletesItUndoingReopensItAndTheActivityDialogListsBoth()
+    public async Task AnsweringAChecklistStepCompletesItInBothWindowsUndoingReopensItAndTheActivityDialogListsBoth()
     {
         await using var context = await host.CreateContext("admin", "zenlaria");
         var cut = Open(context, await NewWorkflow(context, 1));
         cut.WaitForAssertion(() => Assert.Equal(["open", "open"], Marks(cut)), Wait);
         Assert.True(FinishDisabled(cut));
+        await using var second = await host.CreateContext("admin", "zenlaria");
+        var window = Open(second, cut.Instance.WorkflowId);
+        window.WaitForAssertion(() => Assert.Equal(["open", "open"], Marks(window)), Wait);
 
         cut.FindAll(".component-step")[0].QuerySelector("button.k-toggle-button")!.Click();
         cut.WaitForAssertion(() => Assert.Equal(["done", "open"], Marks(cut)), Wait);
+        window.WaitForAssertion(() => Assert.Equal(["done", "open"], Marks(window)), Wait);
         Assert.True(FinishDisabled(cut));
         cut.FindAll(".component-step")[0].QuerySelector("button.k-toggle-button")!.Click();
         cut.WaitForAssertion(() => Assert.Equal(["open", "open"], Marks(cut)), Wait);
+        window.WaitForAssertion(() => Assert.Equal(["open", "open"], Marks(window)), Wait);
 
         var provider = context.Services.GetRequiredService<IWorkflowProvider>();
         var workflowId = cut.Instance.WorkflowId;

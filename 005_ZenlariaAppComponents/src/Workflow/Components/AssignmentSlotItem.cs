@@ -133,41 +133,42 @@ namespace Zenlaria.App.Components.Workflow.Components
             {
                 __builder.OpenElement(16, "div");
                 __builder.AddAttribute(17, "class", "assignment-slot-item-action");
-                __builder.OpenComponent<TelerikFontIcon>(18);
-                __builder.AddComponentParameter(19, "Icon", (FontIcon?)AssignIcon);
-                __builder.AddComponentParameter(20, "ThemeColor", "primary");
+                __builder.AddAttribute(18, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, AssignToSelf));
+                __builder.OpenComponent<TelerikFontIcon>(19);
+                __builder.AddComponentParameter(20, "Icon", (FontIcon?)AssignIcon);
+                __builder.AddComponentParameter(21, "ThemeColor", "primary");
                 __builder.CloseComponent();
-                __builder.AddContent(21, " ");
-                __builder.AddContent(22, assignmentAssignSelfText);
+                __builder.AddContent(22, " ");
+                __builder.AddContent(23, assignmentAssignSelfText);
                 __builder.CloseElement();
             }
             else if (AssignmentSlot.CanAssignToOthers)
             {
-                __builder.OpenElement(23, "div");
-                __builder.AddAttribute(24, "class", "assignment-slot-item-action");
-                __builder.AddAttribute(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OpenAssignment));
-                __builder.OpenComponent<TelerikFontIcon>(26);
-                __builder.AddComponentParameter(27, "Icon", (FontIcon?)AssignIcon);
-                __builder.AddComponentParameter(28, "ThemeColor", "primary");
+                __builder.OpenElement(24, "div");
+                __builder.AddAttribute(25, "class", "assignment-slot-item-action");
+                __builder.AddAttribute(26, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OpenAssignment));
+                __builder.OpenComponent<TelerikFontIcon>(27);
+                __builder.AddComponentParameter(28, "Icon", (FontIcon?)AssignIcon);
+                __builder.AddComponentParameter(29, "ThemeColor", "primary");
                 __builder.CloseComponent();
-                __builder.AddContent(29, " ");
-                __builder.AddContent(30, assignmentAssignText);
+                __builder.AddContent(30, " ");
+                __builder.AddContent(31, assignmentAssignText);
                 __builder.CloseElement();
             }
 
             __builder.CloseElement();
-            __builder.AddMarkupContent(31, "\r\n\r\n");
+            __builder.AddMarkupContent(32, "\r\n\r\n");
 
-            __builder.OpenComponent<UserPickerWindow>(32);
-            __builder.AddComponentParameter(33, "Context", userPickerContext);
-            __builder.AddComponentParameter(34, "Title", userPickerWindowTitle);
-            __builder.AddComponentParameter(35, "UserRoleSelectionVisible", false);
-            __builder.AddComponentParameter(36, "UserTypeSelectionVisible", false);
-            __builder.AddComponentParameter(37, "TeamSelectionVisible", false);
+            __builder.OpenComponent<UserPickerWindow>(33);
+            __builder.AddComponentParameter(34, "Context", userPickerContext);
+            __builder.AddComponentParameter(35, "Title", userPickerWindowTitle);
+            __builder.AddComponentParameter(36, "UserRoleSelectionVisible", false);
+            __builder.AddComponentParameter(37, "UserTypeSelectionVisible", false);
+            __builder.AddComponentParameter(38, "TeamSelectionVisible", false);
             // Two-way binding: the window reports closing through VisibleChanged, which resets the
             // local flag.
-            __builder.AddComponentParameter(38, "Visible", isPickerVisible);
-            __builder.AddComponentParameter(39, "VisibleChanged", EventCallback.Factory.Create<bool>(this, (bool visible) => isPickerVisible = visible));
+            __builder.AddComponentParameter(39, "Visible", isPickerVisible);
+            __builder.AddComponentParameter(40, "VisibleChanged", EventCallback.Factory.Create<bool>(this, (bool visible) => isPickerVisible = visible));
             __builder.CloseComponent();
         }
 
@@ -223,6 +224,15 @@ namespace Zenlaria.App.Components.Workflow.Components
             }
         }
 
+
+        /// <summary>
+        /// Goes through the picker so that Selection_SelectedUsersChanged stays the single path
+        /// that updates the slot and assigns it on the server.
+        /// </summary>
+        private Task AssignToSelf()
+        {
+            return userPickerContext.Selection.SetSelection(new uint[] { userId });
+        }
 
         public void OpenAssignment()
         {

@@ -81,7 +81,13 @@ public class ChecklistStepUI : WorkflowComponentUIBase<ChecklistStep>
     /// <returns></returns>
     private async Task ChangedEventHandler(AnswerChanged ev)
     {
-         return;
+        // Raised from the hub connection, so the answer is applied and rendered through the
+        // renderer's dispatcher.
+        await InvokeAsync(() =>
+        {
+            Component.AnswerValue = ev.NewChecklistStatus;
+            StateHasChanged();
+        });
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
