@@ -34,7 +34,8 @@ public static class AdminEndpoints
     public static Table<RptAchSchedData> AchSchedules(Store s) => s.Table<RptAchSchedData>("achSchedules");
     public static Table<UploadRecord> Uploads(Store s) => s.Table<UploadRecord>("uploads");
 
-    public static uint[] MemberIds(Team team) => (team.MemberUserIds ?? Array.Empty<uint>()).Concat(team.SupervisorUserIds ?? Array.Empty<uint>()).Distinct().ToArray();
+    /// <summary>The team's members: the users who take its slots (its supervisors give them to others).</summary>
+    public static uint[] MemberIds(Team team) => team.MemberUserIds ?? Array.Empty<uint>();
 
     private static string Names(Store s, uint[] ids)
     {

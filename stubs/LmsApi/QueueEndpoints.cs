@@ -84,13 +84,26 @@ public static class QueueEndpoints
                 Priority = 2,
                 TitleIcon = FontIcon.Calendar,
                 Details = new() { ["Date"] = new ActivityDetailValue { Value = a.ApptDate?.ToString("g") ?? string.Empty }, ["Notes"] = new ActivityDetailValue { Value = a.Notes ?? string.Empty } },
-                Slots = new() { new ActivityAssignmentSlot { SlotGuid = SlotGuidOf(a.Id), Name = "Owner", UserId = user?.Id, UserFullName = user?.Fullname, IsAssigned = user is not null, CanAssignToSelf = true, CanAssignToOthers = true } },
+                Slots = new() { new ActivityAssignmentSlot { SlotGuid = SlotGuidOf(a.Id), Name = "Owner", UserId = user?.Id, UserFullName = user?.Fullname, IsAssigned = user is not null } },
                 Actions = new() { new QueueAction { Title = "Open customer", Icon = FontIcon.User, Kind = "OpenCustomer", Arguments = new JObject { ["CustomerId"] = a.CustomerId } } },
                 CapColor = "blue",
             };
         });
 
     private static Guid SlotGuidOf(uint appointmentId) => new((int)appointmentId, 0, 0, new byte[8]);
+
+    /// <summary>
+    /// The slot with what the user may do with it: a team's members take it, its supervisors give it
+    /// to others; a slot of no team (an appointment's owner) any user may take or give.
+    /// </summary>
+    private static ActivityAssignmentSlot ForUser(Store s, UserRecord user, ActivityAssignmentSlot slot)
+    {
+        var copy = Json.Copy<ActivityAssignmentSlot>(slot);
+        var team = AdminEndpoints.Teams(s).Find(slot.TeamId);
+        copy.CanAssignToSelf = slot.TeamId == 0 || team is not null && AdminEndpoints.MemberIds(team).Contains(user.Id);
+        copy.CanAssignToOthers = slot.TeamId == 0 || team?.SupervisorUserIds?.Contains(user.Id) == true;
+        return copy;
+    }
 
     private static List<QueueRecord> Queue(Store s, WorkflowQueueSource workflows, uint companyId)
         => QueueItems(s).Where(q => !q.IsClosed && (workflows.Items is null || q.Topic != ActivityTopic.Workflow))
@@ -102,13 +115,13 @@ public static class QueueEndpoints
     /// The item as the app reads it; each action's arguments carry "$type" naming their class,
     /// because the app picks the action to run from the arguments' runtime type.
     /// </summary>
-    private static JObject ToItem(Store s, QueueRecord q)
+    private static JObject ToItem(Store s, UserRecord user, QueueRecord q)
     {
         var customer = q.CustomerId is null ? null : CustomerEndpoints.Customers(s).Find(q.CustomerId.Value);
         var item = JObject.FromObject(new ActivityQueueItem
         {
             Topic = q.Topic, TopicItemId = q.TopicItemId, CustomerId = q.CustomerId, CustomerName = customer is null ? string.Empty : $"{customer.FirstName} {customer.LastName}",
-            CreationDate = q.CreationDate, Title = q.Title, Priority = q.Priority, TitleIcon = q.TitleIcon, Details = q.Details, Slots = q.Slots.ToArray(),
+            CreationDate = q.CreationDate, Title = q.Title, Priority = q.Priority, TitleIcon = q.TitleIcon, Details = q.Details, Slots = q.Slots.Select(x => ForUser(s, user, x)).ToArray(),
             Tags = q.Tags.ToArray(), CapColor = q.CapColor,
         }, Json.Serializer);
         item["ActionItems"] = new JArray(q.Actions.Select(a =>
@@ -147,16 +160,17 @@ public static class QueueEndpoints
     {
         app.MapGet("/api/activityqueue/{page}/{pageSize}", (int page, int pageSize, HttpContext c, Store s, WorkflowQueueSource w) =>
         {
-            var queue = Queue(s, w, Tokens.CurrentUser(c).CompanyId);
+            var user = Tokens.CurrentUser(c);
+            var queue = Queue(s, w, user.CompanyId);
             var paged = Paging.Page(queue, page, pageSize);
-            return Json.Ok(new JObject { ["Count"] = queue.Count, ["Queue"] = new JArray(paged.Items.Select(q => ToItem(s, q))) });
+            return Json.Ok(new JObject { ["Count"] = queue.Count, ["Queue"] = new JArray(paged.Items.Select(q => ToItem(s, user, q))) });
         });
         app.MapPost("/api/activityqueue/assign/next", (HttpContext c, Store s, WorkflowQueueSource w) =>
         {
             var user = Tokens.CurrentUser(c);
-            var next = Queue(s, w, user.CompanyId).FirstOrDefault(q => q.Slots.Any(x => !x.IsAssigned && x.CanAssignToSelf));
+            var next = Queue(s, w, user.CompanyId).FirstOrDefault(q => q.Slots.Any(x => !x.IsAssigned && ForUser(s, user, x).CanAssignToSelf));
             if (next is null) return Results.NotFound();
-            Assign(s, w, user, next.Topic, next.TopicItemId, next.Slots.First(x => !x.IsAssigned && x.CanAssignToSelf).SlotGuid);
+            Assign(s, w, user, next.Topic, next.TopicItemId, next.Slots.First(x => !x.IsAssigned && ForUser(s, user, x).CanAssignToSelf).SlotGuid);
             return Results.Ok();
         });
         app.MapPost("/api/activityqueue/assign/{topic}/{topicItemId}/{slotGuid?}", (string topic, uint topicItemId, Guid? slotGuid, HttpContext c, Store s, WorkflowQueueSource w) =>

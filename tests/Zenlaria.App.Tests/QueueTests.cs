@@ -3,8 +3,11 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.Services;
+using Zenlaria.App.Components.Workflow;
+using Zenlaria.App.Components.Workflow.Components.Queue;
 using Zenlaria.App.Lms.Pages;
 using Zenlaria.App.Lms.Shared;
+using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Shared.Api.Models.Actions;
 using Zenlaria.Shared.Api.Models.ActivityQueue;
@@ -54,7 +57,7 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
     [Fact]
     public async Task ActivityQueuePagesAssignsASlotToOneselfAssignsNextAndOpensAWorkflow()
     {
-        await using var context = await host.CreateContext("admin", "zenlaria");
+        await using var context = await host.CreateContext("casey", "zenlaria2");
         var queue = context.Services.GetRequiredService<IActivityQueueService>();
         var page = InLayout<ActivityQueuePage>(context);
         page.WaitForAssertion(() => Assert.StartsWith("1 - 10 of", page.Find(".activity-queue-list .k-pager-info").TextContent), Wait);
@@ -65,18 +68,56 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
 
         var target = second.First(q => q.Slots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
         page.WaitForAssertion(() => page.FindAll(".activity-queue-item")[second.IndexOf(target)].QuerySelector(".assignment-slot-item-action")!.Click(), Wait);
-        page.WaitForAssertion(() => Assert.Contains("Alex Admin", page.FindAll(".activity-queue-item")[second.IndexOf(target)].TextContent), Wait);
-        for (var tries = 0; tries < 50 && !(await Stored(queue, target)).Slots.Any(s => s.UserFullName == "Alex Admin"); tries++) await Task.Delay(200);
-        Assert.Contains((await Stored(queue, target)).Slots, s => s.UserFullName == "Alex Admin");
+        page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".activity-queue-item")[second.IndexOf(target)].TextContent), Wait);
+        for (var tries = 0; tries < 50 && !(await Stored(queue, target)).Slots.Any(s => s.UserFullName == "Casey Collector"); tries++) await Task.Delay(200);
+        Assert.Contains((await Stored(queue, target)).Slots, s => s.UserFullName == "Casey Collector");
 
         var next = (await queue.GetQueueItems(1, 100)).Queue!.First(q => q.Slots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
         await page.FindAll("button").Single(b => b.TextContent == "Ready").ClickAsync(new());
-        Assert.Contains((await Stored(queue, next)).Slots, s => s.UserFullName == "Alex Admin");
+        Assert.Contains((await Stored(queue, next)).Slots, s => s.UserFullName == "Casey Collector");
 
         var at = second.FindIndex(q => q.ActionItems[0].Arguments is OpenWorkflow);
         var open = (OpenWorkflow)second[at].ActionItems[0].Arguments;
         page.FindAll(".activity-queue-item")[at].QuerySelectorAll("button").First(b => b.TextContent == "Open workflow").Click();
         Assert.EndsWith($"/customernew/{open.CustomerId}/workflow/{open.WorkflowId}", context.Services.GetRequiredService<NavigationManager>().Uri);
+    }
+
+    [Fact]
+    public async Task ASupervisorOutsideTheTeamGivesItsSlotThroughAPickerOfTheTeamsMembers()
+    {
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        var items = (await context.Services.GetRequiredService<IActivityQueueService>().GetQueueItems(1, 10)).Queue!.ToList();
+        var at = items.FindIndex(q => q.Slots.Any(s => !s.IsAssigned && s.TeamName == "Collections"));
+        var page = InLayout<ActivityQueuePage>(context);
+        page.WaitForAssertion(() => Assert.Equal(Text(context, "assignment_assign"), page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-action")!.TextContent.Trim()), Wait);
+        page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-action")!.Click();
+        page.WaitForAssertion(() => Assert.Equal(["Casey Collector", "Jordan Underwriter"], page.FindAll(".user-picker-window .user-card .name").Select(n => n.TextContent)), Wait);
+    }
+
+    /// <summary>One workflow queue item, once it has rendered again with its lock looked up.</summary>
+    private static IRenderedComponent<WorkflowQueueItemComponent> LookedUp(BunitContext context, WorkflowQueueItem item)
+    {
+        var cut = context.Render<WorkflowQueueItemComponent>(p => p.Add(c => c.WorkflowQueueItem, item).Add(c => c.WorkflowNavigator, new WorkflowNavigator()));
+        cut.WaitForAssertion(() => Assert.True(cut.RenderCount > 1), Wait);
+        return cut;
+    }
+
+    [Fact]
+    public async Task AWorkflowLockedByAnotherUserShowsTheLockAndOnlyItsHolderCanOpenIt()
+    {
+        await using var holder = await host.CreateContext("casey", "zenlaria2");
+        await using var other = await host.CreateContext("jordan", "zenlaria3");
+        var workflows = other.Services.GetRequiredService<IWorkflowProvider>();
+        var id = (await workflows.GetWorkflowQueueItems(new WorkflowQueueFilterOptions())).First().WorkflowId;
+        var locks = holder.Services.GetRequiredService<IServiceLockProvider>();
+        await locks.Lock(id, ObjectMaster.Workflow);
+        var item = (await workflows.GetWorkflowQueueItems(new WorkflowQueueFilterOptions())).Single(w => w.WorkflowId == id);
+
+        var locked = LookedUp(other, item).FindAll(".actions .icon-button").Last();
+        Assert.Equal(("DIV", true), (locked.TagName, locked.QuerySelector(".k-i-lock") != null));
+        Assert.Contains("Casey Collector", locked.TextContent);
+        Assert.Equal("A", LookedUp(holder, item).FindAll(".actions .icon-button").Last().TagName);
+        await locks.ReleaseLock(id, ObjectMaster.Workflow);
     }
 
     /// <summary>Sets the n-th id entry of a list on the dev page, again when a render replaced it.</summary>

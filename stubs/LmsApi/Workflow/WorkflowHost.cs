@@ -390,7 +390,7 @@ public static class WorkflowHostSetup
         }
     }
 
-    /// <summary>The open workflows as activity-queue items, with their slots and their open actions.</summary>
+    /// <summary>The open workflows as activity-queue items, with their slots (the activity queue works out each user's rights) and their open actions.</summary>
     public static IEnumerable<QueueRecord> ActivityQueueItems(IContainer container, Store store, WorkflowStore data, uint companyId)
     {
         List<WorkflowRow> rows;
@@ -420,8 +420,6 @@ public static class WorkflowHostSetup
                     UserId = slot.UserId,
                     UserFullName = slot.UserFullName,
                     IsAssigned = slot.IsAssigned,
-                    CanAssignToSelf = true,
-                    CanAssignToOthers = true,
                 }).ToList(),
                 Actions =
                 {
@@ -617,17 +615,20 @@ public static class WorkflowHostSetup
         app.MapPut("/api/workflow/definitions/{id:int}", (uint id, HttpContext context) => Save(context, id));
     }
 
-    /// <summary>Edit locks per record: one user holds a record until the lock expires or is released.</summary>
+    /// <summary>
+    /// Edit locks per record: one user holds a record until the lock expires or is released. Lock
+    /// answers LockAquired when the caller holds it; GetLockInfo answers it when anyone does.
+    /// </summary>
     private static void MapServiceLockEndpoints(WebApplication app, Store store, WorkflowStore data)
     {
-        ServiceLock Answer(ServiceLockRow row, UserRecord user)
+        ServiceLock Answer(ServiceLockRow row, UserRecord user, bool anyHolder = false)
         {
             var holder = row is null ? null : store.Users().Find(row.UserId);
             return new ServiceLock
             {
                 UserId = holder is null ? null : new UserId(holder.Id, holder.Kind),
                 UserName = holder?.Fullname,
-                LockAquired = row is not null && row.UserId == user.Id,
+                LockAquired = row is not null && (anyHolder || row.UserId == user.Id),
                 UserCanTakeLock = row is null || row.UserId == user.Id,
                 LockTime = row?.LockTimeUtc,
                 Expires = row?.ExpiresUtc,
@@ -652,7 +653,7 @@ public static class WorkflowHostSetup
         });
 
         app.MapGet("/api/ServiceLock/GetLockInfo/{recordId:int}/{objectMaster:int}", (uint recordId, uint objectMaster, HttpContext context) =>
-            Json.Ok(Answer(LockOf(data, recordId, objectMaster), Tokens.CurrentUser(context))));
+            Json.Ok(Answer(LockOf(data, recordId, objectMaster), Tokens.CurrentUser(context), anyHolder: true)));
 
         app.MapGet("/api/ServiceLock/ReleaseLock/{recordId:int}/{objectMaster:int}", (uint recordId, uint objectMaster, HttpContext context) =>
         {
