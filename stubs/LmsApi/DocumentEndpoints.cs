@@ -6,12 +6,14 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.SignalR;
 using Newtonsoft.Json.Linq;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.DecisionEngine;
 using Zenlaria.Lms.Api.Enumeration.Document;
 using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Shared.Api.Models;
 using Zenlaria.Shared.Api.Models.Document;
 using Zenlaria.Shared.Api.Models.Ofac;
 using Zenlaria.Shared.Api.Models.System;
+using DecisionEngineLog = Zenlaria.Database.Model.DecisionEngineLog;
 
 namespace LmsApi;
 
@@ -192,16 +194,40 @@ public static class DocumentEndpoints
         // The decision engine is not rebuilt: an application is offered each active product of its store up to its amount.
         app.MapGet("/api/DecisionEngine/FromApplication/{applicationId}", (uint applicationId, Store s) => Json.Ok(Offers(s, applicationId, 1m)));
         app.MapGet("/api/DecisionEngine/PreviousFromApplication/{applicationId}", (uint applicationId, Store s) => Json.Ok(Offers(s, applicationId, 0.8m)));
-        app.MapGet("/api/DecisionEngine/RequiresRescore", () => Json.Ok(false));
-        app.MapGet("/api/DecisionEngine/DecisionEngineLogId", (HttpContext c, Store s) => Json.Ok((int)s.NextId()));
-        app.MapGet("/api/DecisionEngine/RunRescore", (HttpContext c, Store s) => Json.Ok((int)s.NextId()));
+        // The customer's latest decision-engine log tells whether a rescore is pending; running the rescore clears it.
+        app.MapGet("/api/DecisionEngine/RequiresRescore", (HttpContext c, Store s) => Json.Ok(LatestLog(s, Header(c, "companyId"), Header(c, "customerId")) is { RequiresRescore: > 0 }));
+        app.MapGet("/api/DecisionEngine/DecisionEngineLogId", (HttpContext c, Store s) => Json.Ok((int)(LatestLog(s, Header(c, "companyId"), Header(c, "customerId"))?.Id ?? 0)));
+        // A rescore offers the loan's store its active products again: none, only the loan's own, the loan's and others, or only others.
+        app.MapGet("/api/DecisionEngine/RunRescore", (HttpContext c, Store s) =>
+        {
+            var log = DecisionEngineLogs(s).Find(Header(c, "decisionEngineLogId"));
+            var loan = CustomerEndpoints.Loans(s).Find(Header(c, "loanId"));
+            if (log is null || loan is null) return Json.Ok((int)DERescoreType.RescoreFailed);
+            log.RequiresRescore = 0;
+            log.ResTs = DateTime.UtcNow;
+            DecisionEngineLogs(s).Save(log);
+            var offered = Products(s, loan.StoreId).Select(m => m.StoreLoanModelId).ToList();
+            return Json.Ok((int)(offered.Count == 0 ? DERescoreType.NoOffers
+                : !offered.Contains(loan.LoanModelId) ? DERescoreType.OnlyNewOffers
+                : offered.Count > 1 ? DERescoreType.ChangedOffers : DERescoreType.SameOffers));
+        });
     }
+
+    public static Table<DecisionEngineLog> DecisionEngineLogs(Store s) => s.Table<DecisionEngineLog>("decisionEngineLogs");
+
+    public static DecisionEngineLog LatestLog(Store s, uint companyId, uint customerId) =>
+        DecisionEngineLogs(s).Where(l => l.CompanyId == companyId && l.CustomerId == customerId).MaxBy(l => l.Id);
+
+    private static uint Header(HttpContext c, string name) => uint.TryParse(c.Request.Headers[name], out var value) ? value : 0;
+
+    private static List<Zenlaria.Shared.Api.Models.Loan.StoreLoanModelInfo> Products(Store s, uint storeId) =>
+        s.Value<List<Zenlaria.Shared.Api.Models.Loan.StoreLoanModelInfo>>("storeLoanModels").Where(m => m.StoreId == storeId && m.IsActive).ToList();
 
     private static DecisionEngineProductOffered[] Offers(Store s, uint applicationId, decimal share)
     {
         var application = CustomerEndpoints.Applications(s).Find(applicationId);
         if (application is null) return Array.Empty<DecisionEngineProductOffered>();
-        return s.Value<List<Zenlaria.Shared.Api.Models.Loan.StoreLoanModelInfo>>("storeLoanModels").Where(m => m.StoreId == application.StoreId && m.IsActive)
+        return Products(s, application.StoreId)
             .Select(m => new DecisionEngineProductOffered { ApprovedAmount = Math.Round(application.LoanAmount * share, 2), ProductCode = m.ProductCode, CustomerChannel = "Store" }).ToArray();
     }
 

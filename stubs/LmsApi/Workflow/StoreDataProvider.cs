@@ -59,7 +59,7 @@ public class StoreDataProvider : IDataProvider
         ApplicationCustomerArgs a when responseType == typeof(ApplicationIntentResponse) => ApplicationIntentResponse.Default,
         ApplicationCustomerArgs a when responseType == typeof(DecisionOFACResult) => new DecisionOFACResult { OFACVerificationStatus = a.CustomerId is uint id && CustomerOf(id) is not null ? false : null },
         ApplicationCustomerArgs a when responseType == typeof(DecisionMLAResult) => new DecisionMLAResult { MLAVerificationStatus = a.CustomerId is uint id ? CustomerEndpoints.Customers(store).Find(id)?.IsMilitary ?? false : null },
-        DecisionEngineLogProviderArgs when responseType == typeof(DecisionEngineLogProviderResponse) => DecisionEngineLogProviderResponse.Default,
+        DecisionEngineLogProviderArgs a when responseType == typeof(DecisionEngineLogProviderResponse) => DocumentEndpoints.LatestLog(store, a.CompanyId, a.CustomerId) is { } log ? new DecisionEngineLogProviderResponse { RequiresRescore = log.RequiresRescore > 0 } : null,
         RuleArgs a when responseType == typeof(RuleValue) => RuleOf(a),
         LoanInfoFromTransHdrArgs a when responseType == typeof(LoanInfo) => LoanOf(a.TransHdrId),
         LoanInfoFromTransHdrArgs a when responseType == typeof(LoanSigningStatus) => SigningOf(a.TransHdrId),

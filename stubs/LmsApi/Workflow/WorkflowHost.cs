@@ -229,7 +229,15 @@ public static class WorkflowHostSetup
             var attachments = (request.Attachments ?? Enumerable.Empty<WorkflowAttachmentPoint>())
                 .Select(a => new WorkflowAttachmentPoint(a.AttachmentType, a.AttachmentId, a.Priority)).ToList();
             var status = request.WorkflowStatusId is uint statusId ? WorkflowStatus.FromStatusId(statusId) : (WorkflowStatus?)null;
-            return Json.Ok(await Create(container, Tokens.CurrentUser(context), request.WorkflowDefinitionId, attachments, status, IpOf(context)));
+            try
+            {
+                return Json.Ok(await Create(container, Tokens.CurrentUser(context), request.WorkflowDefinitionId, attachments, status, IpOf(context)));
+            }
+            catch (ArgumentOutOfRangeException exception)
+            {
+                // The engine finds no definition of that id (the dev page sends 0 when none is picked).
+                return Results.BadRequest(exception.Message);
+            }
         });
 
         app.MapPost("/api/workflow/processEvent", async Task<IResult> (HttpContext context) =>
