@@ -28,7 +28,7 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
     [Fact]
     public async Task WorkflowQueuePagesAssignsASlotToOneselfAndFiltersByStatusAndName()
     {
-        await using var context = await host.CreateContext("admin", "zenlaria");
+        await using var context = await host.CreateContext("casey", "zenlaria2");
         var workflows = context.Services.GetRequiredService<IWorkflowProvider>();
         var page = InLayout<WorkflowQueuePage>(context);
         page.WaitForAssertion(() => Assert.StartsWith("1 - 10 of", page.Find(".workflow-queue-list-view .k-pager-info").TextContent), Wait);
@@ -37,10 +37,10 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
         var at = first.FindIndex(w => w.AssignmentSlots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
         var slot = first[at].AssignmentSlots.First(s => !s.IsAssigned && s.CanAssignToSelf).SlotGuid;
         page.WaitForAssertion(() => page.FindAll(".workflow-queue-item")[at].QuerySelectorAll(".assignment-slot-item-action").First(a => a.TextContent.Contains(Text(context, "assignment_assign_self"))).Click(), Wait);
-        page.WaitForAssertion(() => Assert.Contains("Alex Admin", page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-footer")!.TextContent), Wait);
+        page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-footer")!.TextContent), Wait);
         Func<Task<string>> stored = async () => (await workflows.GetWorkflowQueueItems(new WorkflowQueueFilterOptions())).Single(w => w.WorkflowId == first[at].WorkflowId).AssignmentSlots.Single(s => s.SlotGuid == slot).UserFullName;
-        for (var tries = 0; tries < 50 && await stored() != "Alex Admin"; tries++) await Task.Delay(200);
-        Assert.Equal("Alex Admin", await stored());
+        for (var tries = 0; tries < 50 && await stored() != "Casey Collector"; tries++) await Task.Delay(200);
+        Assert.Equal("Casey Collector", await stored());
         page.Find(".workflow-queue-list-view button[title='Go to the next page']").Click();
         page.WaitForAssertion(() => Assert.StartsWith("11 - ", page.Find(".workflow-queue-list-view .k-pager-info").TextContent), Wait);
 
