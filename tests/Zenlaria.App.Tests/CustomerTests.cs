@@ -82,6 +82,23 @@ public class CustomerTests(AppHost host) : IClassFixture<AppHost>
     }
 
     [Fact]
+    public async Task AnAdminSetsLegalStatusAndTheLegalDialogPutsTheLoansIntoLegal()
+    {
+        CultureInfo.CurrentCulture = new CultureInfo("en-US"); // the form reads the birth date in the app's culture
+        await using var context = await SignedIn();
+        var page = OpenCustomer(context, 1002);
+        page.WaitForAssertion(() => page.Find("#info-edit").Click(), Wait);
+
+        Pick(page, "#status", "Legal");
+        page.Find("form.cust-info-edit").Submit();
+
+        page.WaitForAssertion(() => Assert.Equal(5u, CustomerEndpoints.Customers(Store).Find(1002).StatusId), Wait);
+        page.WaitForAssertion(() => page.FindAll(".k-dialog").Single(d => d.TextContent.Contains("Add Loans to Legal Status"))
+            .QuerySelectorAll("button").First(b => b.TextContent == Text(context, "generic_save_label")).Click(), Wait);
+        page.WaitForAssertion(() => Assert.True(CustomerEndpoints.Loans(Store).Find(9503).IsLegal), Wait);
+    }
+
+    [Fact]
     public async Task ClearingARequiredFieldShowsItsMessageAndSavesNothing()
     {
         CultureInfo.CurrentCulture = new CultureInfo("en-US"); // the form reads the birth date in the app's culture

@@ -57,6 +57,13 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
             editor.WaitForAssertion(() => editor.Find("#componentHeader button").Click(), Wait);
             editor.WaitForAssertion(() => editor.FindAll("input#header-text").First().Change(header), Wait);
         }
+        Pick(editor, ".header-style #componentHeader select", "Loan Header");
+        editor.WaitForAssertion(() => editor.Find(".header-style #componentHeader button").Click(), Wait);
+        foreach (var detail in new[] { "LoanId", "LoanAmount" })
+        {
+            editor.WaitForAssertion(() => editor.FindAll("#source-listbox li").First(li => li.TextContent == detail).Click(), Wait);
+            editor.WaitForAssertion(() => editor.Find("#source-listbox button[title='›']").Click(), Wait);
+        }
         editor.FindAll("button").First(b => b.TextContent.Contains("workflow_defintion_condition_add_button")).Click();
         Pick(editor, "#Conditions select", "workflow_definition_condition_name_customer_state");
         editor.WaitForAssertion(() => Assert.Equal(3, editor.FindAll("#Conditions select").Count), Wait);
@@ -69,6 +76,7 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
         var steps = JsonConvert.DeserializeObject<Workflow>(saved.ConfigurationJson, new WorkflowSerializationSettings())!.WorkflowComponents.OfType<ChecklistStep>().ToList();
         Assert.Equal(["Check identity", "Check income"], steps.Select(s => s.HeaderText.First().Value));
         Assert.IsType<CustomerState>(steps[1].InclusionCondition);
+        Assert.Equal(["LoanId", "LoanAmount"], Assert.IsType<LoanHeader>(steps[1].WorkflowHeader).DisplayDetails.Keys);
 
         var list = InLayout<Definitions>(context);
         list.WaitForAssertion(() => Assert.Contains(list.FindAll("a"), a => a.TextContent == "Onboarding checks" && a.GetAttribute("href") == $"/workflow/definition/{saved.Id}"), Wait);
@@ -78,6 +86,8 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
         reopened.FindAll(".k-treelist tbody tr")[1].Click();
         reopened.WaitForAssertion(() => Assert.Equal("Check income", reopened.FindAll("input#header-text").First().GetAttribute("value")), Wait);
         reopened.WaitForAssertion(() => Assert.Equal("Texas", reopened.FindAll("#Conditions select")[2].QuerySelector("option[selected]")?.TextContent), Wait);
+        Assert.Equal("Loan Header", reopened.Find(".header-style #componentHeader option[selected]").TextContent);
+        Assert.Equal(["LoanId", "LoanAmount"], reopened.FindAll("#selected-listbox li").Select(li => li.TextContent));
 
         reopened.FindAll("button").First(b => b.TextContent == "workflow_definition_save_as").Click();
         reopened.WaitForElement(".k-window input").Change("Onboarding checks (copy)");

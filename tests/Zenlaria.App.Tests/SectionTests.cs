@@ -48,7 +48,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         var before = CustomerSectionEndpoints.AddressesOf(Store, 1003).Count;
         foreach (var street in new[] { "1 First St", "2 Second St" })
         {
-            section.WaitForElement("#addresses-add", Wait).Click();
+            section.WaitForAssertion(() => section.Find("#addresses-add").Click(), Wait);
             section.WaitForElement(".k-dialog form #state", Wait);
             if (street == "1 First St")
             {
@@ -82,7 +82,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         string Listed() => section.Find("#Phone-CustPhoneComp").TextContent;
         var before = Store.Table<Zenlaria.Shared.Api.Models.Customer.CustomerPhone>("phones").Where(p => p.CustomerId == 1004).Count;
 
-        section.WaitForElement("#phone-add", Wait).Click();
+        section.WaitForAssertion(() => section.Find("#phone-add").Click(), Wait);
         Pick(view, ".k-dialog #type", value: "3");
         section.Find(".k-dialog form").Submit();
         section.WaitForAssertion(() => Assert.Contains(Text(context, "customer_phone_number_required"), section.Find(".k-dialog").TextContent), Wait);
@@ -123,14 +123,14 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         await using var context = await Open(1005);
         var section = context.Render<Zenlaria.App.Components.Customer.Bank.CustBankComp>();
         IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view = section;
-        section.WaitForElement("#bank-add", Wait).Click();
+        section.WaitForAssertion(() => section.Find("#bank-add").Click(), Wait);
         section.WaitForElement(".k-dialog form #routingNumber", Wait);
         section.Find(".k-dialog form").Submit();
         section.WaitForAssertion(() => Assert.Contains(Text(context, "customer_bank_routing_number_required"), section.Find(".k-dialog").TextContent), Wait);
         Assert.Single(CustomerSectionEndpoints.BanksOf(Store, 1005));
         foreach (var (routing, account) in new[] { ("111000025", "123456789"), ("114000093", "987654321") })
         {
-            if (section.FindAll(".k-dialog #routingNumber").Count == 0) section.Find("#bank-add").Click();
+            if (section.FindAll(".k-dialog #routingNumber").Count == 0) section.WaitForAssertion(() => section.Find("#bank-add").Click(), Wait);
             Pick(view, ".k-dialog #bankType", value: "0");
             Set(view, ".k-dialog #routingNumber", routing);
             ClickButton(view, "Verify");
@@ -164,16 +164,16 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         Assert.Equal(unmasked != null, section.FindAll(".bank-account-toggle").Any());
         if (unmasked != null)
         {
-            section.Find(".bank-account-toggle").Click();
+            section.WaitForAssertion(() => section.Find(".bank-account-toggle").Click(), Wait);
             section.WaitForAssertion(() => Assert.Contains(unmasked, Listed()), Wait);
         }
 
-        section.Find("#Bank-CustBankComp .k-i-pencil").Click();
+        section.WaitForAssertion(() => section.Find("#Bank-CustBankComp .k-i-pencil").Click(), Wait);
         section.WaitForElement(".k-dialog #routingNumber", Wait);
         var button = section.FindAll(".k-dialog button").Where(b => b.TextContent == Text(context, "veristop_validate_button_label"));
         Assert.Equal(veriStop != null, button.Any());
         if (veriStop == null) return;
-        button.Single().Click();
+        ClickButton(section, Text(context, "veristop_validate_button_label"));
         section.WaitForAssertion(() => Assert.Contains(Text(context, veriStop), section.Find(".k-dialog").TextContent), Wait);
     }
 
@@ -184,14 +184,14 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         var section = context.Render<Zenlaria.App.Components.Customer.Employer.CustEmpComp>();
         IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view = section;
         string Listed() => section.Find("#Employer-CustEmpComp").TextContent;
-        section.WaitForElement("#employers-add", Wait).Click();
+        section.WaitForAssertion(() => section.Find("#employers-add").Click(), Wait);
         section.WaitForElement(".k-dialog form #pay-amount", Wait);
         section.Find(".k-dialog form").Submit();
         section.WaitForAssertion(() => Assert.Contains(Text(context, "customer_employer_name_required"), section.Find(".k-dialog").TextContent), Wait);
         Assert.DoesNotContain(CustomerSectionEndpoints.EmployersOf(Store, 1006), e => e.Name == "Acme Tools");
         foreach (var name in new[] { "Acme Tools", "Bolt Works" })
         {
-            if (section.FindAll(".k-dialog #pay-amount").Count == 0) section.Find("#employers-add").Click();
+            if (section.FindAll(".k-dialog #pay-amount").Count == 0) section.WaitForAssertion(() => section.Find("#employers-add").Click(), Wait);
             Pick(view, ".k-dialog #income-type", value: "0");
             Set(view, ".k-dialog #Name", name);
             Set(view, ".k-dialog #pay-amount", "1200");
@@ -216,13 +216,13 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view = section;
         string Listed() => section.Find("#Id-CustIdComp").TextContent;
         var before = Store.Table<Zenlaria.Shared.Api.Models.Customer.CustomerIdentification>("identifications").Where(x => x.CustomerId == 1002).Count;
-        section.WaitForElement("#id-add", Wait).Click();
+        section.WaitForAssertion(() => section.Find("#id-add").Click(), Wait);
         section.WaitForElement(".k-dialog form label.required-field", Wait);
         section.Find(".k-dialog form").Submit();
         section.WaitForAssertion(() => Assert.Contains(Text(context, "customer_id_number_is_required"), section.Find(".k-dialog").TextContent), Wait);
         foreach (var number in new[] { "TX1234567", "TX7654321" })
         {
-            if (section.FindAll(".k-dialog #IdNumber").Count == 0) section.Find("#id-add").Click();
+            if (section.FindAll(".k-dialog #IdNumber").Count == 0) section.WaitForAssertion(() => section.Find("#id-add").Click(), Wait);
             Pick(view, ".k-dialog #type", value: "0");
             Set(view, ".k-dialog #IdNumber", number);
             Pick(view, ".k-dialog #state", value: "10");
@@ -252,14 +252,14 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view = section;
         string Listed() => section.Find("#Expenses-CustExpensesComp").TextContent;
         var before = CustomerSectionEndpoints.ExpensesOf(Store, 1002).Count;
-        section.WaitForElement("#employers-add", Wait).Click();
+        section.WaitForAssertion(() => section.Find("#employers-add").Click(), Wait);
         section.WaitForElement(".k-dialog form #expense-type", Wait);
         section.Find(".k-dialog form").Submit();
         section.WaitForAssertion(() => Assert.Contains(Text(context, "customer_expenses_expense_not_selected"), section.Find(".k-dialog").TextContent), Wait);
         Assert.Equal(before, CustomerSectionEndpoints.ExpensesOf(Store, 1002).Count);
         foreach (var (type, amount) in new[] { ("1", "123.00"), ("3", "456.00") })
         {
-            if (section.FindAll(".k-dialog #expense-type").Count == 0) section.Find("#employers-add").Click();
+            if (section.FindAll(".k-dialog #expense-type").Count == 0) section.WaitForAssertion(() => section.Find("#employers-add").Click(), Wait);
             Pick(view, ".k-dialog #expense-type", value: type);
             Set(view, ".k-dialog #customer-expense-monthly-amount", amount[..^3]);
             section.Find(".k-dialog form").Submit();
@@ -286,7 +286,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view = section;
         string Listed() => section.Find("#Vehicle-CustVehiclePropComp").TextContent;
         int Stored() => CustomerSectionEndpoints.Vehicles(Store).Where(v => v.CustomerId == 1003).Count;
-        section.WaitForElement("#vehicle-add", Wait).Click();
+        section.WaitForAssertion(() => section.Find("#vehicle-add").Click(), Wait);
         section.WaitForElement(".k-dialog form #customer_vehicle_vin", Wait);
         section.Find(".k-dialog form").Submit();
         section.WaitForAssertion(() => Assert.NotEmpty(section.FindAll(".k-dialog .k-form-error")), Wait);
@@ -331,7 +331,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         await using var context = await Open(1006);
         var section = context.Render<Zenlaria.App.Components.Customer.Vehicle.CustVehiclePropComp>();
         IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view = section;
-        section.WaitForElement("#vehicle-add", Wait).Click();
+        section.WaitForAssertion(() => section.Find("#vehicle-add").Click(), Wait);
         Pick(view, ".k-dialog #customer_vehicle_type", "Passenger");
         Set(view, ".k-dialog #customer_vehicle_make", "Tesla");
         Set(view, ".k-dialog #customer_vehicle_vin", vin);
@@ -354,7 +354,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         var before = Stored();
         foreach (var name in new[] { "Bankruptcy inquiry", "Verbal consent" })
         {
-            section.WaitForElement("#id-add", Wait).Click();
+            section.WaitForAssertion(() => section.Find("#id-add").Click(), Wait);
             Pick(view, ".k-dialog #informationType", name);
             if (name == "Bankruptcy inquiry")
             {
@@ -390,7 +390,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         string Listed() => section.Find("#Treatment_Code-CustTreatmentCodeComp").TextContent;
         foreach (var name in new[] { "Low risk", "Enhanced review" })
         {
-            section.WaitForElement("#employers-add", Wait).Click();
+            section.WaitForAssertion(() => section.Find("#employers-add").Click(), Wait);
             Pick(view, ".k-dialog #treatment-code", name);
             ClickButton(view, Text(context, "generic_save_label"));
             section.WaitForAssertion(() => Assert.Contains(name, Listed()), Wait);
@@ -417,8 +417,8 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         string Listed() => section.Find("#id-add").ParentElement.ParentElement.ParentElement.TextContent;
         foreach (var (id, name) in new[] { ("1001", "Maria Smith"), ("1002", "John Smith") })
         {
-            section.WaitForElement("#id-add", Wait).Click();
-            section.WaitForElement("#conductor-select-customer", Wait).Click();
+            section.WaitForAssertion(() => section.Find("#id-add").Click(), Wait);
+            section.WaitForAssertion(() => section.Find("#conductor-select-customer").Click(), Wait);
             Set(view, ".k-dialog #customer-customer-id", id);
             ClickButton(view, "Search");
             section.WaitForElement("#conductor-display-customer", Wait);
@@ -458,13 +458,13 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         var section = context.Render<Zenlaria.App.Components.Customer.Communication_Preferences.CustComPrefComp>();
         IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view = section;
         section.WaitForElement(".comm-comp-switch-column", Wait);
-        section.Find(".comm-comp-switch-column label").Click();
+        section.WaitForAssertion(() => section.Find(".comm-comp-switch-column label").Click(), Wait);
         Set(view, ".comm-comp-switch-column input", false);
         ClickButton(view, Text(context, "generic_save_label"));
         section.WaitForAssertion(() => Assert.False(CustomerSectionEndpoints.CommPreferencesOf(Store, 1006)[0].In), Wait);
         section.WaitForAssertion(() => Assert.Single(CustomerSectionEndpoints.CommHistory(Store).All(), h => h.CustomerId == 1006 && h.IsOut), Wait);
 
-        section.Find(".btn-change-all").Click();
+        section.WaitForAssertion(() => section.Find(".btn-change-all").Click(), Wait);
         ClickButton(view, Text(context, "generic_save_label"));
         section.WaitForAssertion(() => Assert.Single(CustomerSectionEndpoints.CommPreferencesOf(Store, 1006).Select(p => p.In).Distinct()), Wait);
     }

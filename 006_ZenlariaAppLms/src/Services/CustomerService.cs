@@ -119,6 +119,8 @@ public class CustomerService : Components.Services.ICustomerService
 
     private List<CustomerStatus>? CustomerStatuses { get; set; }
 
+    private bool CustomerStatusesIncludeSystem { get; set; }
+
     private List<ZenlariaTimezone>? Timezones { get; set; }
 
     private List<CompanyPay>? PayFrequencies { get; set; }
@@ -211,6 +213,7 @@ public class CustomerService : Components.Services.ICustomerService
             AdditionalInformation = data.AdditionalInformation;
             CustomerIdentification = data.CustomerIdentification;
             CustomerStatuses = data.CustomerStatuses;
+            CustomerStatusesIncludeSystem = includeSystemStatuses;
             Timezones = data.Timezones;
             PayFrequencies = data.PayFrequencies;
             DemographicsEnabled = data.DemographicsEnabled;
@@ -571,14 +574,14 @@ public class CustomerService : Components.Services.ICustomerService
     }
 
     /// <summary>
-    /// The cache ignores includeSystemStatuses. Once filled, later calls with a different flag
-    /// return the same list unless forceRefresh is set.
+    /// The cache is reloaded when it was filled with a different includeSystemStatuses flag.
     /// </summary>
     public async Task<List<CustomerStatus>?> GetStatuses(bool includeSystemStatuses, bool forceRefresh = false)
     {
-        if (CustomerStatuses == null || forceRefresh)
+        if (CustomerStatuses == null || forceRefresh || CustomerStatusesIncludeSystem != includeSystemStatuses)
         {
             CustomerStatuses = await _provider.GetStatusList(includeSystemStatuses);
+            CustomerStatusesIncludeSystem = includeSystemStatuses;
         }
 
         return CustomerStatuses;

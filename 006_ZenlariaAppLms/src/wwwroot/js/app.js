@@ -153,3 +153,10 @@ function configurePaylianceIframe() { }
 class ECashObserver { constructor(name, callback) { this.name = name; this.callback = callback; } }
 window.ECashObservers = { list: [], register(observer) { this.list.push(observer); } };
 window.notifyECash = (name, args) => window.parent.postMessage({ eCash: name, args }, "*");
+
+// The clock of the footer's System Date (FooterComp): the date in #MyClock and the time in #sysclock, each second.
+setInterval(() => {
+    const now = new Date(), date = document.getElementById("MyClock"), time = document.getElementById("sysclock");
+    if (date) date.textContent = now.toLocaleDateString();
+    if (time) time.textContent = now.toLocaleTimeString();
+}, 1000);
