@@ -61,14 +61,14 @@ public static class SystemEndpoints
         data.DateValue = value?.DateValue;
         data.DecimalValue = value?.DecimalValue;
         data.IsActive = value?.IsActive ?? false;
+        data.CustomFieldType = (CustomFieldType)field.TypeId;
         return data;
     }
 
-    /// <summary>The active values of the record, one per field of the category.</summary>
+    /// <summary>The active values of the record, one per field of the category (ValueId 0 where none is stored).</summary>
     public static List<CustomFieldValueDataModel> ValuesFor(Store s, uint recordId, uint? categoryId = null)
         => CustomFields(s).Where(f => !f.IsDeleted && (categoryId is null || f.CategoryId == categoryId))
             .Select(f => ToValueData(f, CustomFieldValues(s).Where(v => v.FieldId == f.Id && v.RecordId == recordId && v.IsActive).LastOrDefault()))
-            .Where(v => v.ValueId != 0)
             .ToList();
 
     /// <summary>Stores a field value: the earlier active value of the same field and record is retired.</summary>

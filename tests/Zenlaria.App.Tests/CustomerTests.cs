@@ -120,6 +120,7 @@ public class CustomerTests(AppHost host) : IClassFixture<AppHost>
 
         page.WaitForAssertion(() => page.FindAll("#CustActionsComp button")[0].Click(), Wait);
         page.WaitForElement("#purpose", Wait).Change("0");
+        page.WaitForAssertion(() => Assert.Contains(page.FindAll("#type option"), o => o.TextContent == "Installment Loan"), Wait);
         page.Find("#loan_amount").Change("500");
         page.FindAll(".k-dialog button").First(b => b.TextContent.Contains("eview")).Click();
 

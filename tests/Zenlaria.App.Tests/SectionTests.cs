@@ -144,9 +144,10 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
 
         section.WaitForAssertion(() => section.FindAll("#Bank-CustBankComp .k-i-pencil").Last().Click(), Wait);
         Set(view, ".k-dialog #bankName", "River Bank East");
+        Set(view, ".k-dialog .custom-fields input", "BR-0042");
         section.Find(".k-dialog form").Submit();
         section.WaitForAssertion(() => Assert.Contains("River Bank East", section.Find("#Bank-CustBankComp").TextContent), Wait);
-        Assert.Contains(CustomerSectionEndpoints.BanksOf(Store, 1005), b => b.Name == "River Bank East");
+        Assert.Contains(CustomerSectionEndpoints.BanksOf(Store, 1005), b => b.Name == "River Bank East" && b.CustomFields.Single(f => f.FieldName == "Branch Code").Value == "BR-0042");
     }
 
     /// <summary>Only Show_full_SSN users may unmask an account number; only access_veristop users ask VeriStop, which knows the lender's bad accounts.</summary>
