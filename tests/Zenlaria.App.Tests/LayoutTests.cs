@@ -53,9 +53,9 @@ public class LayoutTests(AppHost host) : IClassFixture<AppHost>
         layout.WaitForAssertion(() => Assert.Equal($"{host.ApiUrl}/loans/payments.aspx?x=1", layout.Find("#lmsiframe").GetAttribute("src")), Wait);
         Assert.Contains("System maintenance is planned for Sunday night.", layout.Find(".marquee-label").TextContent);
         Assert.DoesNotContain("Expired notice", layout.Markup);
-        layout.FindAll("#main-nav li").First(li => li.TextContent.Trim() == "Loans").Click();
-        layout.WaitForElement("#main-nav a[href='loans/list.aspx']").Click();
-        Assert.Equal("http://localhost/nav/classic/loans/list", navigation.Uri);
+        layout.WaitForAssertion(() => layout.FindAll("#main-nav li").First(li => li.TextContent.Trim() == "Loans").Click(), Wait);
+        layout.WaitForAssertion(() => layout.Find("#main-nav a[href='loans/list.aspx']").Click(), Wait);
+        layout.WaitForAssertion(() => Assert.Equal("http://localhost/nav/classic/loans/list", navigation.Uri), Wait);
     }
 
     [Theory]
@@ -83,7 +83,7 @@ public class LayoutTests(AppHost host) : IClassFixture<AppHost>
         var layout = InLayout(context, _ => { });
 
         layout.WaitForAssertion(() => Assert.Equal("Alex Admin", layout.Find(".profile-menu li").TextContent.Trim()), Wait);
-        layout.Find(".profile-menu li").Click();
+        layout.WaitForAssertion(() => layout.Find(".profile-menu li").Click(), Wait);
         layout.WaitForElement(".color-mode-switch input").Change(true);
 
         // Saving the preference renders nothing, so the stand-in is polled.
