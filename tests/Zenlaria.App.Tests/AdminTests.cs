@@ -33,7 +33,7 @@ public class AdminTests(AppHost host) : IClassFixture<AppHost>
         page.Find(".user-picker-window .k-window-titlebar-action").Click();
         page.FindAll("button[type=submit]").Last().Click();
 
-        page.WaitForAssertion(() => Assert.Contains(AdminEndpoints.Teams(Store).All(), t => t.Name == "Night Shift"), Wait);
+        await Eventually(() => Assert.Contains(AdminEndpoints.Teams(Store).All(), t => t.Name == "Night Shift"));
         Assert.Equal(new uint[] { 2, 3 }, AdminEndpoints.Teams(Store).All().Single(t => t.Name == "Night Shift").MemberUserIds.Order());
         var list = InLayout<ListTeams>(context);
         list.WaitForAssertion(() => Assert.Contains(list.FindAll("tr"), r => r.TextContent.Contains("Night Shift") && r.TextContent.Contains("Casey Collector, Jordan Underwriter")), Wait);
@@ -88,7 +88,7 @@ public class AdminTests(AppHost host) : IClassFixture<AppHost>
         layout.FindComponent<InputFile>().UploadFiles(InputFileContent.CreateFromText("id,amount\n1,20\n", "balances.csv"));
         layout.WaitForAssertion(() => layout.FindAll("button").First(b => b.TextContent == "Submit").Click(), Wait);
 
-        layout.WaitForAssertion(() => Assert.Contains(AdminEndpoints.Uploads(Store).All(), u => u.Name == "balances.csv" && u.Content.Length == 15), Wait);
+        await Eventually(() => Assert.Contains(AdminEndpoints.Uploads(Store).All(), u => u.Name == "balances.csv" && u.Content.Length == 15));
     }
 
     [Fact]

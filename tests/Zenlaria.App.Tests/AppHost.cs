@@ -111,6 +111,16 @@ public sealed class AppHost : IAsyncLifetime
             select.Change(select.QuerySelectorAll("option").First(o => text == null ? o.GetAttribute("value") == value : o.TextContent.Trim() == text).GetAttribute("value"));
         }, Wait);
 
+    /// <summary>Waits for what the stand-in stored: polled, as storing renders nothing that a render-driven wait would see.</summary>
+    public static async Task Eventually(Action assertion)
+    {
+        for (var tries = 0; ; tries++)
+        {
+            try { assertion(); return; }
+            catch (Exception) when (tries < 100) { await Task.Delay(100); }
+        }
+    }
+
     /// <summary>Sets an input once it is rendered (re-found on each try, as the forms re-render).</summary>
     public static void Set<TComponent, T>(IRenderedComponent<TComponent> view, string selector, T value) where TComponent : IComponent
         => view.WaitForAssertion(() => view.Find(selector).Change(value), Wait);

@@ -74,7 +74,7 @@ public class CustomerTests(AppHost host) : IClassFixture<AppHost>
         page.WaitForElement("#email", Wait).Change("aisha.new@mail.example");
         page.Find("form.cust-info-edit").Submit();
 
-        page.WaitForAssertion(() => Assert.Equal("aisha.new@mail.example", CustomerEndpoints.Customers(Store).Find(1004).EmailAddress), Wait);
+        await Eventually(() => Assert.Equal("aisha.new@mail.example", CustomerEndpoints.Customers(Store).Find(1004).EmailAddress));
         page.WaitForAssertion(() => Assert.Contains("aisha.new@mail.example", page.Find("#General_Information-CustInfoComp").TextContent), Wait);
 
         page.Find("#changelog-btn").Click();
@@ -92,10 +92,10 @@ public class CustomerTests(AppHost host) : IClassFixture<AppHost>
         Pick(page, "#status", "Legal");
         page.Find("form.cust-info-edit").Submit();
 
-        page.WaitForAssertion(() => Assert.Equal(5u, CustomerEndpoints.Customers(Store).Find(1002).StatusId), Wait);
+        await Eventually(() => Assert.Equal(5u, CustomerEndpoints.Customers(Store).Find(1002).StatusId));
         page.WaitForAssertion(() => page.FindAll(".k-dialog").Single(d => d.TextContent.Contains("Add Loans to Legal Status"))
             .QuerySelectorAll("button").First(b => b.TextContent == Text(context, "generic_save_label")).Click(), Wait);
-        page.WaitForAssertion(() => Assert.True(CustomerEndpoints.Loans(Store).Find(9503).IsLegal), Wait);
+        await Eventually(() => Assert.True(CustomerEndpoints.Loans(Store).Find(9503).IsLegal));
     }
 
     [Fact]
@@ -141,7 +141,7 @@ public class CustomerTests(AppHost host) : IClassFixture<AppHost>
         page.Find("#loan_amount").Change("500");
         page.FindAll(".k-dialog button").First(b => b.TextContent.Contains("eview")).Click();
 
-        page.WaitForAssertion(() => Assert.Equal(before + 1, CustomerEndpoints.Applications(Store).Where(a => a.CustomerId == 1003).Count), Wait);
+        await Eventually(() => Assert.Equal(before + 1, CustomerEndpoints.Applications(Store).Where(a => a.CustomerId == 1003).Count));
         page.WaitForAssertion(() => Assert.Contains("Loan submitted to underwriting.", page.Markup), Wait);
     }
 

@@ -140,8 +140,8 @@ public class LayoutTests(AppHost host) : IClassFixture<AppHost>
 
         layout.WaitForAssertion(() => Assert.Contains("Please contact support.", layout.Find(".component-fail").TextContent), Wait);
         Assert.Contains("Correlation ID: " + context.Services.GetRequiredService<SessionContext>().SessionId, layout.Find(".component-fail").TextContent);
-        layout.WaitForAssertion(() => Assert.Contains(Store.Table<ErrorRecord>("errors").All(),
-            e => e.UserId == 1 && (string)e.Exception["Message"] == "The page failed."), Wait);
+        await Eventually(() => Assert.Contains(Store.Table<ErrorRecord>("errors").All(),
+            e => e.UserId == 1 && (string)e.Exception["Message"] == "The page failed."));
     }
 
     private sealed class FailingPage : ComponentBase

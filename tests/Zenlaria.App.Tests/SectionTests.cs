@@ -374,7 +374,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         section.WaitForElement(".k-dialog #informationType", Wait);
         ClickButton(view, Text(context, "generic_no_capitalized"));
         ClickButton(view, Text(context, "generic_save_label"));
-        section.WaitForAssertion(() => Assert.Contains(CustomerSectionEndpoints.AdditionalInfo(Store).All(), a => a.CustomerId == 1004 && a.TypeName == "Verbal consent" && a.Option == 2), Wait);
+        await Eventually(() => Assert.Contains(CustomerSectionEndpoints.AdditionalInfo(Store).All(), a => a.CustomerId == 1004 && a.TypeName == "Verbal consent" && a.Option == 2));
         section.WaitForAssertion(() => section.FindAll("#Additional_Info-CustAddInfoComp .k-i-pencil").Last().Click(), Wait);
         section.WaitForElement(".k-dialog #informationType", Wait);
         DeleteConfirmed(view, Text(context, "generic_delete_label"));
@@ -434,7 +434,7 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         section.WaitForAssertion(() => section.FindAll(".k-i-pencil").Last().Click(), Wait);
         section.WaitForAssertion(() => Set(view, ".k-dialog #conductor-type", "1"), Wait);
         section.Find(".k-dialog form").Submit();
-        section.WaitForAssertion(() => Assert.Contains(CustomerSectionEndpoints.Conductors(Store).All(), c => c.BusinessId == 1007 && (int)c.ConductorType == 1), Wait);
+        await Eventually(() => Assert.Contains(CustomerSectionEndpoints.Conductors(Store).All(), c => c.BusinessId == 1007 && (int)c.ConductorType == 1));
     }
 
     [Fact]
@@ -462,11 +462,13 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         section.WaitForAssertion(() => section.Find(".comm-comp-switch-column label").Click(), Wait);
         Set(view, ".comm-comp-switch-column input", false);
         ClickButton(view, Text(context, "generic_save_label"));
-        section.WaitForAssertion(() => Assert.False(CustomerSectionEndpoints.CommPreferencesOf(Store, 1006)[0].In), Wait);
-        section.WaitForAssertion(() => Assert.Single(CustomerSectionEndpoints.CommHistory(Store).All(), h => h.CustomerId == 1006 && h.IsOut), Wait);
+        await Eventually(() => Assert.False(CustomerSectionEndpoints.CommPreferencesOf(Store, 1006)[0].In));
+        await Eventually(() => Assert.Single(CustomerSectionEndpoints.CommHistory(Store).All(), h => h.CustomerId == 1006 && h.IsOut));
+        // The save has ended once its button is gone; change-all before that reads the flags it is resetting.
+        section.WaitForAssertion(() => Assert.DoesNotContain(section.FindAll("button"), b => b.TextContent.Trim() == Text(context, "generic_save_label")), Wait);
 
         section.WaitForAssertion(() => section.Find(".btn-change-all").Click(), Wait);
         ClickButton(view, Text(context, "generic_save_label"));
-        section.WaitForAssertion(() => Assert.Single(CustomerSectionEndpoints.CommPreferencesOf(Store, 1006).Select(p => p.In).Distinct()), Wait);
+        await Eventually(() => Assert.Single(CustomerSectionEndpoints.CommPreferencesOf(Store, 1006).Select(p => p.In).Distinct()));
     }
 }
