@@ -219,13 +219,13 @@ namespace Zenlaria.App.Components.CustomFields.Components
                 Values = await LoadCustomFields();
             }
 
+            // The parent is sent the list even when nothing was edited, so fields loaded here
+            // reach its bound value before a render of the parent could pass its old list again.
+            await ValuesChanged.InvokeAsync(Values);
+
             // Choice options are loaded after Values is final, because the set of field ids to
             // look up comes from Values.
             definedValues = await PopulateDefinedValues();
-
-            // The parent is sent the list even when nothing was edited, so fields loaded here
-            // reach its bound value.
-            await ValuesChanged.InvokeAsync(Values);
             // The list renders only once options are loaded; before that the loader shows. This
             // keeps the dictionary lookups in BuildRenderTree from running against an empty map.
             display = true;
