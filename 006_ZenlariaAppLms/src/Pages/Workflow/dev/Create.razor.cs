@@ -175,7 +175,8 @@ namespace Zenlaria.App.Lms.Pages.Workflow.dev
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                exception = ex;
+                // A refused request (400) carries the API's reason in its body, which Flurl leaves out of its message.
+                exception = ex is Flurl.Http.FlurlHttpException { StatusCode: 400 } refused ? new InvalidOperationException(await refused.GetResponseJsonAsync<string>(), ex) : ex;
             }
         }
 
