@@ -37,6 +37,10 @@ public static class AdminEndpoints
     /// <summary>The team's members: the users who take its slots (its supervisors give them to others).</summary>
     public static uint[] MemberIds(Team team) => team.MemberUserIds ?? Array.Empty<uint>();
 
+    /// <summary>What the user may do with a slot of the team: take it (a member), give it to others (a supervisor).</summary>
+    public static (bool Self, bool Others) SlotRights(Team team, uint userId)
+        => (team is not null && MemberIds(team).Contains(userId), team?.SupervisorUserIds?.Contains(userId) == true);
+
     private static string Names(Store s, uint[] ids)
     {
         var names = (ids ?? Array.Empty<uint>()).Select(id => s.Users().Find(id)?.Fullname).Where(n => n != null).ToList();

@@ -99,9 +99,7 @@ public static class QueueEndpoints
     private static ActivityAssignmentSlot ForUser(Store s, UserRecord user, ActivityAssignmentSlot slot)
     {
         var copy = Json.Copy<ActivityAssignmentSlot>(slot);
-        var team = AdminEndpoints.Teams(s).Find(slot.TeamId);
-        copy.CanAssignToSelf = slot.TeamId == 0 || team is not null && AdminEndpoints.MemberIds(team).Contains(user.Id);
-        copy.CanAssignToOthers = slot.TeamId == 0 || team?.SupervisorUserIds?.Contains(user.Id) == true;
+        (copy.CanAssignToSelf, copy.CanAssignToOthers) = slot.TeamId == 0 ? (true, true) : AdminEndpoints.SlotRights(AdminEndpoints.Teams(s).Find(slot.TeamId), user.Id);
         return copy;
     }
 
@@ -168,9 +166,9 @@ public static class QueueEndpoints
         app.MapPost("/api/activityqueue/assign/next", (HttpContext c, Store s, WorkflowQueueSource w) =>
         {
             var user = Tokens.CurrentUser(c);
-            var next = Queue(s, w, user.CompanyId).FirstOrDefault(q => q.Slots.Any(x => !x.IsAssigned && ForUser(s, user, x).CanAssignToSelf));
-            if (next is null) return Results.NotFound();
-            Assign(s, w, user, next.Topic, next.TopicItemId, next.Slots.First(x => !x.IsAssigned && ForUser(s, user, x).CanAssignToSelf).SlotGuid);
+            var next = Queue(s, w, user.CompanyId).SelectMany(q => q.Slots.Where(x => !x.IsAssigned && ForUser(s, user, x).CanAssignToSelf).Select(x => (Item: q, Slot: x))).FirstOrDefault();
+            if (next.Item is null) return Results.NotFound();
+            Assign(s, w, user, next.Item.Topic, next.Item.TopicItemId, next.Slot.SlotGuid);
             return Results.Ok();
         });
         app.MapPost("/api/activityqueue/assign/{topic}/{topicItemId}/{slotGuid?}", (string topic, uint topicItemId, Guid? slotGuid, HttpContext c, Store s, WorkflowQueueSource w) =>

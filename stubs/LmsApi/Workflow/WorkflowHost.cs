@@ -392,9 +392,7 @@ public static class WorkflowHostSetup
         var teams = AdminEndpoints.Teams(store);
         foreach (var slot in slots ?? Enumerable.Empty<WorkflowAssignmentSlot>())
         {
-            var team = teams.Find(slot.TeamId);
-            slot.CanAssignToSelf = team is not null && AdminEndpoints.MemberIds(team).Contains(user.Id);
-            slot.CanAssignToOthers = team?.SupervisorUserIds?.Contains(user.Id) == true;
+            (slot.CanAssignToSelf, slot.CanAssignToOthers) = AdminEndpoints.SlotRights(teams.Find(slot.TeamId), user.Id);
         }
     }
 
