@@ -112,11 +112,14 @@ public sealed class AppHost : IAsyncLifetime
         }, Wait);
 
     /// <summary>Waits for what the stand-in stored: polled, as storing renders nothing that a render-driven wait would see.</summary>
-    public static async Task Eventually(Action assertion)
+    public static Task Eventually(Action assertion) => Eventually(() => { assertion(); return Task.CompletedTask; });
+
+    /// <summary>The same for a check that asks the stand-in through the app's own services.</summary>
+    public static async Task Eventually(Func<Task> assertion)
     {
         for (var tries = 0; ; tries++)
         {
-            try { assertion(); return; }
+            try { await assertion(); return; }
             catch (Exception) when (tries < 100) { await Task.Delay(100); }
         }
     }

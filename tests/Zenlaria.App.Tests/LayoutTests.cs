@@ -87,9 +87,7 @@ public class LayoutTests(AppHost host) : IClassFixture<AppHost>
         layout.WaitForElement(".color-mode-switch input").Change(true);
 
         // Saving the preference renders nothing, so the stand-in is polled.
-        bool Stored() => Store.Table<StoredPreference>("userPreferences").All().Any(p => p.UserId == 1 && p.Name == "Color Mode" && p.Value == "Dark");
-        for (var i = 0; i < 100 && !Stored(); i++) await Task.Delay(100);
-        Assert.True(Stored());
+        await Eventually(() => Assert.Contains(Store.Table<StoredPreference>("userPreferences").All(), p => p.UserId == 1 && p.Name == "Color Mode" && p.Value == "Dark"));
         Assert.Contains(context.JSInterop.Invocations["switchColorMode"], i => (string)i.Arguments[0] == "Dark");
     }
 

@@ -38,9 +38,7 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
         var slot = first[at].AssignmentSlots.First(s => !s.IsAssigned && s.CanAssignToSelf).SlotGuid;
         page.WaitForAssertion(() => page.FindAll(".workflow-queue-item")[at].QuerySelectorAll(".assignment-slot-item-action").First(a => a.TextContent.Contains(Text(context, "assignment_assign_self"))).Click(), Wait);
         page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-footer")!.TextContent), Wait);
-        Func<Task<string>> stored = async () => (await workflows.GetWorkflowQueueItems(new WorkflowQueueFilterOptions())).Single(w => w.WorkflowId == first[at].WorkflowId).AssignmentSlots.Single(s => s.SlotGuid == slot).UserFullName;
-        for (var tries = 0; tries < 50 && await stored() != "Casey Collector"; tries++) await Task.Delay(200);
-        Assert.Equal("Casey Collector", await stored());
+        await Eventually(async () => Assert.Equal("Casey Collector", (await workflows.GetWorkflowQueueItems(new WorkflowQueueFilterOptions())).Single(w => w.WorkflowId == first[at].WorkflowId).AssignmentSlots.Single(s => s.SlotGuid == slot).UserFullName));
         page.Find(".workflow-queue-list-view button[title='Go to the next page']").Click();
         page.WaitForAssertion(() => Assert.StartsWith("11 - ", page.Find(".workflow-queue-list-view .k-pager-info").TextContent), Wait);
 
@@ -79,8 +77,7 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
         var target = second.First(q => q.Slots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
         page.WaitForAssertion(() => page.FindAll(".activity-queue-item")[second.IndexOf(target)].QuerySelector(".assignment-slot-item-action")!.Click(), Wait);
         page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".activity-queue-item")[second.IndexOf(target)].TextContent), Wait);
-        for (var tries = 0; tries < 50 && !(await Stored(queue, target)).Slots.Any(s => s.UserFullName == "Casey Collector"); tries++) await Task.Delay(200);
-        Assert.Contains((await Stored(queue, target)).Slots, s => s.UserFullName == "Casey Collector");
+        await Eventually(async () => Assert.Contains((await Stored(queue, target)).Slots, s => s.UserFullName == "Casey Collector"));
 
         var next = (await queue.GetQueueItems(1, 100)).Queue!.First(q => q.Slots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
         await page.FindAll("button").Single(b => b.TextContent == "Ready").ClickAsync(new());

@@ -62,7 +62,7 @@ public class WorkflowRuntimeTests(AppHost host) : IClassFixture<AppHost>
 
         var provider = context.Services.GetRequiredService<IWorkflowProvider>();
         var workflowId = cut.Instance.WorkflowId;
-        await WaitUntil(async () => (await provider.GetWorkflowActivity(workflowId, null)).Any(a => a.ActivityCategory == ActivityCategory.StepUncompleted));
+        await AppHost.Eventually(async () => Assert.Contains(await provider.GetWorkflowActivity(workflowId, null), a => a.ActivityCategory == ActivityCategory.StepUncompleted));
         cut.Find(".workflow-container > .header .history-button").Click();
         cut.WaitForAssertion(() =>
         {
@@ -113,13 +113,5 @@ public class WorkflowRuntimeTests(AppHost host) : IClassFixture<AppHost>
         Assert.NotEmpty(components);
         Assert.All(components, type => Assert.Equal(uis[type.Name + "UI"].Single(),
             UITypeResolver.GetUIType((IWorkflowComponent)RuntimeHelpers.GetUninitializedObject(type))));
-    }
-
-    private static async Task WaitUntil(Func<Task<bool>> condition)
-    {
-        for (var i = 0; i < 50 && !await condition(); i++)
-        {
-            await Task.Delay(200);
-        }
     }
 }
