@@ -47,7 +47,7 @@ public class QueueRecord
 public class WorkflowQueueSource
 {
     public Func<uint, IEnumerable<QueueRecord>> Items { get; set; }
-    public Func<UserRecord, uint, Guid?, bool> Assign { get; set; }
+    public Func<uint, uint, Guid?, uint?, bool> Assign { get; set; }
 }
 
 public class PaymentBatchRecord
@@ -131,25 +131,26 @@ public static class QueueEndpoints
         return item;
     }
 
-    /// <summary>Puts the user on the slot (or the first open one) of a queue item; false when there is none.</summary>
-    private static bool Assign(Store s, WorkflowQueueSource workflows, UserRecord user, ActivityTopic topic, uint topicItemId, Guid? slotGuid)
+    /// <summary>Puts the user (none: unassigns) on the slot (or the first open one) of a queue item; false when there is none.</summary>
+    private static bool Assign(Store s, WorkflowQueueSource workflows, uint companyId, ActivityTopic topic, uint topicItemId, Guid? slotGuid, uint? userId)
     {
-        if (topic == ActivityTopic.Workflow && workflows.Assign is not null) return workflows.Assign(user, topicItemId, slotGuid);
+        if (topic == ActivityTopic.Workflow && workflows.Assign is not null) return workflows.Assign(companyId, topicItemId, slotGuid, userId);
         lock (s.Gate)
         {
+            var user = userId is null ? null : s.Users().Find(userId.Value);
             if (topic == ActivityTopic.Appointment)
             {
                 var appointment = CustomerSectionEndpoints.Appointments(s).Find(topicItemId);
                 if (appointment is null) return false;
-                appointment.UserId = user.Id;
+                appointment.UserId = user?.Id;
                 return true;
             }
             var item = QueueItems(s).Where(q => q.Topic == topic && q.TopicItemId == topicItemId).FirstOrDefault();
             var slot = item?.Slots.FirstOrDefault(x => slotGuid is null ? !x.IsAssigned : x.SlotGuid == slotGuid);
             if (slot is null) return false;
-            slot.UserId = user.Id;
-            slot.UserFullName = user.Fullname;
-            slot.IsAssigned = true;
+            slot.UserId = user?.Id;
+            slot.UserFullName = user?.Fullname;
+            slot.IsAssigned = user is not null;
             return true;
         }
     }
@@ -168,13 +169,13 @@ public static class QueueEndpoints
             var user = Tokens.CurrentUser(c);
             var next = Queue(s, w, user.CompanyId).SelectMany(q => q.Slots.Where(x => !x.IsAssigned && ForUser(s, user, x).CanAssignToSelf).Select(x => (Item: q, Slot: x))).FirstOrDefault();
             if (next.Item is null) return Results.NotFound();
-            Assign(s, w, user, next.Item.Topic, next.Item.TopicItemId, next.Slot.SlotGuid);
+            Assign(s, w, user.CompanyId, next.Item.Topic, next.Item.TopicItemId, next.Slot.SlotGuid, user.Id);
             return Results.Ok();
         });
-        app.MapPost("/api/activityqueue/assign/{topic}/{topicItemId}/{slotGuid?}", (string topic, uint topicItemId, Guid? slotGuid, HttpContext c, Store s, WorkflowQueueSource w) =>
+        app.MapPost("/api/activityqueue/assign/{topic}/{topicItemId}/{slotGuid?}", (string topic, uint topicItemId, Guid? slotGuid, uint? userId, HttpContext c, Store s, WorkflowQueueSource w) =>
         {
             var parsed = Enum.TryParse<ActivityTopic>(topic, true, out var t) ? t : ActivityTopic.None;
-            return Assign(s, w, Tokens.CurrentUser(c), parsed, topicItemId, slotGuid) ? Results.Ok() : Results.NotFound();
+            return Assign(s, w, Tokens.CurrentUser(c).CompanyId, parsed, topicItemId, slotGuid, userId) ? Results.Ok() : Results.NotFound();
         });
 
         app.MapGet("/api/loan/disbursements", (Store s) => Json.Ok(Disbursements(s).Where(d => !(FundingStatuses(s).FirstOrDefault(f => f.FundingQueueStatusId == d.FundingQueueStatus)?.IsComplete ?? false))

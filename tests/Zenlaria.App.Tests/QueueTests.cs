@@ -90,7 +90,7 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
     }
 
     [Fact]
-    public async Task ASupervisorOutsideTheTeamGivesItsSlotThroughAPickerOfTheTeamsMembers()
+    public async Task ASupervisorOutsideTheTeamGivesItsSlotToAMemberThroughThePickerAndTakesItBack()
     {
         await using var context = await host.CreateContext("admin", "zenlaria");
         var items = (await context.Services.GetRequiredService<IActivityQueueService>().GetQueueItems(1, 10)).Queue!.ToList();
@@ -99,6 +99,13 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
         page.WaitForAssertion(() => Assert.Equal(Text(context, "assignment_assign"), page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-action")!.TextContent.Trim()), Wait);
         page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-action")!.Click();
         page.WaitForAssertion(() => Assert.Equal(["Casey Collector", "Jordan Underwriter"], page.FindAll(".user-picker-window .user-card .name").Select(n => n.TextContent)), Wait);
+
+        var queue = context.Services.GetRequiredService<IActivityQueueService>();
+        var slot = items[at].Slots.First(s => !s.IsAssigned && s.TeamName == "Collections").SlotGuid;
+        page.FindAll(".user-picker-window .user-card")[1].Click();
+        await Eventually(async () => Assert.Equal("Jordan Underwriter", (await Stored(queue, items[at])).Slots.Single(s => s.SlotGuid == slot).UserFullName));
+        page.WaitForAssertion(() => page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-user span")!.Click(), Wait);
+        await Eventually(async () => Assert.False((await Stored(queue, items[at])).Slots.Single(s => s.SlotGuid == slot).IsAssigned));
     }
 
     /// <summary>One workflow queue item, once it has rendered again with its lock looked up.</summary>

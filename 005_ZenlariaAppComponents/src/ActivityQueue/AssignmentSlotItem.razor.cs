@@ -112,7 +112,7 @@ namespace Zenlaria.App.Components.ActivityQueue
             AssignmentSlot.UserId = user?.UserId;
             AssignmentSlot.UserFullName = user?.FullName;
             StateHasChanged();
-            await ActivityQueueService.Assign(Topic, TopicItemId, AssignmentSlot.SlotGuid);
+            await ActivityQueueService.Assign(Topic, TopicItemId, AssignmentSlot.SlotGuid, AssignmentSlot.UserId);
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ public interface IActivityQueueProvider
     /// <param name="topic">The activity topic.</param>
     /// <param name="topicItemId">The ID of the topic item.</param>
     /// <param name="slotGuid">The Guid of the slot to assign the activity.</param>
-    Task Assign(ActivityTopic topic, uint topicItemId, Guid? slotGuid);
+    Task Assign(ActivityTopic topic, uint topicItemId, Guid? slotGuid, uint? userId);
 
     /// <summary>
     /// Assigns the next activity to the current user.

@@ -17,8 +17,9 @@ namespace Zenlaria.App.Components.Services
         /// </summary>
         Task AssignNext();
         /// <summary>
-        /// The slot Guid is optional, so null leaves the item without a slot.
+        /// The slot Guid is optional, so null leaves the item without a slot. The user is the one the
+        /// slot now holds; null unassigns it.
         /// </summary>
-        Task Assign(ActivityTopic topic, uint topicItemId, Guid? slotGuid);
+        Task Assign(ActivityTopic topic, uint topicItemId, Guid? slotGuid, uint? userId);
     }
 }

@@ -24,7 +24,7 @@ namespace Zenlaria.App.Lms.Providers
         {
             this.sessionContext = sessionContext ?? throw new ArgumentNullException(nameof(sessionContext));
         }
-        public async Task Assign(ActivityTopic topic, uint topicItemId, Guid? slotGuid)
+        public async Task Assign(ActivityTopic topic, uint topicItemId, Guid? slotGuid, uint? userId)
         {
             // A missing API URL fails with a clear message before any request is made.
             var apiUrl = sessionContext.RelatedProducts.ApiUrl
@@ -37,6 +37,7 @@ namespace Zenlaria.App.Lms.Providers
                 .AppendPathSegment(topic)
                 .AppendPathSegment(topicItemId)
                 .AppendPathSegment(slotGuid)
+                .SetQueryParam("userId", userId)
                 .PostAsync();
         }
 

@@ -25,9 +25,9 @@ namespace Zenlaria.App.Lms.Services
                 this.activityQueueProvider = activityQueueProvider ?? throw new ArgumentNullException(nameof(activityQueueProvider));
             }
 
-            public async Task Assign(ActivityTopic topic, uint topicItemId, Guid? slotGuid)
+            public async Task Assign(ActivityTopic topic, uint topicItemId, Guid? slotGuid, uint? userId)
             {
-                await activityQueueProvider.Assign(topic, topicItemId, slotGuid);
+                await activityQueueProvider.Assign(topic, topicItemId, slotGuid, userId);
             }
 
             public async Task AssignNext()

@@ -112,7 +112,7 @@ public static class WorkflowHostSetup
         if (app.Services.GetService<WorkflowQueueSource>() is { } queueSource)
         {
             queueSource.Items = companyId => ActivityQueueItems(container, store, data, companyId);
-            queueSource.Assign = (user, workflowId, slotGuid) => AssignToUser(container, user, workflowId, slotGuid);
+            queueSource.Assign = (companyId, workflowId, slotGuid, userId) => AssignToUser(container, companyId, workflowId, slotGuid, userId);
         }
 
         app.MapHub<WorkflowHub>("/hubs/workflow");
@@ -436,17 +436,17 @@ public static class WorkflowHostSetup
         }).ToList();
     }
 
-    /// <summary>Puts the user on the workflow's slot (or its first open one); false when there is none.</summary>
-    public static bool AssignToUser(IContainer container, UserRecord user, uint workflowId, Guid? slotGuid)
+    /// <summary>Puts the user (none: unassigns) on the workflow's slot (or its first open one); false when there is none.</summary>
+    public static bool AssignToUser(IContainer container, uint companyId, uint workflowId, Guid? slotGuid, uint? userId)
     {
         using var scope = container.BeginLifetimeScope();
         var repository = scope.Resolve<IWorkflowRepository>();
-        var slot = repository.GetAssignmentSlots(user.CompanyId, workflowId).FirstOrDefault(s => slotGuid is null ? s.UserId is null : s.WorkflowAssignmentSlotGuid == slotGuid);
+        var slot = repository.GetAssignmentSlots(companyId, workflowId).FirstOrDefault(s => slotGuid is null ? s.UserId is null : s.WorkflowAssignmentSlotGuid == slotGuid);
         if (slot is null)
         {
             return false;
         }
-        repository.AssignSlot(user.CompanyId, workflowId, slot.WorkflowAssignmentSlotGuid, user.Id);
+        repository.AssignSlot(companyId, workflowId, slot.WorkflowAssignmentSlotGuid, userId);
         return true;
     }
 
