@@ -1,9 +1,11 @@
 // Stand-in for Telerik UI for Blazor: the font and SVG icon types this project names.
 namespace Telerik.FontIcons
 {
+    // Named icons start at 1000 so that the numbers the project casts ((FontIcon)66 and 69, ...) stay unnamed
+    // and render as k-i-66 and so on, which the stylesheet gives glyphs.
     public enum FontIcon
     {
-        Accessibility, AddRow, AngleDoubleLeft, AngleDoubleRight, ArrowLeft, BookText, Calendar, Cancel, CancelIcon,
+        Accessibility = 1000, AddRow, AngleDoubleLeft, AngleDoubleRight, ArrowLeft, BookText, Calendar, Cancel, CancelIcon,
         CaretAltDown, CaretAltLeft, CaretAltRight, CaretAltUp, Check, CheckCircle, CheckOutline, Checkbox,
         CheckboxChecked, CheckboxIndeterminate, ChevronDoubleLeft, ChevronDoubleRight, ChevronDown, ChevronLeft,
         ChevronRight, ChevronUp, Circle, CircleX, Clock, ClockArrowRotate, Copy, CurrencyCalculator, Document,
