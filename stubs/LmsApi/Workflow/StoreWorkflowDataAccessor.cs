@@ -11,6 +11,7 @@ using CustomerCallLog = Zenlaria.Shared.Api.Models.Customer.CustomerCallLog;
 using LoanSigningStatus = Zenlaria.Shared.Workflow.Models.DataProviders.LoanSigningStatus;
 using CustomerSpouse = Zenlaria.Shared.Api.Models.Customer.CustomerSpouse;
 using Zenlaria.Shared.Api.Models.Loan;
+using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Shared.Workflow.Models;
 
@@ -161,7 +162,7 @@ public class StoreWorkflowDataAccessor : IWorkflowDataAccessor
         => repository.SaveFieldValue(companyId, customerId, userId, customField, customFieldText);
 
     public Task<Dictionary<string, string>> GetExtDocumentTypes()
-        => Task.FromResult((store.Value<List<ExtDocType>>("extDocTypes") ?? new()).ToDictionary(t => t.Id.ToString(), t => t.Name));
+        => Task.FromResult((store.Value<List<ExtDocTypeModel>>("extDocTypes") ?? new()).ToDictionary(t => t.ExtDocTypeId.ToString(), t => t.DisplayName));
 
     public Task<Dictionary<string, string>> GetStates()
         => Task.FromResult(SystemEndpoints.States(store).All().ToDictionary(s => s.StateId.ToString(), s => s.State));
@@ -178,12 +179,5 @@ public class StoreWorkflowDataAccessor : IWorkflowDataAccessor
     {
         lock (data.Gate) data.DeactivatedDocumentRecords.Add(componentId);
         return Task.FromResult(true);
-    }
-
-    /// <summary>An external document type as seeded (extDocTypes).</summary>
-    private class ExtDocType
-    {
-        public uint Id { get; set; }
-        public string Name { get; set; }
     }
 }
