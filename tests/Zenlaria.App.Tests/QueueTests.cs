@@ -93,14 +93,14 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
     public async Task ASupervisorOutsideTheTeamGivesItsSlotToAMemberThroughThePickerAndTakesItBack()
     {
         await using var context = await host.CreateContext("admin", "zenlaria");
-        var items = (await context.Services.GetRequiredService<IActivityQueueService>().GetQueueItems(1, 10)).Queue!.ToList();
+        var queue = context.Services.GetRequiredService<IActivityQueueService>();
+        var items = (await queue.GetQueueItems(1, 10)).Queue!.ToList();
         var at = items.FindIndex(q => q.Slots.Any(s => !s.IsAssigned && s.TeamName == "Collections"));
         var page = InLayout<ActivityQueuePage>(context);
         page.WaitForAssertion(() => Assert.Equal(Text(context, "assignment_assign"), page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-action")!.TextContent.Trim()), Wait);
         page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-action")!.Click();
         page.WaitForAssertion(() => Assert.Equal(["Casey Collector", "Jordan Underwriter"], page.FindAll(".user-picker-window .user-card .name").Select(n => n.TextContent)), Wait);
 
-        var queue = context.Services.GetRequiredService<IActivityQueueService>();
         var slot = items[at].Slots.First(s => !s.IsAssigned && s.TeamName == "Collections").SlotGuid;
         page.FindAll(".user-picker-window .user-card")[1].Click();
         await Eventually(async () => Assert.Equal("Jordan Underwriter", (await Stored(queue, items[at])).Slots.Single(s => s.SlotGuid == slot).UserFullName));
