@@ -57,9 +57,9 @@ namespace Zenlaria.Database.Model
             // MemberwiseClone copies references as they are, so OptionItem is then copied on its
             // own so that the copy does not share it.
             var ai = (AddlInfo)base.MemberwiseClone();
-            // Throws NullReferenceException when OptionItem is null, for example when it was not
+            // The copy's OptionItem stays null when OptionItem is null, for example when it was not
             // loaded with Include.
-            ai.OptionItem = this.OptionItem.Clone();
+            ai.OptionItem = this.OptionItem?.Clone();
             return ai;
         }
     }
