@@ -85,12 +85,11 @@ namespace Zenlaria.Database.Model
         public DateTime? Created { get; set; }
 
         /// <summary>
-        /// The output includes the full CardNumber field, so anything that logs this object writes
-        /// that value too.
+        /// The output includes LastFourDigits rather than the full CardNumber field.
         /// </summary>
         public override string ToString()
         {
-            return $"{nameof(Id)}: {Id}, {nameof(CustomerId)}: {CustomerId}, {nameof(CardNumber)}: {CardNumber}";
+            return $"{nameof(Id)}: {Id}, {nameof(CustomerId)}: {CustomerId}, {nameof(LastFourDigits)}: {LastFourDigits}";
         }
 
         /// <summary>
