@@ -1,6 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics.CodeAnalysis;
+using Microsoft.EntityFrameworkCore;
 
 namespace Zenlaria.Database.Model
 {
@@ -8,6 +9,7 @@ namespace Zenlaria.Database.Model
     /// Links a note to a user that has read the note
     /// </summary>
     [Table("notes_user_read")]
+    [PrimaryKey(nameof(NoteId), nameof(UserId))]
     [ExcludeFromCodeCoverage]
     public class ReadNote
     {
@@ -21,6 +23,7 @@ namespace Zenlaria.Database.Model
         /// <summary>
         /// The unique identifier of the user that read the note
         /// </summary>
+        [Key]
         [Column("user_id")]
         public uint UserId { get; set; } = default;
 
