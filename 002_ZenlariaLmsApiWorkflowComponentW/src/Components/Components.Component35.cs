@@ -101,8 +101,8 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 				this.genericValueVerified = value;
 				// StepComplete becomes true for Yes, NotApplicable and null. Only No clears it.
 				this.StepComplete = value != YesNoType.No;
-				// PropertiesUpdated then overwrites StepComplete from GenericValue, so the value
-				// set above does not survive this setter.
+				// PropertiesUpdated then recomputes StepComplete from GenericValue and the
+				// verification status, so No still leaves the step incomplete.
 				this.PropertiesUpdated();
 			}
 		}
@@ -130,9 +130,9 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 		/// </summary>
 		public void PropertiesUpdated()
 		{
-			// A null or empty GenericValue marks the step incomplete, and any other text marks it
-			// complete.
-			this.StepComplete = this.GenericValue != null && this.GenericValue != string.Empty;
+			// A null or empty GenericValue, or a verification status of No, marks the step
+			// incomplete, and any other text marks it complete.
+			this.StepComplete = this.GenericValue != null && this.GenericValue != string.Empty && this.genericValueVerified != YesNoType.No;
 			this.UpdateStep();
 		}
 
