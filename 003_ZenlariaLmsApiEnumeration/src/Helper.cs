@@ -10,6 +10,10 @@ public static class Helper
         // GetField is looked up by the constant's name, so a value with no named member (a
         // combined or out-of-range value) yields no field.
         FieldInfo fi = enumConstant.GetType().GetField(enumConstant.ToString());
+        if (fi == null)
+        {
+            return enumConstant.ToString();
+        }
 
         DescriptionAttribute[] attributes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
 
