@@ -2,7 +2,8 @@ using System.ComponentModel;
 
 namespace Zenlaria.Lms.Api.Enumeration.Loan;
 /// <summary>
-/// Pending is 35 and Held and Open are 1 and 2, the same numbers LoanStatus uses for those names.
+/// Pending is 35 and Held is 1, the same numbers LoanStatus uses for those names. Open is 2, which
+/// LoanStatus uses for BoughtBack, so Open does not convert to LoanStatus by number.
 /// </summary>
 public enum InitialLoanStatus
 {
