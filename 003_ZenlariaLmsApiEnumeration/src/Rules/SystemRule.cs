@@ -1067,7 +1067,7 @@ public static class SystemRule
     /// <summary>
     /// Central collections auto ACH - NACHA days old threshold for checks
     /// </summary>
-    public const Rule CCAutoACHNACHADaysOldThresholdchecks = Rule.SystemRulePromptCreditAvaialbleBoxforRefiWhenCreditisAvaialble;
+    public const Rule CCAutoACHNACHADaysOldThresholdchecks = Rule.SystemRuleCCAutoACHNACHADaysOldThresholdchecks;
     /// <summary>
     /// Central collections auto ACH - NACHA days old threshold from current due date
     /// </summary>
@@ -1723,7 +1723,7 @@ public static class SystemRule
     /// <summary>
     /// Enable NCP
     /// </summary>
-    public const Rule EnableNCP = Rule.TitleLoanRuleCSOChargeCsoFeeDailyRateAfterMaturity;
+    public const Rule EnableNCP = Rule.SystemRuleEnableNCP;
     /// <summary>
     /// Enable new LMS
     /// </summary>
