@@ -13,8 +13,8 @@ public class EnumHeaderDetailItem
     public static IHeaderDetailItem CreateItem(Type enumType, object value)
     {
         // Enum.GetName returns null when the value has no named member, so a combined flags value
-        // or an undefined number gives a null display name here.
-        string displayName = Enum.GetName(enumType, value)!;
+        // or an undefined number falls back to the value's string form here.
+        string displayName = Enum.GetName(enumType, value) ?? value.ToString() ?? string.Empty;
 
         // Closes the generic type over the runtime enum type, so callers holding only a Type and a
         // boxed value can still get a strongly typed item.
