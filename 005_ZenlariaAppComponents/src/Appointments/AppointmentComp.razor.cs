@@ -675,7 +675,7 @@ public partial class AppointmentComp
                     }
                     else if (Appointment.MonthlyAppointmentSchedulePeriod == 2)
                     {
-                        Appointment.AppointmentSchedule.MonthlyDayof = Convert.ToString(WeeksInAMonth.Where(x => x.WeekValueField == Appointment.WeekOfTheMonth).Select(x => x.WeekTextField).First());
+                        Appointment.AppointmentSchedule.MonthlyDayof = new[] { "First", "Second", "Third", "Fourth" }[Appointment.WeekOfTheMonth - 1];
                         Appointment.AppointmentSchedule.MonthlyDayofNum = Convert.ToInt16(Appointment.DayOfTheWeek);
                         CleanMonthOption1();
                     }
@@ -695,7 +695,7 @@ public partial class AppointmentComp
                     }
                     else
                     {
-                        Appointment.AppointmentSchedule.YearlyMdayof = Convert.ToString(WeekListText.Where(x => x.WeekValueField == Appointment.DayOfTheWeekTextFlag).Select(x => x.WeekTextField).First());
+                        Appointment.AppointmentSchedule.YearlyMdayof = new[] { "First", "Second", "Third", "Fourth", "Last" }[Appointment.DayOfTheWeekTextFlag - 1];
                         Appointment.AppointmentSchedule.YearlyMonthOfWDN = Convert.ToInt16(Appointment.YearlyDayOfTheWeek);
                         Appointment.AppointmentSchedule.YearlyMonthof = Convert.ToInt16(Appointment.YearlyMonthOfTheYear);
                         CleanYearOption1();
@@ -713,12 +713,12 @@ public partial class AppointmentComp
 
             if (IsEditing)
             {
-                Appointment.AssignedUserId = user.UserId!.GetValueOrDefault();
+                Appointment.AssignedUserId = Appointment.AssignedUserId > 0 ? Appointment.AssignedUserId : user.UserId!.GetValueOrDefault();
                 Appointment = await AppointmentProvider.Update(Appointment);
             }
             else
             {
-                Appointment.AssignedUserId = user.UserId!.GetValueOrDefault();
+                Appointment.AssignedUserId = Appointment.AssignedUserId > 0 ? Appointment.AssignedUserId : user.UserId!.GetValueOrDefault();
                 Appointment = await AppointmentProvider.Create(Appointment);
             }
         }
@@ -726,12 +726,12 @@ public partial class AppointmentComp
         {
             if (IsEditing)
             {
-                Appointment.AssignedUserId = user.UserId!.GetValueOrDefault();
+                Appointment.AssignedUserId = Appointment.AssignedUserId > 0 ? Appointment.AssignedUserId : user.UserId!.GetValueOrDefault();
                 Appointment = await AppointmentProvider.Update(Appointment);
             }
             else
             {
-                Appointment.AssignedUserId = user.UserId!.GetValueOrDefault();
+                Appointment.AssignedUserId = Appointment.AssignedUserId > 0 ? Appointment.AssignedUserId : user.UserId!.GetValueOrDefault();
                 Appointment = await AppointmentProvider.Create(Appointment);
             }
         }
