@@ -198,9 +198,9 @@ public partial class DragAndDropLists<TItem>
                 : Data.ToList();
 
         // With one chosen item left, any transfer out of Value is refused, even if it would move
-        // nothing.
+        // nothing; a transfer that would move every chosen item out is refused as well.
         if (
-            Value.Count() == 1
+            (Value.Count() == 1 || Value.All(x => args.Items.Contains(x)))
             && args.DestinationListBoxId != selectedListBoxId
         )
         {
