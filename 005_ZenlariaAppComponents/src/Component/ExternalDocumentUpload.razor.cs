@@ -122,10 +122,13 @@ namespace Zenlaria.App.Components.Component
         {
             foreach (FileSelectFileInfo file in args.Files)
             {
+                if (file.Size > maxSize)
+                    continue;
+
                 // The whole file is buffered in memory before upload; with the 128 MB limit one
                 // file can take up to 134,217,728 bytes here.
                 var buffer = new byte[file.Stream.Length];
-                await file.Stream.ReadAsync(buffer);
+                await file.Stream.ReadExactlyAsync(buffer);
 
                 // The check uses the extension list held by the rendered file select, read
                 // case-insensitively, so ".PDF" passes; files with other extensions are skipped
