@@ -161,7 +161,7 @@ namespace Zenlaria.App.Components.CustomFields.Components
 
                         case CustomFieldType.List:
                             builder.OpenComponent<TelerikMultiSelect<CustomFieldDefinedValueModel, string>>(60);
-                            builder.AddComponentParameter(61, "Data", definedValues[field.FieldId]);
+                            builder.AddComponentParameter(61, "Data", GetDropDownOptions(field));
                             builder.AddComponentParameter(62, "TextField", "Value");
                             builder.AddComponentParameter(63, "ValueField", "Value");
                             // The selection is cast to List<string>, matching the TValue of this
@@ -242,8 +242,8 @@ namespace Zenlaria.App.Components.CustomFields.Components
             List<uint> fieldIds = Values.Where(item => multiTypes.Contains(item.CustomFieldType)).Select(item => item.FieldId).Distinct().ToList();
 
             var defined = await SystemProvider.GetDefinedFieldValues(fieldIds);
-            // Options are grouped by FieldId. A field with no defined options gets no key, so the
-            // indexer in GetDropDownOptions or the multi-select branch would throw for it.
+            // Options are grouped by FieldId. A field with no defined options gets no key, so
+            // GetDropDownOptions returns an empty list for it.
             foreach (var f in defined)
             {
                 if (results.ContainsKey(f.FieldId))
@@ -309,7 +309,7 @@ namespace Zenlaria.App.Components.CustomFields.Components
 
         private List<CustomFieldDefinedValueModel> GetDropDownOptions(CustomFieldValueDataModel cfv)
         {
-            return definedValues[cfv.FieldId];
+            return definedValues.TryGetValue(cfv.FieldId, out var options) ? options : new List<CustomFieldDefinedValueModel>();
         }
 
         private async Task MultiSelectChanged(uint key, List<string> selection)
@@ -323,10 +323,10 @@ namespace Zenlaria.App.Components.CustomFields.Components
 
                 // Existing entries whose value was deselected, or which have a blank value, are
                 // switched off rather than removed, so items that carry a FieldId still reach the
-                // caller as inactive.
-                foreach (var cp in item.MultiItems.Where(item => string.IsNullOrWhiteSpace(item.Value) || !selection.Contains(item.Value)))
+                // caller as inactive. Existing entries whose value is selected are switched on.
+                foreach (var cp in item.MultiItems)
                 {
-                    cp.IsActive = false;
+                    cp.IsActive = !string.IsNullOrWhiteSpace(cp.Value) && selection.Contains(cp.Value);
                 }
 
                 // Each selected value with no entry yet gets one built from a copy of the parent.
