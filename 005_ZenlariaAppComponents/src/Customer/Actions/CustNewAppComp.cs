@@ -99,17 +99,15 @@ public class CustNewAppComp : ComponentBase
             var purposesOfLoadResp = await SystemService.GetOptionItem(OptionClass.PurposeOfLoan);
             PurposesOfLoan = purposesOfLoadResp;
 
-            // Customer is dereferenced here before the null check below, so a null customer throws
-            // at this point. A StoreId of zero or less skips the loan model lookup and leaves
+            // A null customer, or a StoreId of zero or less, skips the loan model lookup and leaves
             // ModelsDictionary empty.
-            if (Customer.StoreId > 0)
+            if (Customer != null && Customer.StoreId > 0)
             {
                 ApplicationContext.StoreLoanModelInfos = await LoanProvider.GetLoanModelsForStore(Customer.StoreId);
 
                 // Distinct drops repeated type/description pairs. A type that appears with two
-                // different descriptions would still pass Distinct, and ToDictionary then throws
-                // on the duplicate key.
-                ModelsDictionary = ApplicationContext.StoreLoanModelInfos.Select(x => new KeyValuePair<LoanClassType, string>(x.LoanClassType, x.LoanClassTypeDetailDesc)).Distinct().ToDictionary(x => x.Key, x => x.Value);
+                // different descriptions keeps only its first description.
+                ModelsDictionary = ApplicationContext.StoreLoanModelInfos.Select(x => new KeyValuePair<LoanClassType, string>(x.LoanClassType, x.LoanClassTypeDetailDesc)).Distinct().GroupBy(x => x.Key).ToDictionary(g => g.Key, g => g.First().Value);
             }
 
             if (Customer != null)
