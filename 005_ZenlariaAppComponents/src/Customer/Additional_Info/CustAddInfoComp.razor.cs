@@ -49,6 +49,7 @@ public class CustAddInfoComp : ComponentBase
     // Passing true here versus false at initial load selects a different fetch mode of the
     // service. Reload also closes both edit dialogs.
     AddlInfo = await CustomerService.GetAdditionalInfo(true);
+    CorrelateAddInfoTypes();
     EditVisible = addVisible = false;
     StateHasChanged();
   }
@@ -68,8 +69,7 @@ public class CustAddInfoComp : ComponentBase
     AddlInfo = await CustomerService.GetAdditionalInfo(false);
     Customer = await CustomerService.GetCustomer();
     AddInfoTypes = await SystemService.GetOptionItem(OptionClass.AdditionalInformation);
-    // Must run after both AddlInfo and AddInfoTypes are loaded. Reload and AddlInfoDelete fetch a
-    // fresh list without calling this, so those entries keep OptItemId unset.
+    // Must run after both AddlInfo and AddInfoTypes are loaded.
     CorrelateAddInfoTypes();
     display = true;
     StateHasChanged();
@@ -131,6 +131,7 @@ public class CustAddInfoComp : ComponentBase
   {
     await CustomerService.DeleteAddlInfo(addlInfo);
     AddlInfo = await CustomerService.GetAdditionalInfo(true);
+    CorrelateAddInfoTypes();
     confirmVisible = false;
     StateHasChanged();
   }
@@ -275,10 +276,10 @@ public class CustAddInfoComp : ComponentBase
         if (item.NumDaysResponseExpires > 0 && item.DateOfResponse.HasValue)
         {
           DateTime responseDate = Convert.ToDateTime(item.DateOfResponse);
-          // Expiry here uses only NumDaysResponseExpires and ignores extensions, while
-          // ResponseExpiresText multiplies by them. An extended entry therefore shows "Expired"
-          // once the base period has passed, even though the extended period has not.
-          if (DateTime.Today > responseDate.AddDays(Convert.ToDouble(item.NumDaysResponseExpires)))
+          // Expiry here multiplies NumDaysResponseExpires by the extension count plus one, as
+          // ResponseExpiresText does.
+          long multiplier = item.NumTimesExtended >= 1 ? Convert.ToInt32(item.NumTimesExtended) + 1 : 1;
+          if (DateTime.Today > responseDate.AddDays(Convert.ToDouble(item.NumDaysResponseExpires) * multiplier))
           {
             builder.OpenElement(68, "span");
             builder.AddAttribute(69, "class", "addl-info-warning");
