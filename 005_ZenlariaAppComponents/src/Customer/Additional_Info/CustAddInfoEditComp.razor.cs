@@ -151,10 +151,12 @@ namespace Zenlaria.App.Components.Customer.Additional_Info
                     {
                         var resposneTimeInDays = Convert.ToDateTime(ActiveAddlInfoDetail.DateOfResponse);
                         // The response counts as expired only when today is strictly after the
-                        // response date plus the base period. On the last day itself it is still
-                        // current, so the extend button shows. This check uses the base period
-                        // alone, whatever NumTimesExtended holds.
-                        if (DateTime.Today > resposneTimeInDays.AddDays(Convert.ToDouble(ActiveAddlInfoDetail.NumDaysResponseExpires)))
+                        // response date plus the current window. On the last day itself it is still
+                        // current, so the extend button shows. Each extension adds one more base
+                        // period to the window.
+                        if (DateTime.Today > resposneTimeInDays.AddDays(Convert.ToDouble(ActiveAddlInfoDetail.NumTimesExtended >= 1
+                            ? ActiveAddlInfoDetail.NumDaysResponseExpires * (ActiveAddlInfoDetail.NumTimesExtended + 1)
+                            : ActiveAddlInfoDetail.NumDaysResponseExpires)))
                         {
                             notificationText = Lang["customer_additional_response_expired"];
                         }
@@ -173,19 +175,19 @@ namespace Zenlaria.App.Components.Customer.Additional_Info
                                 // extensions gives 90.
                                 var difference = ActiveAddlInfoDetail.NumDaysResponseExpires * (ActiveAddlInfoDetail.NumTimesExtended + 1);
                                 // Worked numbers: with 30 days per period, one prior extension and
-                                // a response 10 days ago, this is 60 - (-10) = 70. The date
-                                // difference is negative for past responses, so subtracting it
-                                // adds the elapsed days.
-                                timeDifference = (difference - (resposneTimeInDays - DateTime.Today).Days);
+                                // a response 10 days ago, this is 60 + (-10) = 50. The date
+                                // difference is negative for past responses, so adding it
+                                // subtracts the elapsed days.
+                                timeDifference = (difference + (resposneTimeInDays - DateTime.Today).Days);
                                 notificationText = Lang["customer_additional_response_expiration_time", $"{timeDifference}"];
                             }
                             else
                             {
                                 var difference = (long?)ActiveAddlInfoDetail.NumDaysResponseExpires;
                                 // Worked numbers: with a 30-day period and a response 10 days ago,
-                                // this is 30 - (-10) = 40. The figure is passed to the localized
+                                // this is 30 + (-10) = 20. The figure is passed to the localized
                                 // message as its only argument.
-                                timeDifference = (difference - (resposneTimeInDays - DateTime.Today).Days);
+                                timeDifference = (difference + (resposneTimeInDays - DateTime.Today).Days);
                                 notificationText = Lang["customer_additional_response_expiration_time", $"{timeDifference}"];
                             }
                         }
