@@ -73,6 +73,7 @@ namespace Zenlaria.App.Components.Customer.Address
                 }
 
                 Addresses = await CustomerService.GetCustomerAddresses(true);
+                CorrelateAddressTypes();
 
                 editVisible = false;
                 addVisible = false;
