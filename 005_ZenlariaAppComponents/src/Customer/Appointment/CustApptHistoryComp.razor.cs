@@ -50,7 +50,7 @@ namespace Zenlaria.App.Components.Customer.Appointment
         }
         private async Task OpenAppointment(CustomerAppointment appointment)
         {
-            LoadData();
+            await LoadData();
             await OnEditAppointment.InvokeAsync(appointment);
         }
 
