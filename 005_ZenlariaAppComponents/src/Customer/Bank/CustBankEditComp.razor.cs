@@ -929,6 +929,8 @@ public class CustBankEditComp : ComponentBase
                                 break;
                         }
                         editModel.RoutingNum = bankInfo.RoutingNumber;
+                        editModel.RoutingNumberConfirmation = editModel.RoutingNum;
+                        editModel.AccountNumberConfirmation = editModel.AccountNum;
                         // Looks up the bank name from the returned routing number before the
                         // fields are locked as read-only.
                         await SetBankNameFromRoutingNumber();
