@@ -148,7 +148,10 @@ namespace Zenlaria.App.Components.Customer
             await Js.InvokeVoidAsync($"{baseName}.set", json);
 
 
-            CustColumns = JsonSerializer.Deserialize<ObservableCollection<Column>>(json);
+            CustColumns = string.IsNullOrWhiteSpace(json)
+                ? await GetColumns()
+                : JsonSerializer.Deserialize<ObservableCollection<Column>>(json) ?? new ObservableCollection<Column>();
+            StateHasChanged();
         }
 
         /// <summary>
@@ -216,13 +219,13 @@ namespace Zenlaria.App.Components.Customer
         private void RouteToLegacy(uint id) => NavigationManager.NavigateTo($"/classic/customer/general?action=view&id={id}");
 
         /// <summary>
-        /// Id of the container passed to the layout scripts. Unlike GetColumns, a missing customer
-        /// type selects the business id here.
+        /// Id of the container passed to the layout scripts. As in GetColumns, a missing customer
+        /// type counts as consumer.
         /// </summary>
         private string GetConfigId()
         {
             var type = CustomerDetails?.CustomerType
-                                        is { } t ? (CustomerType?)t : null;
+                                        is { } t ? (CustomerType)t : CustomerType.Individual;
 
             return type == CustomerType.Individual
                 ? "CustomerComponents"
@@ -252,7 +255,7 @@ namespace Zenlaria.App.Components.Customer
         private void RenderContainer(RenderTreeBuilder builder)
         {
             builder.OpenElement(5, "div");
-            builder.AddAttribute(6, "id", "CustomerComponents");
+            builder.AddAttribute(6, "id", GetConfigId());
             builder.AddAttribute(7, "class", "component-container");
             builder.AddAttribute(8, CssScope);
 
@@ -336,7 +339,7 @@ namespace Zenlaria.App.Components.Customer
 
             // Reads the header type from the loaded details. Consumers get name and birthdate;
             // businesses keep their name in FirstName. Any other type shows no label.
-            var customerType = (CustomerType)(byte)(CustomerDetails?.CustomerType).Value;
+            var customerType = CustomerDetails?.CustomerType is { } ct ? (CustomerType?)(CustomerType)(byte)ct : null;
             if (customerType == CustomerType.Individual)
             {
                 builder.OpenElement(31, "label");
