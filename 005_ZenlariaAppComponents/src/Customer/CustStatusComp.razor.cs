@@ -107,8 +107,8 @@ public class CustStatusComp : ComponentBase
             builder.OpenElement(26, "span");
             builder.AddAttribute(27, "class", "customer-loan-text");
             builder.AddAttribute(28, ScopeAttribute);
-            // A null Customer skips the warning branch and falls into the else branch, which still
-            // reads Customer.Status.
+            // A null Customer skips the warning branch and falls into the else branch, which then
+            // shows no status text.
             if (Customer?.Status == CustomerStatus.OnHold)
             {
                 builder.OpenElement(29, "label");
@@ -123,7 +123,7 @@ public class CustStatusComp : ComponentBase
             {
                 builder.OpenElement(33, "label");
                 builder.AddAttribute(34, ScopeAttribute);
-                builder.AddContent(35, Lang[Misc.GetEnumDescription(Customer.Status)].Value);
+                builder.AddContent(35, Customer == null ? "" : Lang[Misc.GetEnumDescription(Customer.Status)].Value);
                 builder.CloseElement();
             }
             builder.CloseElement();
