@@ -402,7 +402,7 @@ public class CustomerSearch : ComponentBase
     /// </summary>
     private void BuildResults(RenderTreeBuilder builder)
     {
-        if (!display)
+        if (!display || customerSearchList == null)
         {
             return;
         }
