@@ -66,7 +66,7 @@ public class CustomerTabs : ComponentBase
         showAppointment = false;
     }
 
-    protected override async void OnInitialized()
+    protected override async Task OnInitializedAsync()
     {
         // With no Customer the queue filter gets CustomerId 0. It is set before the first await so
         // the queue list has a filter even if rendering starts before the rules load.
