@@ -265,23 +265,31 @@ public class CustEmpEditComp : ComponentBase
         if (isSubmitButtonEnabled is false)
             return;
 
-        // True when no custom field fails its own Validate; these values sit outside the
-        // EditContext, so they are checked separately.
-        var cfValidated = activeEmployer.CustomFields.Where(item => item.Validate() == false).Count() <= 0;
-        if (await telerikForm.EditContext.ValidateAsync() == false || cfValidated == false)
+        isSubmitButtonEnabled = false;
+        try
         {
-            return;
+            // True when no custom field fails its own Validate; these values sit outside the
+            // EditContext, so they are checked separately.
+            var cfValidated = activeEmployer.CustomFields.Where(item => item.Validate() == false).Count() <= 0;
+            if (await telerikForm.EditContext.ValidateAsync() == false || cfValidated == false)
+            {
+                return;
+            }
+
+            // Only the time of day is kept; the DateTime.MinValue date part is discarded.
+            activeEmployer.WorkHoursStart = workHoursStart is not null ? TimeOnly.FromDateTime(Convert.ToDateTime(workHoursStart)) : null;
+            activeEmployer.WorkHoursEnd = workHoursEnd is not null ? TimeOnly.FromDateTime(Convert.ToDateTime(workHoursEnd)) : null;
+
+            var result = await CustomerService.SaveEmployer(activeEmployer);
+            // The returned id is written back so a new record carries its assigned id to the caller.
+            activeEmployer.Id = result;
+
+            await OnEmployerDetailValidSubmit.InvokeAsync(activeEmployer);
         }
-
-        // Only the time of day is kept; the DateTime.MinValue date part is discarded.
-        activeEmployer.WorkHoursStart = workHoursStart is not null ? TimeOnly.FromDateTime(Convert.ToDateTime(workHoursStart)) : null;
-        activeEmployer.WorkHoursEnd = workHoursEnd is not null ? TimeOnly.FromDateTime(Convert.ToDateTime(workHoursEnd)) : null;
-
-        var result = await CustomerService.SaveEmployer(activeEmployer);
-        // The returned id is written back so a new record carries its assigned id to the caller.
-        activeEmployer.Id = result;
-
-        await OnEmployerDetailValidSubmit.InvokeAsync(activeEmployer);
+        finally
+        {
+            isSubmitButtonEnabled = true;
+        }
     }
 
     void HandleInvalidSubmit() { }
