@@ -192,11 +192,11 @@ namespace Zenlaria.App.Components.Customer
             builder.CloseComponent();
             builder.CloseElement();
             builder.AddMarkupContent(9, "\r\n\r\n        ");
-            builder.AddContent(10, Customer.FirstName);
+            builder.AddContent(10, Customer?.FirstName);
             builder.AddContent(11, " ");
-            builder.AddContent(12, Customer.LastName);
+            builder.AddContent(12, Customer?.LastName);
             builder.AddContent(13, " | ");
-            builder.AddContent(14, Customer.Birthdate?.ToShortDateString());
+            builder.AddContent(14, Customer?.Birthdate?.ToShortDateString());
             builder.CloseElement();
 
             // When collapsed, only the name line is rendered. The summary list and tab bar are
