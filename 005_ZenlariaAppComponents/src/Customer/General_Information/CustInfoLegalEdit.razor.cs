@@ -75,13 +75,13 @@ public class CustInfoLegalEditComp : ComponentBase
 
     public bool SelectAllValueAllRefi
     {
-        // All() is true on an empty list, so with no loans the select-all box shows checked.
-        get { return ELoans.All(x => x.dictionaryCheckAllAllowRefi); }
+        // All() is true on an empty list, so with no eligible loans the select-all box shows checked.
+        get { return ELoans.Where(x => x.internalLoan.IsEligibleForRefinance).All(x => x.dictionaryCheckAllAllowRefi); }
     }
     public bool SelectAllIndeterminateAllRefi
     {
-        // Shown as partly checked when some loans, but not all, allow refinance; since ineligible
-        // rows cannot be set, this stays on when any of them is unchecked.
+        // Shown as partly checked when some loans allow refinance but not every eligible loan does;
+        // ineligible rows cannot be set, so they do not count toward the checked state.
         get { return ELoans.Any(x => x.dictionaryCheckAllAllowRefi) && SelectAllValueAllRefi is false; }
     }
 
@@ -117,9 +117,9 @@ public class CustInfoLegalEditComp : ComponentBase
     }
     /// <summary>
     /// Every loan is sent, changed or not: checked rows go to legal status and unchecked rows come
-    /// out of it, each with its own refinance flag. The calls are not awaited one by one.
+    /// out of it, each with its own refinance flag. The calls are awaited one by one.
     /// </summary>
-    private void OnSave()
+    private async Task OnSave()
     {
         bool isSuccessfullySaved = true;
         try
@@ -128,11 +128,11 @@ public class CustInfoLegalEditComp : ComponentBase
             {
                 if (a.dictionaryCheckAllLegalStatus == true)
                 {
-                    CustomerService.SaveCustomerLoanToLegal(a.internalLoan.HdrId, a.dictionaryCheckAllAllowRefi);
+                    await CustomerService.SaveCustomerLoanToLegal(a.internalLoan.HdrId, a.dictionaryCheckAllAllowRefi);
                 }
                 else
                 {
-                    CustomerService.SaveCustomerLoanFromLegal(a.internalLoan.HdrId, a.dictionaryCheckAllAllowRefi);
+                    await CustomerService.SaveCustomerLoanFromLegal(a.internalLoan.HdrId, a.dictionaryCheckAllAllowRefi);
                 }
             }
         }
@@ -142,7 +142,7 @@ public class CustInfoLegalEditComp : ComponentBase
         }
         if (isSuccessfullySaved)
         {
-            ToggleLegalDialog();
+            await ToggleLegalDialog();
         }
     }
     /// <summary>
