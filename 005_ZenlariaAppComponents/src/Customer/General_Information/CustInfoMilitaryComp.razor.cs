@@ -95,9 +95,9 @@ namespace Zenlaria.App.Components.Customer.General_Information
             foreach (var file in args.Files)
             {
                 // Both checks are needed: InvalidExtension comes from the component, while the
-                // list check compares case-insensitively, so ".PDF" passes. Files flagged only for
-                // size are not excluded by this condition.
-                if (!file.InvalidExtension && FileSelect.AllowedExtensions.Contains(file.Extension, StringComparer.OrdinalIgnoreCase))
+                // list check compares case-insensitively, so ".PDF" passes. Files flagged for
+                // size are excluded as well.
+                if (!file.InvalidExtension && !file.InvalidMaxFileSize && FileSelect.AllowedExtensions.Contains(file.Extension, StringComparer.OrdinalIgnoreCase))
                 {
                     // Each file is read fully into memory here, up to maxSize per file, so several
                     // large selections hold that many bytes at once until save.
