@@ -51,11 +51,11 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
                 adjustValue = vehicleMil.GetType().GetProperties().FirstOrDefault(x => x.GetCustomAttribute<JsonPropertyAttribute>().PropertyName == adjustField).GetValue(vehicleMil).ToString();
                 var mvalue = !string.IsNullOrEmpty(adjustValue) ? decimal.Parse(adjustValue) : 0;
                 // An adjustment larger in magnitude than half the estimate is replaced by half the
-                // estimate. For example, an estimate of 10000 with an adjustment of 7000 gives
+                // estimate, keeping its sign. For example, an estimate of 10000 with an adjustment of 7000 gives
                 // 15000.
                 if (Math.Abs(mvalue) > estimatedValue / 2)
                 {
-                    mvalue = estimatedValue / 2;
+                    mvalue = Math.Sign(mvalue) * (estimatedValue / 2);
                     return  estimatedValue + mvalue;
                 }
 
