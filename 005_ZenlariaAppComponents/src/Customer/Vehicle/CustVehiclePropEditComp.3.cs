@@ -381,7 +381,7 @@ namespace Zenlaria.App.Components.Customer.Vehicle
             this.editCompMode = this.CompModel?.vehicleProp?.CustomerVehiclePropId != null ? CompEditMode.Update : CompEditMode.Insert;
             // Reading ValidatorContext builds the context and message store; assigning the result
             // back completes the setup.
-            this.ValidatorContext = this.EditorFormContext;
+            this.ValidatorContext = this.ValidatorContext;
             if (this.ToggleEdit == true)
             {
                 await this.setFormItems();
