@@ -112,12 +112,12 @@ namespace Zenlaria.App.Components.Customer.Vehicle
 
                 // The location group renders only when both the address link and its address are
                 // present.
-                if (ActiveVehicleProp.PropertyAddressLink != null && ActiveVehicleProp.PropertyAddressLink.Address != null)
+                if (ActiveVehicleProp?.PropertyAddressLink != null && ActiveVehicleProp.PropertyAddressLink.Address != null)
                 {
                     AddFormGroup(builder, 2010, formGroups["Location"], PropertyLocationTemplate(formItems));
                 }
 
-                if (ActiveVehicleProp.AdditionalPropertyInfo != null)
+                if (ActiveVehicleProp?.AdditionalPropertyInfo != null)
                 {
                     // In the non-vehicle layout the labels keep plain styling and a form-item tag
                     // follows each row.
