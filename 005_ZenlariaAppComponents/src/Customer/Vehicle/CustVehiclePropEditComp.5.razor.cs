@@ -56,7 +56,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
             vehicleType,
             storeId,
             ActiveVehicleProp.VehicleTagStateId,
-            !string.IsNullOrWhiteSpace(ActiveVehicleProp.Mileage) ? Convert.ToInt32(ActiveVehicleProp.Mileage) : default(int?),
+            !string.IsNullOrWhiteSpace(ActiveVehicleProp.Mileage) && int.TryParse(ActiveVehicleProp.Mileage, out var lookupMileage) ? lookupMileage : default(int?),
             CancellationToken.None);
         // The flag is set once the lookup has returned, whether the result is null, an error or a
         // match.
@@ -145,7 +145,8 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
             ActiveVehicleProp.MaxLoanAmount = blackBookDistinctValues.MaxLoanAmount;
         }
 
-        if (!string.IsNullOrEmpty(ActiveVehicleProp.Mileage) && int.Parse(ActiveVehicleProp.Mileage) > 0)
+        if (blackBookDistinctValues?.EstimatedValue > 0 && !string.IsNullOrEmpty(ActiveVehicleProp.Mileage)
+            && int.TryParse(ActiveVehicleProp.Mileage, out var mileageValue) && mileageValue > 0)
         {
             // This runs after the plain estimate is copied, so a positive mileage replaces that
             // value with the result of GetEstimatedValue on the raw estimate and the mileage
