@@ -361,7 +361,11 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
                 // The whole file is read into memory before it is queued. Files with an invalid
                 // extension are skipped without any message.
                 var buffer = new byte[file.Stream.Length];
-                await file.Stream.ReadAsync(buffer);
+                int offset = 0, read;
+                while (offset < buffer.Length && (read = await file.Stream.ReadAsync(buffer, offset, buffer.Length - offset)) > 0)
+                {
+                    offset += read;
+                }
                 var postedFile = new PostVehiclePhoto
                 {
                     Id = file.Id,
