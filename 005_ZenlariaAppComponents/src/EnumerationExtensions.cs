@@ -20,7 +20,7 @@ public static class EnumerationExtensions
     {
         return Enum.GetValues(self.GetType())
             .Cast<Enum>()
-            .Where(x => self.HasFlag(x))
+            .Where(x => self.HasFlag(x) && (!x.Equals(Enum.ToObject(x.GetType(), 0)) || x.Equals(self)))
             .Cast<T>();
     }
 
