@@ -416,9 +416,9 @@ namespace Zenlaria.App.Components.Helper
                         {
                             Extension = ExtractExtension(ref phoneNumber, "x");
                         }
-                        if (String.IsNullOrWhiteSpace(Extension))
+                        if (String.IsNullOrWhiteSpace(Extension) && phoneNumber.Contains("e") && PhoneNumber.GetDigits(phoneNumber.Substring(0, phoneNumber.IndexOf("e"))).Length > 0)
                         {
-                            // "e" matches any letter e in the input, not just an extension marker.
+                            // "e" is taken as a marker only when digits come before its first occurrence.
                             Extension = ExtractExtension(ref phoneNumber, "e");
                         }
 
