@@ -91,9 +91,9 @@ namespace Zenlaria.App.Components.Loan
                 }
                 else if (item.PercentageRate is not null)
                 {
-                    // The percentage is rounded to a whole number (banker's rounding) before N3
-                    // formatting, so 2.5 shows as "2.000%" and 3.5 as "4.000%".
-                    DisplayAmount = $"{Math.Round(Convert.ToDecimal(item.PercentageRate), MidpointRounding.ToEven):N3}%";
+                    // The percentage is rounded to three decimals (banker's rounding) before N3
+                    // formatting, so 2.5 shows as "2.500%" and 3.5 as "3.500%".
+                    DisplayAmount = $"{Math.Round(Convert.ToDecimal(item.PercentageRate), 3, MidpointRounding.ToEven):N3}%";
                 }
                 else if (item.DollarAmount is not null)
                 {
