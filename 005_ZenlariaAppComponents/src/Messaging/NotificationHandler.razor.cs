@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
+using System.Linq;
 using System.Timers;
 using System.Diagnostics;
 using Telerik.Blazor;
@@ -308,7 +309,7 @@ namespace Zenlaria.App.Components.Messaging
             var corr_Id = correlationId == null ? Guid.NewGuid().ToString() : correlationId;
             this.ErrorNotificationModel = new ExtendedNotificationModel()
             {
-                CustomID = ErrorNotificationDictionary.Count == 0 ? 0 : ErrorNotificationDictionary.Count + 1,
+                CustomID = ErrorNotificationDictionary.Count == 0 ? 0 : ErrorNotificationDictionary.Keys.Max() + 1,
                 Text = ex.Demystify().Message,
                 ThemeColor = "error",
                 ShowIcon = false,
@@ -343,7 +344,7 @@ namespace Zenlaria.App.Components.Messaging
             this.NotificationMessageCssClass = "success-message-body";
             this.NotificationModel = new ExtendedNotificationModel()
             {
-                CustomID = this.SuccessNotificationDictionary.Count == 0 ? 0 : this.SuccessNotificationDictionary.Count,
+                CustomID = this.SuccessNotificationDictionary.Count == 0 ? 0 : this.SuccessNotificationDictionary.Keys.Max() + 1,
                 Text = successMessage,
                 ThemeColor = "success",
                 ShowIcon = false,
@@ -364,7 +365,7 @@ namespace Zenlaria.App.Components.Messaging
         {
             this.NotificationModel = new ExtendedNotificationModel()
             {
-                CustomID = this.SuccessNotificationDictionary.Count == 0 ? 0 : this.SuccessNotificationDictionary.Count,
+                CustomID = this.SuccessNotificationDictionary.Count == 0 ? 0 : this.SuccessNotificationDictionary.Keys.Max() + 1,
                 Header = nSettings.Header,
                 Text = successMessage,
                 ThemeColor = "success",
@@ -408,7 +409,7 @@ namespace Zenlaria.App.Components.Messaging
 
                 this.NotificationModel = new ExtendedNotificationModel()
                 {
-                    CustomID = this.InformationNotificationDictionary.Count == 0 ? 0 : this.InformationNotificationDictionary.Count + 1,
+                    CustomID = this.InformationNotificationDictionary.Count == 0 ? 0 : this.InformationNotificationDictionary.Keys.Max() + 1,
                     Text = informationMessage,
                     ThemeColor = "info",
                     ShowIcon = false,
@@ -434,7 +435,7 @@ namespace Zenlaria.App.Components.Messaging
         {
             this.NotificationModel = new ExtendedNotificationModel()
             {
-                CustomID = this.InformationNotificationDictionary.Count == 0 ? 0 : this.InformationNotificationDictionary.Count + 1,
+                CustomID = this.InformationNotificationDictionary.Count == 0 ? 0 : this.InformationNotificationDictionary.Keys.Max() + 1,
                 Header = nSettings.Header,
                 Text = InformationMessage,
                 ThemeColor = "info",
@@ -471,7 +472,7 @@ namespace Zenlaria.App.Components.Messaging
             this.NotificationMessageCssClass = "warning-message-body";
             this.WarningNotificationModel = new ExtendedNotificationModel()
             {
-                CustomID = this.WarningNotificationDictionary.Count == 0 ? 0 : this.WarningNotificationDictionary.Count + 1,
+                CustomID = this.WarningNotificationDictionary.Count == 0 ? 0 : this.WarningNotificationDictionary.Keys.Max() + 1,
                 Text = warningMessage,
                 ThemeColor = "warning",
                 ShowIcon = false,
@@ -495,7 +496,7 @@ namespace Zenlaria.App.Components.Messaging
             this.NotificationMessageCssClass = "warning-message-body";
             this.WarningNotificationModel = new ExtendedNotificationModel()
             {
-                CustomID = this.WarningNotificationDictionary.Count == 0 ? 0 : this.WarningNotificationDictionary.Count + 1,
+                CustomID = this.WarningNotificationDictionary.Count == 0 ? 0 : this.WarningNotificationDictionary.Keys.Max() + 1,
                 Header = nSettings.Header,
                 Text = warningMessage,
                 ThemeColor = "warning",
@@ -535,6 +536,8 @@ namespace Zenlaria.App.Components.Messaging
                 // The loader timer field is shared by ZenlariaLoaderVisible and UpdateLoader. Each
                 // Show replaces it with a new timer, so a later Hide stops and disposes whichever
                 // timer was created last.
+                this.LoaderTimer?.Stop();
+                this.LoaderTimer?.Dispose();
                 this.LoaderTimer = new System.Timers.Timer(timeout);
                 LoaderTimer.Start();
                 // The timeout handler runs once after the timeout in milliseconds, because
@@ -569,6 +572,8 @@ namespace Zenlaria.App.Components.Messaging
             {
                 // This uses the same shared LoaderTimer as ZenlariaLoaderVisible, so showing both
                 // loaders at once leaves only the second timer reachable.
+                this.LoaderTimer?.Stop();
+                this.LoaderTimer?.Dispose();
                 this.LoaderTimer = new System.Timers.Timer(timeout);
                 LoaderTimer.Start();
                 LoaderTimer.Elapsed += new ElapsedEventHandler(OnLoaderTimeoutEvent);
@@ -599,13 +604,13 @@ namespace Zenlaria.App.Components.Messaging
             this.ZenlariaLoadingMessage = "Loader Timeout!";
             // The System.Timers callback runs on a thread-pool thread, not inside a component
             // event, so the component must be told to render explicitly.
-            this.StateHasChanged();
+            _ = this.InvokeAsync(this.StateHasChanged);
             // This keeps the timeout text on screen for 2 seconds before the dialog is hidden. It
             // blocks the timer thread for that time.
             Thread.Sleep(2000);
             LoaderTimer.Stop();
             this.ZenlariaDialogVisible = false;
-            this.StateHasChanged();
+            _ = this.InvokeAsync(this.StateHasChanged);
             LoaderTimer.Dispose();
         }
 
@@ -619,11 +624,11 @@ namespace Zenlaria.App.Components.Messaging
             // This does the same as the dialog timeout, but for the loader container: the text is
             // shown for 2 seconds, then the container is hidden.
             this.LoaderContainerText = "Loader Timeout!";
-            this.StateHasChanged();
+            _ = this.InvokeAsync(this.StateHasChanged);
             Thread.Sleep(2000);
             LoaderTimer.Stop();
             this.LoaderVisible = false;
-            this.StateHasChanged();
+            _ = this.InvokeAsync(this.StateHasChanged);
             LoaderTimer.Dispose();
         }
 
