@@ -237,6 +237,7 @@ public partial class AdvancedSearch : ComponentBase
                 args.Total = results.TotalItems;
                 args.Data = results.SearchItems;
                 totalCount = results.TotalItems;
+                CustomerSearch = results.SearchItems.ToList();
 
                 if (totalCount == 1 && firstSearch && !results.SearchItems.First().IsByReference)
                 {
@@ -263,6 +264,7 @@ public partial class AdvancedSearch : ComponentBase
                 args.Total = results.TotalItems;
                 args.Data = results.SearchItems;
                 totalCount = results.TotalItems;
+                CustomerSearch = results.SearchItems.ToList();
 
                 if (totalCount == 1 && firstSearch && firstSearch && !results.SearchItems.First().IsByReference)
                 {
