@@ -171,15 +171,16 @@ public partial class MainNavComp
                     drawer1Class = "slide-left";
                     drawer2Class = "hidden";
                     break;
+                default:
+                    // Any other value resets panels, search text and the menu, so reopening lands
+                    // on the top-level list.
+                    drawer1Class = string.Empty;
+                    drawer2Class = "hidden";
+                    drawer3Class = "hidden";
+                    searchString = string.Empty;
+                    Menu = originalMenu ?? [];
+                    break;
             }
-
-            // Whatever the switch above set, this block resets panels, search text and the menu,
-            // so reopening always lands on the top-level list.
-            drawer1Class = string.Empty;
-            drawer2Class = "hidden";
-            drawer3Class = "hidden";
-            searchString = string.Empty;
-            Menu = originalMenu ?? [];
         }
 
         // Main and profile drawers are toggled together so their expanded state stays in step.
@@ -246,6 +247,7 @@ public partial class MainNavComp
             {
                 Expanded = true;
                 needToToggleDrawer = true;
+                menuOpened = null;
             }
 
             selectedItem.Expanded = !selectedItem.Expanded;
