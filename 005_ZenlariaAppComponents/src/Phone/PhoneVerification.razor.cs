@@ -89,7 +89,10 @@ public class PhoneVerification : ComponentBase
                     // When the service needs no confirmation, the number counts as verified
                     // straight away. The resend label only shows while the number is unverified.
                     if (!result.NeedsConfirmation)
+                    {
                         Phone.IsVerified = true;
+                        await SaveVerifiedPhone();
+                    }
 
                     IsAwaitingConfirmation = true;
                 }
@@ -107,6 +110,36 @@ public class PhoneVerification : ComponentBase
                 IsLoading = false;
             }
         }        
+    }
+
+    /// <summary>
+    /// Writes the verified number back into CustomerPhone, saves it and notifies the parent.
+    /// </summary>
+    private async Task SaveVerifiedPhone()
+    {
+        CustomerPhone!.IsVerified = true;
+        CustomerPhone!.VbtPin = Phone!.VbtPin;
+        CustomerPhone!.Number = Phone!.Number;
+
+        if (!CustomerPhone!.Id.HasValue)
+        {
+            var cellPhoneType = await SystemService.GetCellPhoneType();
+            if (cellPhoneType == null)
+            {
+                ErrorMessage = ZenlariaLocalizer["phone_verification_missing_cell_type"];
+                return;
+            }
+            CustomerPhone!.TypeId = cellPhoneType.OptionItemId;
+        }
+
+        CustomerPhone.Number = Regex.Replace(CustomerPhone.Number, @"[^\d]+", string.Empty);
+        if (NoPhoneOnRecord == true)
+        {
+            CustomerPhone.IsPrimary = true;
+        }
+
+        await CustomerService.ModifyPhone(CustomerPhone);
+        await PhoneUpdated.InvokeAsync();
     }
 
     /// <summary>
