@@ -51,9 +51,9 @@ public partial class RptAchSched : ComponentBase
 
             ReportData = data;
 
-            // Only a non-empty result hides the loading indicator, so null or zero rows leave it
+            // Only a non-null result hides the loading indicator, so null leaves it
             // showing. This also keeps the markup's ReportData.Count check from running on null.
-            if (ReportData != null && ReportData.Count > 0) isBusy = false;
+            if (ReportData != null) isBusy = false;
         }
         catch (Exception ex)
         {
