@@ -79,6 +79,10 @@ namespace Zenlaria.App.Components.Reports.Custom
                 {
                     Display = true;
                 }
+                else
+                {
+                    Display = false;
+                }
             }
             else
             {
