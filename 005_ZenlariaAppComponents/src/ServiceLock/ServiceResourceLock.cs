@@ -166,7 +166,14 @@ public class ServiceResourceLock : IAsyncDisposable
     public async ValueTask DisposeAsync()
     {
         MaybeDisposeTimer();
-        await MaybeDisposeMouseWatcher();
+        try
+        {
+            await MaybeDisposeMouseWatcher();
+        }
+        catch (JSDisconnectedException)
+        {
+            // The client connection is gone, so there is no watcher left to stop.
+        }
 
         // The lock is only released while it is still held and unexpired. An expired or lost lock
         // is left alone.
@@ -219,7 +226,7 @@ public class ServiceResourceLock : IAsyncDisposable
     }
 
     /// <summary>
-    /// This is async void on a timer thread, so an exception from Refresh or the JS call is not
+    /// This is async void on a timer thread, so an exception from Refresh or the JS call is
     /// caught here.
     /// </summary>
     private async void Timer_Elapsed(object? sender, ElapsedEventArgs e)
@@ -230,7 +237,8 @@ public class ServiceResourceLock : IAsyncDisposable
         // here as well as inside Refresh.
         this.lastTimerStatus = this.Status;
 
-        if (this.IsWatchingMouse && currentStatus == ServiceResourceLockStatus.Acquired)
+        var watcher = this.activityWatcher;
+        if (this.IsWatchingMouse && watcher is not null && currentStatus == ServiceResourceLockStatus.Acquired)
         {
             var sinceRefresh = DateTime.UtcNow - lastRefresh;
 
@@ -239,10 +247,18 @@ public class ServiceResourceLock : IAsyncDisposable
 
             if (sinceRefresh.TotalMilliseconds > minWaitMs)
             {
-                var timeSinceMouse = await this.activityWatcher!.InvokeAsync<double>("timeSinceLastUpdateMS");
-                if (acitivtyRefreshTimeout.TotalMilliseconds > timeSinceMouse)
+                try
                 {
-                    await Refresh();
+                    var timeSinceMouse = await watcher.InvokeAsync<double>("timeSinceLastUpdateMS");
+                    if (acitivtyRefreshTimeout.TotalMilliseconds > timeSinceMouse)
+                    {
+                        await Refresh();
+                    }
+                }
+                catch (Exception)
+                {
+                    // A failed Refresh has already dropped the lock and raised StatusChanged; a
+                    // failed JS call leaves the lock as it is until the next tick.
                 }
             }
         }
