@@ -98,6 +98,8 @@ public class SessionExtender : IAsyncDisposable
     public async ValueTask DisposeAsync()
     {
         this.DisposeTimer();
+        this.warningTimer?.Dispose();
+        this.warningTimer = null;
         await DisposeMouseWatcher();
     }
 
@@ -186,15 +188,22 @@ public class SessionExtender : IAsyncDisposable
 
     private async void Timer_Elapsed(object? sender, ElapsedEventArgs e)
     {
-        if (this.IsWatchingMouse && this.activityWatcher != null)
+        try
         {
-            var timeSinceMS = await this.activityWatcher.InvokeAsync<double>("timeSinceLastUpdateMS");
-            // The session is only extended when input happened within the last interval. Time
-            // spent idle for longer lets the session lapse.
-            if (timeSinceMS < activityRefreshTimespan.TotalMilliseconds)
+            if (this.IsWatchingMouse && this.activityWatcher != null)
             {
-                await ExtendSession();
+                var timeSinceMS = await this.activityWatcher.InvokeAsync<double>("timeSinceLastUpdateMS");
+                // The session is only extended when input happened within the last interval. Time
+                // spent idle for longer lets the session lapse.
+                if (timeSinceMS < activityRefreshTimespan.TotalMilliseconds)
+                {
+                    await ExtendSession();
+                }
             }
+        }
+        catch (Exception)
+        {
+            // a failed check or extension must not escape the timer thread
         }
     }
 
