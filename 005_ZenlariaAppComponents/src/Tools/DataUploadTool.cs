@@ -136,7 +136,7 @@ namespace Zenlaria.App.Components.Tools
 					// The whole file is buffered in memory before upload, so each file can take up
 					// to MaxFileSize bytes.
 					byte[] fileContents = new byte[file.Stream.Length];
-					_ = await file.Stream.ReadAsync(fileContents);
+					await file.Stream.ReadExactlyAsync(fileContents);
 					DataUploadDocument doc = new()
 					{
 						Name = file.Name,
@@ -153,7 +153,7 @@ namespace Zenlaria.App.Components.Tools
 		/// </summary>
 		private async Task UploadButton()
 		{
-			foreach (DataUploadDocument doc in ListOfUploads)
+			foreach (DataUploadDocument doc in ListOfUploads.ToList())
 			{
 				await BulkDataProvider.Upload(doc);
 			}
