@@ -258,6 +258,11 @@ namespace Zenlaria.App.Components.Tools
         /// </summary>
         private async void ProcessPayment()
         {
+            if (IsProcessing)
+            {
+                return;
+            }
+
             try
             {
                 IsProcessing = true;
