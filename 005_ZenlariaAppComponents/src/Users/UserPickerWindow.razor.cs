@@ -157,7 +157,7 @@ public partial class UserPickerWindow : ComponentBase, IDisposable
 
     private async Task ActionExecuted(UserSearchUser user)
     {
-        Context.Selection.ToggleSelection(user);
+        ToggleSelection(user);
         StateHasChanged();
     }
 
