@@ -112,7 +112,7 @@ namespace Zenlaria.App.Components.Validation
             When(x => fields.IsDirectDepositRequired, () =>
             {
             });
-            When(x => fields.IsBankAddress2Required, () =>
+            When(x => fields.IsBankAddressRequired, () =>
             {
                 RuleFor(data => data.Address1)
                 .NotNullOrWhitespace()
