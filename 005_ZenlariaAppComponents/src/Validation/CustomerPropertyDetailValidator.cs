@@ -61,11 +61,11 @@ namespace Zenlaria.App.Components.Validation
                 .NotNullOrWhitespace()
                 .WithMessage(lang["customer_vehicle_serial_number_required"]));
 
-            // This condition only widens when the rule runs; GreaterThanOrEqualTo(0) still passes
-            // a zero amount, so a required field left at zero is accepted. A negative amount
+            // A nonzero amount or a required field triggers the rule; the amount must then be
+            // greater than zero, so a required field left at zero fails. A negative amount
             // triggers the rule and fails.
             When(x => x.MaxLoanAmount != 0 || pPropFields.IsMaxLoanAmountRequired, () => RuleFor(data => data.MaxLoanAmount)
-                .GreaterThanOrEqualTo(0)
+                .GreaterThan(0)
                 .WithMessage(lang["customer_vehicle_max_loan_amount_required"]));
 
             // NotNull only; these two fields have no emptiness check.
