@@ -103,10 +103,11 @@ namespace Zenlaria.App.Components.Validation
             );
 
             // MaxLoanAmount is compared to zero rather than null. Zero counts as "not entered", so
-            // it only fails through this rule when negative.
+            // it fails through this rule when negative, or when zero and the setting requires it.
             When(x => x.MaxLoanAmount != decimal.Zero || vehFields.IsMaxLoanAmountRequired, () =>
                 RuleFor(data => data.MaxLoanAmount)
                     .GreaterThanOrEqualTo(0).WithMessage(lang["customer_vehicle_max_loan_amount_required"])
+                    .Must(amount => !vehFields.IsMaxLoanAmountRequired || amount > 0).WithMessage(lang["customer_vehicle_max_loan_amount_required"])
             );
 
             When(x => vehFields.IsAdditionalInformationRequired, () =>
