@@ -108,11 +108,14 @@ public partial class ExpirationDialog : ComponentBase, IDisposable
 
     private void Changed()
     {
-        StateHasChanged();
-        // The dialog also needs its own refresh so the content it shows reflects the new state.
-        if (dialog is not null)
+        _ = InvokeAsync(() =>
         {
-            dialog.Refresh();
-        }
+            StateHasChanged();
+            // The dialog also needs its own refresh so the content it shows reflects the new state.
+            if (dialog is not null)
+            {
+                dialog.Refresh();
+            }
+        });
     }
 }
