@@ -146,6 +146,8 @@ namespace Zenlaria.App.Components.Workflow.Components.Dialogs
         /// </summary>
         private async void OnFinishWorkflow(object sender, EventArgs<FinishWorkflowResult> finishResults)
         {
+            finishWorkflowReturnedError = !finishResults.Value.IsSuccessful;
+
             // Keeps the auto-complete notice up for at least 5000 ms in total. For example, if
             // 1200 ms have elapsed, it waits 3800 ms before navigating.
             if(finishResults.Value.IsSuccessful && isAutoCompleting)
