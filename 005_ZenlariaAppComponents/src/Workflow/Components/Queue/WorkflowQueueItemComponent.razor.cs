@@ -49,7 +49,7 @@ public class WorkflowQueueItemComponent : ComponentBase
     /// Header keys are shown in the header, so they are filtered out here; this array is rebuilt on
     /// every access and on every render.
     /// </summary>
-    private WorkflowQueueDetail[] ItemDetails => WorkflowQueueItem.QueueDetail.Where(x =>
+    private WorkflowQueueDetail[] ItemDetails => (WorkflowQueueItem.QueueDetail ?? Enumerable.Empty<WorkflowQueueDetail>()).Where(x =>
             !WorkflowDetailItems.QueueHeaderDetailItems.Contains(x.Key))
         .OrderBy(x => x.SortOrder)
         .ToArray();
@@ -127,7 +127,7 @@ public class WorkflowQueueItemComponent : ComponentBase
     /// </summary>
     private async Task Reset()
     {
-        SetActionVisibility();
+        await SetActionVisibility();
         SetProgressBarInfo();
         // Open is allowed when nobody holds the lock or when this user may take it over.
         var serviceLock = await ServiceLockProvider.GetLockInfo(WorkflowQueueItem.WorkflowId,
@@ -141,10 +141,10 @@ public class WorkflowQueueItemComponent : ComponentBase
     }
     
     /// <summary>
-    /// Being async void, Reset does not wait for this, so HideActions can change after the first
-    /// render; any exception from the user lookup is not seen by the caller.
+    /// Reset awaits this, so HideActions is set before Reset completes; any exception from the user
+    /// lookup reaches the caller.
     /// </summary>
-    private async void SetActionVisibility()
+    private async Task SetActionVisibility()
     {
         CurrentUser = await UserService.GetUser();
         // Either of these group names grants the appointment and open actions.
