@@ -23,11 +23,12 @@ public class WorkflowQueueItemDetails : ComponentBase
     private uint loanId = 0;
     
     /// <summary>
-    /// The loan id is read once; later parameter changes do not update it, so the link keeps the
-    /// first id.
+    /// The loan id is read again whenever the parameters are set, so the link follows the current
+    /// details.
     /// </summary>
-    protected override void OnInitialized()
+    protected override void OnParametersSet()
     {
+        loanId = 0;
         // Throws if WorkflowDetails is null here, although the render method checks for null.
         var loan = WorkflowDetails.Where(x => x.Key == "workflow_loanfundingcontroller_details_hdrid").FirstOrDefault();
         if (loan is not null)
