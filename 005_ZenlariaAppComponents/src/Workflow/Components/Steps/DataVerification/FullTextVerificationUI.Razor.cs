@@ -72,8 +72,8 @@ public class FullTextVerificationUI : ComponentBase, IDisposable
         // VerificationId.
         DataVerificationContext.UpdatedFromEvent += DataVerificationContext_UpdatedFromEvent;
 
-        // inputText is seeded from the data only here; later event updates rerender but never
-        // reload it.
+        // inputText is seeded from the data here and reloaded when an event updates this
+        // verification.
         inputText = Verification?.Data.Input ?? string.Empty;
     }
 
@@ -84,6 +84,7 @@ public class FullTextVerificationUI : ComponentBase, IDisposable
             return;
         }
 
+        inputText = Verification?.Data.Input ?? string.Empty;
         StateHasChanged();
     }
 
