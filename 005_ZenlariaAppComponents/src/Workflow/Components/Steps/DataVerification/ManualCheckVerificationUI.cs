@@ -83,7 +83,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps.DataVerification {
             this.StateHasChanged();
 
             // notify ancestors about data changed
-            this.DataVerificationContext.NotifyDataChanged(Verification.VerificationId, newData);
+            await this.DataVerificationContext.NotifyDataChanged(Verification.VerificationId, newData);
         }
 
         // cleanup
