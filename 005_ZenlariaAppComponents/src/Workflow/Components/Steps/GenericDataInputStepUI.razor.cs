@@ -170,7 +170,7 @@ public class GenericDataInputStepUI : WorkflowComponentUIBase<GenericDataInputSt
             valueBuilder.AddComponentParameter(39, "CompType", this.TopicClass.CompType);
             // The current value from the step model is passed in, so a saved value shows again
             // when the step is reopened.
-            valueBuilder.AddComponentParameter(40, "GenericValue", this.LabelValue);
+            valueBuilder.AddComponentParameter(40, "GenericValue", this.Component.GenericValue);
             valueBuilder.AddComponentParameter(41, "Validate", this.TopicClass.Validate);
             valueBuilder.AddComponentParameter(42, "ListData", this.TopicClass.ListData);
             valueBuilder.AddComponentParameter(43, "Validation", this.TopicClass.Validation);
