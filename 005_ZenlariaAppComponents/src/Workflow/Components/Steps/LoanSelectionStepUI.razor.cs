@@ -120,9 +120,8 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
         }
 
         /// <summary>
-        /// Applies a selection made in another session. Only SelectedLoanIds changes; the grid's
-        /// SelectedLoans list is not rebuilt here, so the checked rows can differ from the stored
-        /// ids until the loans are reloaded.
+        /// Applies a selection made in another session to SelectedLoanIds and rebuilds the grid's
+        /// SelectedLoans list from the stored ids.
         /// </summary>
         private Task ChangedEventHandler(LoansSelectionChanged lsc)
         { 
@@ -132,6 +131,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
             {
                 Console.WriteLine($"Loan Selection Step: Change Event Handler: No loans.");
                 this.Component.SelectedLoanIds.Clear();
+                SelectedLoans = new List<LoanListItem>();
                 this.StateHasChanged();
                 return Task.CompletedTask;
             }
@@ -143,6 +143,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
             {
                 Console.WriteLine($"Loan Selection Step: Change Event Handler: Selecting Loans.");
                 this.Component.SelectedLoanIds = lsc.NewLoanSelection.ToList();
+                SelectedLoans = CustomerLoans.Where(IsSelected).ToList();
                 this.StateHasChanged();
             }
 
