@@ -166,9 +166,9 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
 			// dereferences InstanceProperties without a null check.
 			LoanTermsUrl = $"{legacyLmsUrl}/loanapprovalqueue/offers.aspx?appid={applicationId}&cid={customerId}&source={source}&returntowf=false&lid={loanId}&lframe=1&cwfid={Component.InstanceProperties.WorkflowId}&embedded=1";
 			
-			// The reload runs inside Task.Run and calls StateHasChanged from there, so fields are
-			// written and a render is requested off the renderer's dispatcher.
-			await Task.Run(async () =>
+			// The reload runs through InvokeAsync and calls StateHasChanged from there, so fields
+			// are written and a render is requested on the renderer's dispatcher.
+			await InvokeAsync(async () =>
 			{
 				if (Component.InstanceProperties?.LoanId != null && Component.InstanceProperties.LoanId > 0)
 					await GetLoanInfo(Component.InstanceProperties.LoanId.Value);
