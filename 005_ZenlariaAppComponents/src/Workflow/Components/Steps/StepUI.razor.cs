@@ -95,7 +95,7 @@ public partial class StepUI : IDisposable
         GC.SuppressFinalize(this);
     }
 
-    protected override async void OnInitialized()
+    protected override async Task OnInitializedAsync()
     {
         HeaderActions = [
             new ComponentHeaderAction {
@@ -157,7 +157,7 @@ public partial class StepUI : IDisposable
             headerUIType = Type.GetType(typeName);
         }
 
-        base.OnInitialized();
+        await base.OnInitializedAsync();
     }
 
     protected override void OnAfterRender(bool firstRender)
