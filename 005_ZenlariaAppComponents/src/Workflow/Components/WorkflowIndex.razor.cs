@@ -44,14 +44,14 @@ public partial class WorkflowIndex : ComponentBase
 
     private FontIcon? GetIconName(WorkflowStepStatus? status)
     {
-        // A component that is not an IWorkflowStep has a null Status and shows the same
-        // indeterminate icon as a complete step.
+        // A component that is not an IWorkflowStep has a null Status and shows the
+        // indeterminate icon.
         if (status is null) return FontIcon.CheckboxIndeterminate;
         // IsComplete is checked before IsSkipped, so a status with both flags set shows the
-        // indeterminate icon.
-        if (status.Value.IsComplete) return FontIcon.CheckboxIndeterminate;
+        // checked icon.
+        if (status.Value.IsComplete) return FontIcon.CheckboxChecked;
         if (status.Value.IsSkipped) return FontIcon.Checkbox;
-        return FontIcon.CheckboxChecked;
+        return FontIcon.Checkbox;
     }
 }
 
