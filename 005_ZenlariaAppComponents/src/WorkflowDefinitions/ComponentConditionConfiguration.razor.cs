@@ -308,12 +308,11 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
                     .Where(x => BoundValue.GetType().Name == x.WorkflowCondition?.Name)
                     .FirstOrDefault();
 
-                // The null-conditional applies only to the first comparison. The second comparison
-                // runs only when the first is false, so a bound value with no matching
-                // configuration is not guarded by it.
+                // The null-conditional applies to both comparisons, so a bound value with no
+                // matching configuration is treated as not compound.
                 isCompoundCondition =
                     SelectedConditionConfiguration?.WorkflowCondition == typeof(LogicalConditionAND) ||
-                    SelectedConditionConfiguration.WorkflowCondition == typeof(LogicalConditionOR);
+                    SelectedConditionConfiguration?.WorkflowCondition == typeof(LogicalConditionOR);
 
                 if (isCompoundCondition)
                 {
@@ -328,11 +327,11 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
                     condition1PropertyInfo = null;
                     condition2PropertyInfo = null;
 
-                    var primaryProperty = SelectedConditionConfiguration
+                    var primaryProperty = SelectedConditionConfiguration?
                         .ConfigurableProperies?
                         .FirstOrDefault(p => !p.HasSubject);
 
-                    var secondaryProperty = SelectedConditionConfiguration
+                    var secondaryProperty = SelectedConditionConfiguration?
                         .ConfigurableProperies?
                         .FirstOrDefault(p => p.HasSubject);
 
@@ -414,6 +413,8 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
 
         private async Task OnConditionChanged()
         {
+            selectedValue = null;
+
             if (SelectedConditionConfiguration?.WorkflowCondition == null)
             {
                 BoundValue = null;
@@ -426,8 +427,8 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
                 BoundValue = (IWorkflowCondition)Activator.CreateInstance(SelectedConditionConfiguration.WorkflowCondition);
             }
 
-            // Runs before SetupCondition, so the currently selected value is written into the new
-            // instance's first configurable property whenever it is not null.
+            // Runs before SetupCondition. The selected value was cleared above, so nothing from the
+            // previous condition type is written into the new instance.
             await OnValueChanged();
 
             SetupCondition();
