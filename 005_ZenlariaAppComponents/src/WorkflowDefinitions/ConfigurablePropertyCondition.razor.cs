@@ -80,11 +80,14 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
                 LabelValue = $"{Lang[ConfigurableProperty.PropertyText]} :";
                 var value = ConfigurableProperty.PropertyInfo?.GetValue(Component);
 
-                // A null property value keeps whatever condition was shown before, so the editor
-                // is not cleared when the property is empty.
+                // A null property value clears the condition shown in the editor.
                 if (value != null)
                 {
                     ConfigurableCondition = (IWorkflowCondition)value;
+                }
+                else
+                {
+                    ConfigurableCondition = null;
                 }
             }
         }
