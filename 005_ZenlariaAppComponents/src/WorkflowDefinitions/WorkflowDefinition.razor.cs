@@ -74,7 +74,7 @@ public partial class WorkflowDefinition
 
     protected override async Task OnInitializedAsync()
     {
-        InitializeComponents();
+        await InitializeComponents();
         if (DefinitionId != 0)
         {
             await LoadData();
@@ -222,10 +222,10 @@ public partial class WorkflowDefinition
     }
 
     /// <summary>
-    /// This is async void, so OnInitializedAsync does not wait for it: the awaited provider calls
-    /// finish later, and an exception rethrown after them does not reach the caller.
+    /// OnInitializedAsync awaits this, so the provider calls finish before loading continues and an
+    /// exception rethrown after them reaches the caller.
     /// </summary>
-    private async void InitializeComponents()
+    private async Task InitializeComponents()
     {
         try
         {
@@ -234,8 +234,9 @@ public partial class WorkflowDefinition
             // chosen when it is created.
             SelectableComponentInformations = configurations.Where(x => x.WorkflowComponentType != WorkflowComponentType.Controller).Select(
                 x => new SelectableComponentInformation(ZenlariaLocalizer[x.WorkflowComponentType?.GetDescription() ?? string.Empty], ZenlariaLocalizer[x.ComponentTitle], x.SerializedTypeName)).ToList();
-            // Header components are the selectable ones whose group label equals "Header".
-            SelectableHeaderComponentInformations = SelectableComponentInformations.Where(s => s.ComponentGroup == "Header").ToList();
+            // Header components are the selectable ones whose group label equals the localized
+            // label of the Header component type.
+            SelectableHeaderComponentInformations = SelectableComponentInformations.Where(s => s.ComponentGroup == ZenlariaLocalizer[WorkflowComponentType.Header.GetDescription()].Value).ToList();
             foreach (var culture in LocalizationInformation.CulturesInfos)
             {
                 string language;
@@ -456,7 +457,7 @@ public partial class WorkflowDefinition
         foreach (var prop in componentConfigurationInformation.ConfigurableProperies)
         {
             if (prop.PropertyInfo != null && prop.ValueType != null &&
-                prop.ValueType.IsGenericType && prop.ValueType.GetGenericTypeDefinition() ==
+                prop.ValueType.IsGenericType && prop.ValueType ==
                 typeof(List<MultiLingualValue>))
             {
                 prop.PropertyInfo.SetValue(returnValue,
