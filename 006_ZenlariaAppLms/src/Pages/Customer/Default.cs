@@ -155,14 +155,6 @@ namespace Zenlaria.App.Lms.Pages.Customer
                 PageTitle = $"{Customer.FirstName} {Customer.LastName}";
 
                 Visible = true;
-
-                // custComp is captured by reference only during render, and Visible is set just
-                // above without a render in between, so this relies on the component already
-                // existing.
-                if (PlugNPay)
-                {
-                    custComp.PlugNPay = true;
-                }
             }
             finally
             {
@@ -192,6 +184,13 @@ namespace Zenlaria.App.Lms.Pages.Customer
                 // The selector targets Telerik's tab-strip item wrapper inside the tabs container,
                 // so a change to that markup stops the intersection callbacks.
                 await JS.InvokeVoidAsync("ZenlariaObserver.AddObserver", objRef, observerGuid.ToString(), "#ZenlariaCustomerPage", "#ZenlariaCustomerTabs > .k-tabstrip > .k-tabstrip-items-wrapper", "CheckTabsIntersection");
+
+                // custComp is captured by reference only during render, so it is set here once the
+                // visible content has rendered.
+                if (PlugNPay && custComp != null)
+                {
+                    custComp.PlugNPay = true;
+                }
 
                 observersInitialized = true;
             }
