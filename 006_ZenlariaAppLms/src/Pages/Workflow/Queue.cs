@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Localization;
 using System.Linq;
+using System.Threading.Tasks;
 using Zenlaria.App.Lms.Shared;
 using Zenlaria.App.Components.Workflow.Components.Queue;
 
@@ -31,7 +32,7 @@ namespace Zenlaria.App.Lms.Pages.Workflow
         /// Access is checked once on first initialization; until it passes, Display stays false and
         /// nothing renders, so a denied user never sees the queue before navigating away.
         /// </summary>
-        protected override async void OnInitialized()
+        protected override async Task OnInitializedAsync()
         {
             Layout.ShowLoader();
             try
