@@ -36,7 +36,7 @@ namespace Zenlaria.App.Lms.Providers
                 .AppendPathSegment($"api/activityqueue/assign")
                 .AppendPathSegment(topic)
                 .AppendPathSegment(topicItemId)
-                .AppendPathSegment(slotGuid)
+                .AppendPathSegments(slotGuid.HasValue ? new object[] { slotGuid.Value } : Array.Empty<object>())
                 .SetQueryParam("userId", userId)
                 .PostAsync();
         }
