@@ -85,8 +85,16 @@ namespace Zenlaria.App.Lms.Providers
             // the connection is still starting.
             this.listenerStarted = true;
 
-            await OmniaSignalingConnection.Start();
-            listener = OmniaSignalingConnection.Listen<Zenlaria.Lms.Api.OmniaSignaling.Implementation.ClearOmniaCacheEvent>(ClearCacheHandler);
+            try
+            {
+                await OmniaSignalingConnection.Start();
+                listener = OmniaSignalingConnection.Listen<Zenlaria.Lms.Api.OmniaSignaling.Implementation.ClearOmniaCacheEvent>(ClearCacheHandler);
+            }
+            catch
+            {
+                this.listenerStarted = false;
+                throw;
+            }
         }
 
         private Task ClearCacheHandler(Zenlaria.Lms.Api.OmniaSignaling.Implementation.ClearOmniaCacheEvent ev)
