@@ -15,23 +15,26 @@ public static class RulesProviderMemoryCache
             $" RulesProvider.put(storeId={storeId}," +
             $" loanModelId={loanModelId}, rule={rule})");
 
-        // Purging before the lookup keeps a stale entry from being matched and then replaced in
-        // place.
-        singleRuleCacheItems.RemoveAll(x => x.ExpirationTime <= DateTime.UtcNow);
-
-        var matchedSingle = singleRuleCacheItems.FirstOrDefault(x => 
-            x.Rule == rule 
-                && x.StoreId == storeId 
-                && x.LoanModelId == loanModelId);
-
-        // Removing the old entry first keeps at most one entry per rule, store and loan model.
-        if (matchedSingle is not null)
+        lock (cacheLock)
         {
-            singleRuleCacheItems.Remove(matchedSingle);
-        }
+            // Purging before the lookup keeps a stale entry from being matched and then replaced in
+            // place.
+            singleRuleCacheItems.RemoveAll(x => x.ExpirationTime <= DateTime.UtcNow);
 
-        singleRuleCacheItems.Add(new SingleRuleCacheItem(
-            rule, storeId, loanModelId, zenlariaRule, GetExpiration()));
+            var matchedSingle = singleRuleCacheItems.FirstOrDefault(x => 
+                x.Rule == rule 
+                    && x.StoreId == storeId 
+                    && x.LoanModelId == loanModelId);
+
+            // Removing the old entry first keeps at most one entry per rule, store and loan model.
+            if (matchedSingle is not null)
+            {
+                singleRuleCacheItems.Remove(matchedSingle);
+            }
+
+            singleRuleCacheItems.Add(new SingleRuleCacheItem(
+                rule, storeId, loanModelId, zenlariaRule, GetExpiration()));
+        }
     }
 
     /// <summary>
@@ -43,14 +46,17 @@ public static class RulesProviderMemoryCache
             $" RulesProvider.Get(storeId={storeId}," +
             $" loanModelId={loanModelId}, rule={rule})");
 
-        singleRuleCacheItems.RemoveAll(x => x.ExpirationTime <= DateTime.UtcNow);
+        lock (cacheLock)
+        {
+            singleRuleCacheItems.RemoveAll(x => x.ExpirationTime <= DateTime.UtcNow);
 
-        var matchedSingle = singleRuleCacheItems.FirstOrDefault(x =>
-            x.Rule == rule
-                && x.StoreId == storeId
-                && x.LoanModelId == loanModelId);
+            var matchedSingle = singleRuleCacheItems.FirstOrDefault(x =>
+                x.Rule == rule
+                    && x.StoreId == storeId
+                    && x.LoanModelId == loanModelId);
 
-        return matchedSingle?.ZenlariaRule;
+            return matchedSingle?.ZenlariaRule;
+        }
     }
 
     public static void Put(uint storeId, 
@@ -60,26 +66,29 @@ public static class RulesProviderMemoryCache
             $" RulesProvider.put(storeId={storeId}," +
             $" loanModelId={loanModelId}, rulesCount={zenlariaRules.Count})");
 
-        bulkRuleCacheItems.RemoveAll(x => x.ExpirationTime <= DateTime.UtcNow);
-
-        // The key depends only on which rules are in the list, not their order, so a later Get
-        // with the same rules in another order still hits.
-        uint ruleIdHash = GetRuleHash(zenlariaRules.Select(x => x.Rule));
-
-        var matchedBulk = bulkRuleCacheItems.Where(x => 
-                x.RuleIdHash == ruleIdHash 
-                && x.StoreId == storeId 
-                && x.LoanModelId == loanModelId)?
-            .FirstOrDefault();
-
-        if (matchedBulk is not null)
+        lock (cacheLock)
         {
-            bulkRuleCacheItems.Remove(matchedBulk);
-        }
+            bulkRuleCacheItems.RemoveAll(x => x.ExpirationTime <= DateTime.UtcNow);
 
-        bulkRuleCacheItems.Add(new BulkRuleCacheItems(
-            ruleIdHash, storeId, loanModelId,
-            zenlariaRules, GetExpiration()));
+            // The key depends only on which rules are in the list, not their order, so a later Get
+            // with the same rules in another order still hits.
+            uint ruleIdHash = GetRuleHash(zenlariaRules.Select(x => x.Rule));
+
+            var matchedBulk = bulkRuleCacheItems.Where(x => 
+                    x.RuleIdHash == ruleIdHash 
+                    && x.StoreId == storeId 
+                    && x.LoanModelId == loanModelId)?
+                .FirstOrDefault();
+
+            if (matchedBulk is not null)
+            {
+                bulkRuleCacheItems.Remove(matchedBulk);
+            }
+
+            bulkRuleCacheItems.Add(new BulkRuleCacheItems(
+                ruleIdHash, storeId, loanModelId,
+                zenlariaRules, GetExpiration()));
+        }
     }
 
     /// <summary>
@@ -93,38 +102,45 @@ public static class RulesProviderMemoryCache
             $" RulesProvider.Get(storeId={storeId}," +
             $" loanModelId={loanModelId}, rulesCount={rules.Count})");
 
-        bulkRuleCacheItems.RemoveAll(x => x.ExpirationTime <= DateTime.UtcNow);
-
-
-        var ruleIdHash = GetRuleHash(rules);
-
-        var matchedBulk = bulkRuleCacheItems.Where(x =>
-                x.RuleIdHash == ruleIdHash
-                    && x.StoreId == storeId
-                    && x.LoanModelId == loanModelId)
-            .Select(x => x.ZenlariaRules)
-            .FirstOrDefault();
-
-        if (matchedBulk is null)
+        lock (cacheLock)
         {
-            Console.WriteLine($"Could not find bulk cache for: ${ruleIdHash}: {storeId}, {loanModelId}");
-            return null;
-        }
+            bulkRuleCacheItems.RemoveAll(x => x.ExpirationTime <= DateTime.UtcNow);
 
-        return matchedBulk;
+
+            var ruleIdHash = GetRuleHash(rules);
+
+            var matchedBulk = bulkRuleCacheItems.Where(x =>
+                    x.RuleIdHash == ruleIdHash
+                        && x.StoreId == storeId
+                        && x.LoanModelId == loanModelId)
+                .Select(x => x.ZenlariaRules)
+                .FirstOrDefault();
+
+            if (matchedBulk is null)
+            {
+                Console.WriteLine($"Could not find bulk cache for: ${ruleIdHash}: {storeId}, {loanModelId}");
+                return null;
+            }
+
+            return matchedBulk;
+        }
     }
 
     public static void ClearCache()
     {
         Console.WriteLine("RulesProvider.ClearCache");
 
-        singleRuleCacheItems.Clear();
-        bulkRuleCacheItems.Clear();
+        lock (cacheLock)
+        {
+            singleRuleCacheItems.Clear();
+            bulkRuleCacheItems.Clear();
+        }
     }
 
 
     private static List<SingleRuleCacheItem> singleRuleCacheItems = new();
     private static List<BulkRuleCacheItems> bulkRuleCacheItems = new();
+    private static readonly object cacheLock = new();
 
 
     /// <summary>
