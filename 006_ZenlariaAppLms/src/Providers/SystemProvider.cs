@@ -135,11 +135,10 @@ namespace Zenlaria.App.Lms.Providers
             var result = new Dictionary<uint, string>();
             foreach (var item in r)
             {
-                // The match is against CultureInfo.CurrentCulture.Name, not the cultureName
-                // argument, so the argument has no effect on which translation is picked. When no
+                // The match is against the cultureName argument. When no
                 // language entry matches, FirstOrDefault gives null and the untranslated Item is
                 // used instead.
-                var res = item.Languages.Where(x => x.CultureName == CultureInfo.CurrentCulture.Name).Select(x => x.Item).FirstOrDefault();
+                var res = item.Languages.Where(x => x.CultureName == cultureName).Select(x => x.Item).FirstOrDefault();
                 // Dictionary.Add throws ArgumentException if the API returns two items with the
                 // same OptionItemId, so a duplicate aborts the whole lookup rather than keeping
                 // one of them.
