@@ -145,8 +145,7 @@ public class CustomerService : Components.Services.ICustomerService
     /// Reloads only when the customer changes or a refresh is forced, so repeated calls for the
     /// same id cost nothing. Every cache is nulled before the await, which means a caller reading
     /// during the load sees no data rather than the previous customer's data. FullLoanHistory is
-    /// not part of this reset or the initial load, so it keeps the previous customer's value until
-    /// a forced refresh.
+    /// part of this reset but not of the initial load, so it is fetched on its first request.
     /// </summary>
     public async Task SetCustomerData(uint customerId, bool includeSystemStatuses = false, bool forceRefresh = false)
     {
@@ -164,6 +163,7 @@ public class CustomerService : Components.Services.ICustomerService
             Phones = null;
             CustomerIdTypes = null;
             LoanHistory = null;
+            FullLoanHistory = null;
             Loans = null;
             StoreBusDate = null;
             OnlineUsernames = null;
