@@ -77,14 +77,16 @@ namespace Zenlaria.App.Lms.Services
                     this.Cache.Add(zenlariaRuleCache);
                 }
 
-                // Merging only adds rules not already cached. A forced refresh therefore returns
-                // fresh values but never replaces stale cached ones.
+                // Merging adds rules not already cached and replaces cached ones with the fresh
+                // values, so a forced refresh also updates the cache.
                 foreach (var rule in zenlariaRules)
                 {
-                    if (zenlariaRuleCache.Rules.FirstOrDefault(x => x.Rule == rule.Rule) == null)
+                    var cachedRule = zenlariaRuleCache.Rules.FirstOrDefault(x => x.Rule == rule.Rule);
+                    if (cachedRule != null)
                     {
-                        zenlariaRuleCache.Rules.Add(rule); 
+                        zenlariaRuleCache.Rules.Remove(cachedRule);
                     }
+                    zenlariaRuleCache.Rules.Add(rule); 
                 }
 
                 return zenlariaRules;
