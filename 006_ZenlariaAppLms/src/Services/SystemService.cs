@@ -35,6 +35,7 @@ namespace Zenlaria.App.Lms.Services
         private List<Country> Countries { get; set; }
         private OptionItem[] BusinessTypes { get; set; }
         private Zenlaria.Shared.Api.Models.Company.CreditCardProcessorSettingsResponse CardProcessorSettings { get; set; }
+        private uint? CardProcessorCustomerId { get; set; }
 
         private string OldLmsUrl { get; set; }
 
@@ -56,6 +57,7 @@ namespace Zenlaria.App.Lms.Services
                 this.Languages = null;
                 this.Countries = null;
                 this.BusinessTypes = null;
+                this.CardProcessorSettings = null;
 
                 // If this call throws, CompanyId already holds the new id and the caches stay
                 // null. A retry with the same id then skips loading, and the getters fill the
@@ -204,14 +206,15 @@ namespace Zenlaria.App.Lms.Services
         }
 
         /// <summary>
-        /// The first result is cached whatever customerId later calls pass, and SetSystemData does
-        /// not clear it.
+        /// The result is cached for the last customerId requested, and SetSystemData clears it
+        /// when the company changes.
         /// </summary>
         public async Task<Zenlaria.Shared.Api.Models.Company.CreditCardProcessorSettingsResponse> GetCreditCardProcessorSettings(uint customerId, CancellationToken cancellation = default)
         {
-            if(this.CardProcessorSettings == null)
+            if(this.CardProcessorSettings == null || this.CardProcessorCustomerId != customerId)
             {
                 this.CardProcessorSettings = await this.systemProvider.GetCreditCardProcessorSettings(customerId, cancellation);
+                this.CardProcessorCustomerId = customerId;
             }
 
             return this.CardProcessorSettings;
