@@ -117,13 +117,13 @@ namespace Zenlaria.App.Lms.Services
 
             if (StylePreferences != null)
             {
-                // Find returns null for a missing TypeId, so each of types 1, 2 and 3 must be
-                // present or .Value throws.
-                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == 1).Value))
+                // Find returns null for a missing TypeId, so a missing type is skipped like an
+                // empty value.
+                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == 1)?.Value))
                 {
                     css += "--color-1: " + this.StylePreferences.Find(x => x.TypeId == 1).Value + "; ";
                 }
-                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == 2).Value))
+                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == 2)?.Value))
                 {
                     string navColorStyle = this.StylePreferences.Find(x => x.TypeId == 2).Value;
                     // Strips the rgb wrapper so the variable holds bare channels. For example,
@@ -132,7 +132,7 @@ namespace Zenlaria.App.Lms.Services
                     css += "--nav-color: " + navColorStyle.Replace("rgb(", string.Empty).Replace(")", string.Empty) + "; ";
                     css += "--color-2: " + this.StylePreferences.Find(x => x.TypeId == 2).Value + "; ";
                 }
-                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == 3).Value))
+                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == 3)?.Value))
                 {
                     css += "--color-3: " + this.StylePreferences.Find(x => x.TypeId == 3).Value + "; ";
                 }
