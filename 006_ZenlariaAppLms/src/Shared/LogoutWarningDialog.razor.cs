@@ -59,24 +59,27 @@ public class LogoutWarningDialog : ComponentBase, IDisposable
     }
 
     /// <summary>
-    /// Runs on a timer thread rather than through the component dispatcher, then redraws the count.
+    /// Runs on a timer thread and passes the work to the component dispatcher, then redraws the count.
     /// </summary>
     private void TimerElapsed(object sender, ElapsedEventArgs e)
     {
-        RemainingSeconds--;
-
-        // The check is "<= 0", so a tick that overshoots still expires just once; the timer is
-        // disabled there.
-        if (RemainingSeconds <= 0)
+        _ = InvokeAsync(() =>
         {
-            Console.WriteLine("Warning Timer Expired");
-            TimerExpired();
-        }
+            RemainingSeconds--;
 
-        StateHasChanged();
-        // A dialog that is already open may not re-render its content from the parent alone, so it
-        // is refreshed by hand.
-        dialog.Refresh();
+            // The check is "<= 0", so a tick that overshoots still expires just once; the timer is
+            // disabled there.
+            if (RemainingSeconds <= 0)
+            {
+                Console.WriteLine("Warning Timer Expired");
+                TimerExpired();
+            }
+
+            StateHasChanged();
+            // A dialog that is already open may not re-render its content from the parent alone, so it
+            // is refreshed by hand.
+            dialog.Refresh();
+        });
     }
 
     /// <summary>
