@@ -150,10 +150,13 @@ public class MainLayout : LayoutComponentBase
     ElementReference pageElement;
     ErrorBoundary? errorBoundary;
 
+    private bool displayRendered = false;
+
     protected override async Task OnAfterRenderAsync(bool firstRender)
     {
-        if (firstRender)
+        if (display && !displayRendered)
         {
+            displayRendered = true;
             // The top bar script is called once, after the first render, and only when there is at
             // least one company message.
             if (CompanyMessages != null && CompanyMessages.Count() > 0)
