@@ -35,11 +35,11 @@ public class EmailValidationResult
     public bool IsGroupEmailList { get; }
 
     /// <summary>
-    /// Reports undeliverable rather than unknown, with empty reasons and risk.
+    /// Reports unknown rather than undeliverable, with empty reasons and risk.
     /// </summary>
     public static EmailValidationResult NoProvidersFoundResult()
     {
-        return new EmailValidationResult(isDeliverable: false, isDisposable: false, isGroupEmailList: false,
+        return new EmailValidationResult(isDeliverable: null, isDisposable: false, isGroupEmailList: false,
             riskFactor: string.Empty, resultReasons: new List<string>(), noProvidersFound: true);
     }
 
