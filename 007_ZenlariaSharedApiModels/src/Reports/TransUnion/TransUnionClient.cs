@@ -445,10 +445,9 @@ public class TransUnionClient
         public SubjectSubscriber Subscriber;
 
         /// <summary>
-        /// The element name is creditSummary though the field is called Date; a creditSummary child
-        /// of inquiry lands here as plain text.
+        /// The date child of inquiry, kept as plain text.
         /// </summary>
-        [XmlElement("creditSummary")]
+        [XmlElement("date")]
         public string Date;
     }
 
