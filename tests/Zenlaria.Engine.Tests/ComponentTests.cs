@@ -27,6 +27,16 @@ public class ComponentTests
     }
 
     [Fact]
+    public void GenericDataInputStep_VerifiedNo_IsNotStepComplete()
+    {
+        var step = new GenericDataInputStep { GenericValue = "42" };
+
+        step.VerificationStatus = YesNoType.No;
+
+        Assert.False(step.StepComplete);
+    }
+
+    [Fact]
     public void MobileMoneyController_SavesItsQueueDetails()
     {
         var controller = new MobileMoneyApprovalController { InstanceProperties = new WorkflowInstanceProperties { CompanyId = 1, WorkflowId = 7 } };
