@@ -6,6 +6,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.Workflow;
 using Zenlaria.App.Components.Workflow.Components;
+using Zenlaria.App.Components.Workflow.Components.Dialogs;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
@@ -101,6 +102,23 @@ public class WorkflowRuntimeTests(AppHost host) : IClassFixture<AppHost>
         cut.WaitForAssertion(() => Assert.EndsWith("workflow/queue", navigation.History.First().Uri), Wait);
         var stored = await context.Services.GetRequiredService<IWorkflowProvider>().GetWorkflow(workflowId);
         Assert.True(stored.Workflow.InstanceProperties.WorkflowStatus.IsClosed);
+    }
+
+    [Fact]
+    public async Task AFinishThatSucceedsAfterAFailedOneClosesTheWorkflowWhenTheDialogIsClosed()
+    {
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        var workflow = (await context.Services.GetRequiredService<IWorkflowProvider>().GetWorkflow(await NewWorkflow(context, 1))).Workflow;
+        var workflowContext = new WorkflowContext(null, null, null, []);
+        var cut = context.Render<FinishDialog>(p => p.Add(c => c.WorkflowContext, workflowContext).Add(c => c.Workflow, workflow)
+            .Add(c => c.WorkflowNavigator, context.Services.GetRequiredService<WorkflowNavigator>()));
+        var navigation = (BunitNavigationManager)context.Services.GetRequiredService<NavigationManager>();
+
+        await cut.InvokeAsync(() => workflowContext.FinishWorkflow(new FinishWorkflowResult(false)));
+        cut.FindAll(".k-window button").First(b => b.TextContent.Contains("workflow_common_close")).Click();
+        await cut.InvokeAsync(() => workflowContext.FinishWorkflow(new FinishWorkflowResult(true)));
+        cut.FindAll(".k-window button").First(b => b.TextContent.Contains("workflow_common_close")).Click();
+        Assert.EndsWith("workflow/queue", Assert.Single(navigation.History).Uri);
     }
 
     [Fact]
