@@ -67,4 +67,15 @@ public class AppointmentTests(AppHost host) : IClassFixture<AppHost>
         section.WaitForAssertion(() => Assert.DoesNotContain("Follow-up call", Listed()), Wait);
         Assert.Empty(Stored());
     }
+
+    [Fact]
+    public async Task TheLoansAnAppointmentReadsAreThoseOfItsCustomer()
+    {
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        var customers = context.Services.GetRequiredService<ICustomerService>();
+        await customers.SetCustomerData(1001);
+        Assert.All(await customers.GetFullLoanHistory(), l => Assert.Equal(1001u, l.CustomerId));
+        await customers.SetCustomerData(1002);
+        Assert.Equal([1002u], (await customers.GetFullLoanHistory())!.Select(l => l.CustomerId));
+    }
 }
