@@ -160,14 +160,21 @@ namespace Zenlaria.App.Lms.Core
 
         private async void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (activityWatcher != null)
+            try
             {
-                //Check to see if anything hapenned since the activity was last checked
-                var result = await activityWatcher.GetTimeSinceLastUpdateMS();
-                // An idle user gets no extension and no new timer, so the warning timer is what
-                // fires next.
-                if (result < this.activityRefreshTimespan.TotalMilliseconds)
-                    await ExtendSession();
+                if (activityWatcher != null)
+                {
+                    //Check to see if anything hapenned since the activity was last checked
+                    var result = await activityWatcher.GetTimeSinceLastUpdateMS();
+                    // An idle user gets no extension and no new timer, so the warning timer is what
+                    // fires next.
+                    if (result < this.activityRefreshTimespan.TotalMilliseconds)
+                        await ExtendSession();
+                }
+            }
+            catch (Exception)
+            {
+                // a failed check or extension must not escape the timer thread
             }
         }
 
@@ -188,6 +195,8 @@ namespace Zenlaria.App.Lms.Core
         public void Dispose()
         {
             DisposeTimer();
+            warningTimer?.Dispose();
+            warningTimer = null;
         }
     }
 }
