@@ -1,7 +1,7 @@
 namespace Zenlaria.Lms.Api.Enumeration.Storage
 {
     /// <summary>
-    /// ScanOrDocument is 0 and numbering runs implicitly up to CompanyLogo at 8.
+    /// ScanOrDocument is 0 and numbering runs implicitly up to CompanyLogo at 9.
     /// </summary>
     public enum StorageObjectType
     {
@@ -26,7 +26,7 @@ namespace Zenlaria.Lms.Api.Enumeration.Storage
         CompanyLogo,
 
         /// <summary>
-        /// The explicit 9 equals what implicit numbering would give after CompanyLogo.
+        /// The explicit 9 is CompanyLogo's number too, so the two types share it.
         /// </summary>
         ProductVideo = 9
     }
