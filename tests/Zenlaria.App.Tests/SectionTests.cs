@@ -197,10 +197,15 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
             Set(view, ".k-dialog #Name", name);
             Set(view, ".k-dialog #pay-amount", "1200");
             Pick(view, ".k-dialog #pay-frequency", value: "1");
-            section.Find(".k-dialog form").Submit();
+            lock (Store.Gate) // the stand-in holds the save until the submits are made
+            {
+                section.Find(".k-dialog form").Submit();
+                if (name == "Acme Tools") section.Find(".k-dialog form").Submit(); // saved again while the first save is pending
+            }
             section.WaitForAssertion(() => Assert.Contains(name, Listed()), Wait);
         }
         Assert.Contains("Acme Tools", Listed());
+        Assert.Single(CustomerSectionEndpoints.EmployersOf(Store, 1006), e => e.Name == "Acme Tools");
 
         section.WaitForAssertion(() => section.FindAll("#Employer-CustEmpComp .k-i-pencil").Last().Click(), Wait);
         Set(view, ".k-dialog #Name", "Bolt Works Ltd");
