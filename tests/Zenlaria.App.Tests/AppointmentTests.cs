@@ -78,4 +78,38 @@ public class AppointmentTests(AppHost host) : IClassFixture<AppHost>
         await customers.SetCustomerData(1002);
         Assert.Equal([1002u], (await customers.GetFullLoanHistory())!.Select(l => l.CustomerId));
     }
+
+    [Fact(Timeout = 60_000)]
+    public async Task AMonthlyScheduleOnAWeekdayIsStoredWithItsWeekAndRecurs()
+    {
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        await context.Services.GetRequiredService<ICustomerService>().SetCustomerData(1002);
+        var section = context.Render<CustApptComp>();
+        // The monthly part of the schedule tab (the one holding its months label); a radio button or an option by its label.
+        AngleSharp.Dom.IElement Monthly(string selector, int index) => section.FindAll($"{Window} .appointment-schedule-container")
+            .Last(c => c.TextContent.Contains(Text(context, "customer_appointment_schedule_number_of_months_label"))).QuerySelectorAll(selector)[index];
+        void Radio(string key) => section.WaitForAssertion(() =>
+            section.Find($"{Window} #{section.FindAll($"{Window} label.k-radio-label").First(l => l.TextContent.Trim() == Text(context, key)).GetAttribute("for")}").Change(true), Wait);
+        void Choose(int select, string key) => section.WaitForAssertion(() =>
+            Monthly("select", select).Change(Monthly("select", select).QuerySelectorAll("option").First(o => o.TextContent.Trim() == Text(context, key)).GetAttribute("value")), Wait);
+        Zenlaria.Shared.Api.Models.Customer.Schedule Stored() => CustomerSectionEndpoints.Appointments(Store).Where(a => a.Notes == "Second Tuesday").Single().AppointmentSchedule;
+
+        On(section, "#appointment-add", e => e.Click());
+        Pick(section, $"{Window} #subject", "Document drop-off");
+        Set(section, $"{Window} #appointment-datepicker", DateTime.Today.AddDays(3).AddHours(10).ToString("yyyy-MM-ddTHH:mm"));
+        Set(section, $"{Window} #note", "Second Tuesday");
+        Click(section, $"{Window} .k-tabstrip-items li", "Schedule");
+        On(section, $"{Window} .k-tabstrip-content input.k-checkbox", e => e.Change(true));
+        Radio("customer_appointment_schedule_monthly_option");
+        section.WaitForAssertion(() => Monthly(".k-numerictextbox input", 0).Change("1"), Wait);
+        Radio("customer_appointment_schedule_monthly_radio_button_2");
+        Choose(0, "customer_appointment_schedule_day_second_option");
+        Choose(1, "customer_appointment_dow_tuesday");
+        Radio("customer_appointment_schedue_enddate_radio_button_1");
+        On(section, $"{Window} form", e => e.Submit());
+
+        // The week is stored as the word the schedule is read back by, so the schedule has dates.
+        await Eventually(() => Assert.Equal("Second", Stored().MonthlyDayof));
+        Assert.NotEmpty(CustomerSectionEndpoints.Occurrences(Stored()));
+    }
 }
