@@ -180,7 +180,7 @@ namespace Zenlaria.App.Lms.Pages.Customer
             // the two observers from being added again on later renders.
             if (pageInitialized && !observersInitialized)
             {
-                await JS.InvokeVoidAsync("ZenlariaObserver.AddObserver", objRef, observerGuid.ToString(), "#ZenlariaCustomerPage", "#CustomerComponents", "CheckCustomerComponentsIntersection");
+                await JS.InvokeVoidAsync("ZenlariaObserver.AddObserver", objRef, observerGuid.ToString(), "#ZenlariaCustomerPage", "#CustomerComponents, #BusinessCustomerComponents", "CheckCustomerComponentsIntersection");
                 // The selector targets Telerik's tab-strip item wrapper inside the tabs container,
                 // so a change to that markup stops the intersection callbacks.
                 await JS.InvokeVoidAsync("ZenlariaObserver.AddObserver", objRef, observerGuid.ToString(), "#ZenlariaCustomerPage", "#ZenlariaCustomerTabs > .k-tabstrip > .k-tabstrip-items-wrapper", "CheckTabsIntersection");
