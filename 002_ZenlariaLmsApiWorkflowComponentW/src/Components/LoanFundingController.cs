@@ -1,5 +1,6 @@
 using Serilog;
 using Zenlaria.Lms.Api.Enumeration.LoanApplication;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration;
 using Zenlaria.Shared.Api.Models;
 using Autofac;
@@ -63,7 +64,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                 WorkflowActionItems.Add(new CreateAppointmentActionItem(new AlwaysTrue()));
                 WorkflowActionItems.Add(new WithdrawApplicationActionItem(new AlwaysTrue()));
                 WorkflowActionItems.Add(new InitiateDenialActionItem(new AlwaysTrue()));
-                WorkflowActionItems.Add(new RequestDocumentsActionItem(new RuleCondition { RuleId = 957, RuleOperator = WorkflowConditionOperators.Equals, ConditionValue = true }));
+                WorkflowActionItems.Add(new RequestDocumentsActionItem(new RuleCondition { RuleId = (uint)SystemRule.EnableRequestDocuments, RuleOperator = WorkflowConditionOperators.Equals, ConditionValue = true }));
             }
             // Each denial condition must share this component's instance properties before
             // GetDenialReasons evaluates it. Rules added after this call do not get them.

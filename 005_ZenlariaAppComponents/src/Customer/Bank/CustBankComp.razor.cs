@@ -5,6 +5,7 @@ using Telerik.Blazor.Components;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.Lms.Api.Enumeration;
+using Zenlaria.Lms.Api.Enumeration.Rules;
 using Zenlaria.Shared.Api.Models.Customer;
 using Zenlaria.Shared.Api.Models.System;
 using Zenlaria.Shared.Api.Models.User;
@@ -94,7 +95,7 @@ public partial class CustBankComp : ComponentBase
     {
         var prefSkipOverTime = await RulesService.GetRuleValues(RulesService.CustomerRules(), User?.StoreId ?? customer?.StoreId ?? 0);
 
-        var isReadOnly = prefSkipOverTime.FirstOrDefault(rule => (int)rule.Rule == 545)?.Boolean() ?? false;
+        var isReadOnly = prefSkipOverTime.FirstOrDefault(rule => rule.Rule == SystemRule.RestrictHOCollectionAccess)?.Boolean() ?? false;
 
         var hoCollections = User?.Groups
             .Any(group => group.Name == "ho_collections") ?? false;

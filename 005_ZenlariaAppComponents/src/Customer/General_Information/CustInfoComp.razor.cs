@@ -442,11 +442,11 @@ public class CustInfoComp : ComponentBase
             {
                 // For individuals the type id sets the label: 1 is the SSN label, 2 is the SIN
                 // label, and any other value, including null, is the alternate ID label.
-                if (CustomerDetails?.NinTypeId == 1)
+                if (CustomerDetails?.NinTypeId == (uint)NINType.SSN)
                 {
                     builder.AddContent(45, Lang["customer_info_ssn"].Value);
                 }
-                else if (CustomerDetails?.NinTypeId == 2)
+                else if (CustomerDetails?.NinTypeId == (uint)NINType.SIN)
                 {
                     builder.AddContent(46, Lang["customer_info_sin"].Value);
                 }

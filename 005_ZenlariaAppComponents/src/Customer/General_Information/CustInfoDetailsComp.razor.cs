@@ -1,4 +1,5 @@
 using CustomerStatus = Zenlaria.Lms.Api.Enumeration.Customer.CustomerStatus;
+using CustomerType = Zenlaria.Lms.Api.Enumeration.CustomerType;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
@@ -105,7 +106,7 @@ public class CustInfoDetailsComp : ComponentBase
 
         // Demographics are shown only for individual customers, and only when explicitly enabled.
         // A null flag counts as disabled.
-        if (DemographicsEnabled == true && CustomerTypeCode == 1)
+        if (DemographicsEnabled == true && CustomerTypeCode == (byte)CustomerType.Individual)
         {
             builder.OpenRegion(8);
             RenderDemographicsSection(builder);
@@ -125,7 +126,7 @@ public class CustInfoDetailsComp : ComponentBase
             var statusId = (CustomerDetails?.StatusId).Value;
             b.OpenElement(0, "label");
             // Status 3 is highlighted in red. Every other status uses the default colour.
-            if (statusId == 3)
+            if (statusId == (uint)CustomerStatus.OnHold)
                 b.AddAttribute(1, "style", "color: red;");
             b.AddAttribute(2, Scope);
             b.AddContent(3, Lang[Misc.GetEnumDescription((CustomerStatus)(int)statusId)]);
@@ -137,14 +138,14 @@ public class CustInfoDetailsComp : ComponentBase
 
         AddRow(builder, 22, Lang["customer_info_case#"], b => b.AddContent(0, CustomerDetails?.CaseNumber));
 
-        if (CustomerTypeCode == 1)
+        if (CustomerTypeCode == (byte)CustomerType.Individual)
         {
             AddRow(builder, 23, Lang["customer_info_first_name"], b => b.AddContent(0, CustomerDetails?.FirstName));
             AddRow(builder, 24, Lang["customer_info_middle_name"], b => b.AddContent(0, CustomerDetails?.MiddleName));
             AddRow(builder, 25, Lang["customer_info_last_name"], b => b.AddContent(0, CustomerDetails?.LastName));
             AddRow(builder, 26, Lang["customer_info_suffix"], b => b.AddContent(0, CustomerDetails?.Suffix));
         }
-        else if (CustomerTypeCode == 2)
+        else if (CustomerTypeCode == (byte)CustomerType.Business)
         {
             AddRow(builder, 27, Lang["customer_info_business_name"], b => b.AddContent(0, CustomerDetails?.FirstName));
             AddRow(builder, 28, Lang["customer_info_type_of_business"], b => b.AddContent(0, CustomerDetails?.TypeOfBusiness));
@@ -190,7 +191,7 @@ public class CustInfoDetailsComp : ComponentBase
             b.AddContent(7, NINExtensions.FormatNIN(CustomerDetails!.Ssn, NinType ?? NINType.SSN, ShowFullSsn));
         });
 
-        if (CustomerTypeCode == 1)
+        if (CustomerTypeCode == (byte)CustomerType.Individual)
         {
             // The birth date cell is pinned to the second grid column.
             AddRow(builder, 39, Lang["customer_info_birth_date"], b => b.AddContent(0, Misc.HumanDate(CustomerDetails!.Birthdate)),
@@ -235,7 +236,7 @@ public class CustInfoDetailsComp : ComponentBase
             b.AddContent(2, Store?.StoreName);
         });
 
-        if (CustomerTypeCode == 1)
+        if (CustomerTypeCode == (byte)CustomerType.Individual)
         {
             AddRow(builder, 21, Lang["customer_info_military_or_dependent"], b =>
                 b.AddContent(0, YesNo(CustomerDetails?.IsMilitary)));
@@ -305,7 +306,7 @@ public class CustInfoDetailsComp : ComponentBase
     {
         OpenSection(builder, Lang["customer_header_max_loan_amounts"]);
 
-        if (CustomerTypeCode == 1)
+        if (CustomerTypeCode == (byte)CustomerType.Individual)
         {
             // Advance and title maximums apply only to individuals. Line of credit and installment
             // maximums are shown for every type.
@@ -336,17 +337,17 @@ public class CustInfoDetailsComp : ComponentBase
 
     string? NinHeader()
     {
-        if (CustomerTypeCode == 1)
+        if (CustomerTypeCode == (byte)CustomerType.Individual)
         {
             // NIN type 4 is labelled as an alternate ID and type 2 as a SIN. All other individual
             // types use the SSN label.
-            if (CustomerDetails!.NinTypeId == 4)
+            if (CustomerDetails!.NinTypeId == (uint)NINType.ALT)
                 return Lang["customer_info_alternateid"];
-            if (CustomerDetails.NinTypeId == 2)
+            if (CustomerDetails.NinTypeId == (uint)NINType.SIN)
                 return Lang["customer_info_sin"];
             return Lang["customer_info_ssn"];
         }
-        if (CustomerTypeCode == 2)
+        if (CustomerTypeCode == (byte)CustomerType.Business)
             return Lang["customer_info_ein"];
         return null;
     }

@@ -205,7 +205,7 @@ namespace Zenlaria.App.Components.Customer.General_Information
 
             if(this.Customer.StatusId.HasValue)
             {
-                if (this.Customer.StatusId == 16) // Military
+                if (this.Customer.StatusId == (uint)CustomerStatus.ActiveMilitary)
                 {
                     isMilitaryStatusSelected = true;
                 }
@@ -247,11 +247,11 @@ namespace Zenlaria.App.Components.Customer.General_Information
             // with the Canadian customization and 1 without it.
             if (this.Customer.NoSsn)
             {
-                this.Customer.NinTypeId = 4; // NIN type is no SSN
+                this.Customer.NinTypeId = (uint)NINType.ALT; // NIN type is no SSN
             }
             else
             {
-                this.Customer.NinTypeId = !this.Customer.NoSsn && isCanadianCustomizationEnabled ? 2u : 1u;
+                this.Customer.NinTypeId = !this.Customer.NoSsn && isCanadianCustomizationEnabled ? (uint)NINType.SIN : (uint)NINType.SSN;
             }
 
             this.Customer.CustomerType = Convert.ToUInt32(CustType);

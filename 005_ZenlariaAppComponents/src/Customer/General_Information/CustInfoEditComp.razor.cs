@@ -1,3 +1,4 @@
+using CustomerStatus = Zenlaria.Lms.Api.Enumeration.Customer.CustomerStatus;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.Extensions.Localization;
@@ -209,7 +210,7 @@ public partial class CustInfoEditComp : ComponentBase
                 }
 
                 // Default to "Individual" customer type.
-                Customer.CustomerType = 1;
+                Customer.CustomerType = (uint)CustomerType.Individual;
                 Customer.NoSsn = false;
 
                 // CustType has to follow the CustomerType assigned just above, so these two lines
@@ -355,7 +356,7 @@ public partial class CustInfoEditComp : ComponentBase
         }
         else
         {
-            Customer.StatusId = 16;
+            Customer.StatusId = (uint)CustomerStatus.ActiveMilitary;
             militaryStatusReadOnly = true;
         }
 
@@ -396,7 +397,7 @@ public partial class CustInfoEditComp : ComponentBase
         var isCustomerLegalStatusRuleEnabled = zenlariaRules.Where(rule => rule.Rule == Rule.CustomerLegalStatus).Select(rule => (bool?)rule.Value).FirstOrDefault();
         // Status 5 is locked only for users outside the "cust_status_legal" group, and only while
         // the legal-status rule is on; every other status stays editable.
-        if (Customer.StatusId == 5 && isCustomerLegalStatusRuleEnabled == true)
+        if (Customer.StatusId == (uint)CustomerStatus.Legal && isCustomerLegalStatusRuleEnabled == true)
         {
             if (!User.Groups.Any(group => group.Name == "cust_status_legal"))
             {

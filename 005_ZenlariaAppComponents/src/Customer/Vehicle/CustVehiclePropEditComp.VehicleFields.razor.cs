@@ -77,7 +77,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
             bool enabled = BlackBookUseable() && (blackBookDistinctValues == null || blackBookDistinctValues.Makes.Count == 0) && blackBookAllowManualEntry;
             // For PropType 2 the text box also locks once a make is stored, as decided by
             // NoExistingValue.
-            if (ActiveVehicleProp?.PropType == 2u)
+            if (ActiveVehicleProp?.PropType == (uint)PropertyType.Vehicle)
             {
                 enabled = enabled && NoExistingValue(ActiveVehicleProp.VehicleMake);
             }
@@ -129,7 +129,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
         {
             bool enabled = BlackBookUseable() && (blackBookDistinctValues == null || blackBookDistinctValues.Models.Count == 0) && blackBookAllowManualEntry;
             // For PropType 2 the model box also locks once a value is stored.
-            if (ActiveVehicleProp?.PropType == 2u)
+            if (ActiveVehicleProp?.PropType == (uint)PropertyType.Vehicle)
             {
                 enabled = enabled && NoExistingValue(ActiveVehicleProp.VehicleModel);
             }
