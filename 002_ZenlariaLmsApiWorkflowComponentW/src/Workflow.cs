@@ -653,7 +653,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
         var retryCount = 0;
         var maxRetries = 5;
         var processedEvents = false;
-        Exception botchingEx = null;
+        Exception lastClaimException = null;
 
         WorkflowEventHistory eventToProcess = null;
         // Only InvalidOperationException is retried, for at most five attempts in total. Any other
@@ -669,14 +669,14 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
           catch (InvalidOperationException ex)
           {
             retryCount++;
-            botchingEx = ex;
+            lastClaimException = ex;
           }
         }
 
         if (!processedEvents)
         {
-          if (botchingEx != null)
-            logger.Error(botchingEx, "Workflow.ProcessEvent myProcessId={@myProcessId}", myProcessId);
+          if (lastClaimException != null)
+            logger.Error(lastClaimException, "Workflow.ProcessEvent myProcessId={@myProcessId}", myProcessId);
           else
             logger.Error("Workflow.ProcessEvent myProcessId={@myProcessId} - unknown error, retries exceeded.", myProcessId);
         }

@@ -21,7 +21,6 @@ using System.Text.Json.Serialization;
 
 namespace Zenlaria.App.Components.WorkflowDefinitions
 {
-    using Component = Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Configuration.ComponentConfigurationInformation;
     public partial class WorkflowDefinition : ComponentBase
     {
         /// <summary>
@@ -78,7 +77,7 @@ namespace Zenlaria.App.Components.WorkflowDefinitions
         /// Starts with an empty property list rather than null, so the configuration panel can
         /// enumerate properties before any component is selected.
         /// </summary>
-        private Component ComponentConfiguration { get; set; } = new Component { ConfigurableProperies = new List<ConfigurableProperty>() };
+        private ComponentConfigurationInformation ComponentConfiguration { get; set; } = new ComponentConfigurationInformation { ConfigurableProperies = new List<ConfigurableProperty>() };
 
         private List<string> AvailableDetails { get; set; } = new List<string>();
         private List<string> SelectedDetails { get; set; } = new List<string>();

@@ -9,7 +9,7 @@ public class CustVehicleLibrary
         string status = string.Empty;
         bool sold = false;
         bool repoed = false;
-        bool outForPeo = false;
+        bool outForRepo = false;
         if (item.SoldTtlId > 0)
         {
             sold = true;
@@ -20,13 +20,13 @@ public class CustVehicleLibrary
         }
         if (item.OutForRepoTransId is > 0)
         {
-            outForPeo = true;
+            outForRepo = true;
         }
         var maxDate = new DateTime?[]
         {
             item.UpdatedDate, item.RepoDate, item.OutForRepoDate
         }.Max();
-        if (sold || repoed || outForPeo)
+        if (sold || repoed || outForRepo)
         {
             if (sold)
             {
@@ -35,10 +35,10 @@ public class CustVehicleLibrary
                 {
                     status += ": " + item.UpdatedDate; 
                     repoed = false;
-                    outForPeo = false;
+                    outForRepo = false;
                 }
             }
-            if (outForPeo)
+            if (outForRepo)
             {
                 status = "Out For Repo";
                 if (item.OutForRepoDate == maxDate)
@@ -55,7 +55,7 @@ public class CustVehicleLibrary
                 {
                     status += ": " + item.RepoDate;
                     sold = false;
-                    outForPeo = false;
+                    outForRepo = false;
                 }
             }
         }

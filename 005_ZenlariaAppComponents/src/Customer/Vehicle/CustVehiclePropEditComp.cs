@@ -416,11 +416,11 @@ public partial class CustVehiclePropEditComp : ComponentBase, vNext.BlazorCompon
 
         // One blank additional-info row for each configured option item, used only when the item
         // has no rows yet.
-        List<CustomerPropertyAdditionalInfo> tmpAdditionalPropertyInfo = new();
+        List<CustomerPropertyAdditionalInfo> blankAdditionalPropertyInfo = new();
 
         foreach(OptionItem addPropItem in additionalPropertyInformation) {
             if(ActiveVehicleProp != null) {
-                tmpAdditionalPropertyInfo.Add(new CustomerPropertyAdditionalInfo {
+                blankAdditionalPropertyInfo.Add(new CustomerPropertyAdditionalInfo {
                     CompanyId = ActiveVehicleProp.CompanyId,
                     Item = addPropItem.Item,
                     OptItemId = (int)addPropItem.OptionItemId
@@ -433,14 +433,14 @@ public partial class CustVehiclePropEditComp : ComponentBase, vNext.BlazorCompon
         if(ActiveVehicleProp != null && ActiveVehicleProp.AdditionalPropertyInfo != null) {
             if(ActiveVehicleProp.AdditionalPropertyInfo.Count > 0) {
                 foreach(CustomerPropertyAdditionalInfo item in ActiveVehicleProp.AdditionalPropertyInfo) {
-                    var tmpitem = additionalPropertyInformation.Where(x => x.OptionItemId == item.OptItemId).FirstOrDefault();
-                    item.Item = tmpitem != null ? tmpitem.Item : string.Empty;
+                    var option = additionalPropertyInformation.Where(x => x.OptionItemId == item.OptItemId).FirstOrDefault();
+                    item.Item = option != null ? option.Item : string.Empty;
                 }
-            } else if(tmpAdditionalPropertyInfo.Count > 0) {
-                ActiveVehicleProp.AdditionalPropertyInfo = tmpAdditionalPropertyInfo;
+            } else if(blankAdditionalPropertyInfo.Count > 0) {
+                ActiveVehicleProp.AdditionalPropertyInfo = blankAdditionalPropertyInfo;
             }
-        } else if(tmpAdditionalPropertyInfo.Count > 0 && ActiveVehicleProp != null) {
-            ActiveVehicleProp.AdditionalPropertyInfo = tmpAdditionalPropertyInfo;
+        } else if(blankAdditionalPropertyInfo.Count > 0 && ActiveVehicleProp != null) {
+            ActiveVehicleProp.AdditionalPropertyInfo = blankAdditionalPropertyInfo;
         }
 
         custVehicleAdditionalOptions = new List<DdlInt> {
@@ -465,11 +465,11 @@ public partial class CustVehiclePropEditComp : ComponentBase, vNext.BlazorCompon
 
         if(valid && isValidated && areCfdsValid) {
             if(ActiveVehicleProp != null) {
-                string tmpCVR = $"{(ActiveVehicleProp.CvrControlNumber != null ? ActiveVehicleProp.CvrControlNumber.Trim() : String.Empty)}-{(ActiveVehicleProp.CvrRequestNumber != null ? ActiveVehicleProp.CvrRequestNumber.Trim() : String.Empty)}-{(ActiveVehicleProp.CvrStateAppNumber != null ? ActiveVehicleProp.CvrStateAppNumber.Trim() : String.Empty)}";
+                string currentCvr = $"{(ActiveVehicleProp.CvrControlNumber != null ? ActiveVehicleProp.CvrControlNumber.Trim() : String.Empty)}-{(ActiveVehicleProp.CvrRequestNumber != null ? ActiveVehicleProp.CvrRequestNumber.Trim() : String.Empty)}-{(ActiveVehicleProp.CvrStateAppNumber != null ? ActiveVehicleProp.CvrStateAppNumber.Trim() : String.Empty)}";
 
                 // The title-update time is stamped only when any of the three title numbers differ
                 // from the snapshot taken on load.
-                if(origCVR.CompareTo(tmpCVR) != 0) {
+                if(origCVR.CompareTo(currentCvr) != 0) {
                     ActiveVehicleProp.CvrLastUpdate = DateTime.UtcNow;
                 }
 

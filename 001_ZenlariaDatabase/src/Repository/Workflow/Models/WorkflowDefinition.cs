@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics.CodeAnalysis;
 using Zenlaria.Lms.Api.Enumeration;
-using VicsCls = Zenlaria.Lms.Api.Enumeration.ZenlariaIconClass;
 
 namespace Zenlaria.Database.Repository.Workflow.Models
 {
@@ -34,7 +33,7 @@ namespace Zenlaria.Database.Repository.Workflow.Models
         /// Icon enum stored in the column, so reordering the enum would change stored meanings.
         /// </summary>
         [Column("workflow_icon")]
-        public VicsCls.ZenlariaIcon WorkflowIcon { get; set; }
+        public ZenlariaIconClass.ZenlariaIcon WorkflowIcon { get; set; }
         [Column("workflow_type")]
         public string WorkflowType { get; set; } = string.Empty;
 
@@ -91,7 +90,7 @@ namespace Zenlaria.Database.Repository.Workflow.Models
         public DateTime LastUpdatedUTC { get; set; }
         public uint LastUpdatedByUserId { get; set; }
         public bool Status { get; set; }
-        public VicsCls.ZenlariaIcon WorkflowIcon { get; set; }
+        public ZenlariaIconClass.ZenlariaIcon WorkflowIcon { get; set; }
         public string WorkflowType { get; set; } = string.Empty;
         public string Name { get; set; } = string.Empty;
         public string CreatedByUserName { get; set; } = string.Empty;
