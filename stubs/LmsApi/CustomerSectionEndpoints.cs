@@ -94,7 +94,7 @@ public static class CustomerSectionEndpoints
     }).OrderByDescending(e => e.IsPrimary).ToList();
 
     public static List<CustomerExpense> ExpensesOf(Store s, uint customerId)
-        => Expenses(s).Where(x => x.CustomerId == customerId).Select(x => { x.Name = OptionName(s, "Expenses", x.OptionId) ?? x.Name; return (CustomerExpense)Json.Copy<CustomerExpense>(x); }).ToList();
+        => Expenses(s).Where(x => x.CustomerId == customerId).Select(x => { x.Name = OptionName(s, "Expenses", x.OptionId) ?? x.Name; return Json.Copy<CustomerExpense>(x); }).ToList();
 
     public static List<CustomerAppointment> AppointmentsOf(Store s, uint customerId, bool upcoming) => Appointments(s)
         .Where(a => a.CustomerId == customerId && (upcoming ? a.ApptDate >= DateTime.Today && a.ApptKept != true && !a.NotKept : a.ApptDate < DateTime.Today || a.ApptKept == true || a.NotKept))

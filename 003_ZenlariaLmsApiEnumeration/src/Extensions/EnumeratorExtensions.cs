@@ -19,7 +19,7 @@ public static class EnumeratorExtensions
             throw new InvalidEnumArgumentException("The type of source is not enumerator.");
         }
 
-        return ((MemberInfo)source.GetType().GetMember(source.ToString()).FirstOrDefault())?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? source.ToString();
+        return source.GetType().GetMember(source.ToString()).FirstOrDefault()?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? source.ToString();
     }
 
     public static async ValueTask<List<TSource>> ToListAsync<TSource>(this IAsyncEnumerable<TSource> source, CancellationToken cancellationToken)

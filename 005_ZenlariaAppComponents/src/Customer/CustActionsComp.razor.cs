@@ -71,8 +71,8 @@ namespace Zenlaria.App.Components.Customer
 
             // A nonzero store on the signed-in user takes precedence. The customer's own store is
             // used only when the user's store is 0.
-            uint storeId = (uint)user.StoreId != 0
-                ? (uint)user.StoreId
+            uint storeId = user.StoreId != 0
+                ? user.StoreId
                 : Customer.StoreId;
 
             var rules = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId, 0, false);

@@ -53,7 +53,7 @@ namespace Zenlaria.App.Components.Validation
             {
                 // IdState is cast to uint, so any value whose unsigned form is zero counts as
                 // missing.
-                RuleFor(data => (uint)data.IdState)
+                RuleFor(data => data.IdState)
                     .GreaterThan(0u)
                     .WithResourceMessage(lang, "customer_id_state_is_required");
             });

@@ -89,7 +89,7 @@ namespace Zenlaria.App.Lms.Core
             int warningMS = 0;
             if (tokenExpiration > System.DateTime.UtcNow)
             {
-                TimeSpan loginTimespanRemaining = (TimeSpan)tokenExpiration.Subtract(System.DateTime.UtcNow);
+                TimeSpan loginTimespanRemaining = tokenExpiration.Subtract(System.DateTime.UtcNow);
                 // Example: 20 minutes left (1,200,000 ms) gives a warning at 1,165,000 ms. The
                 // refresh is 600,000 − 10,000 = 590,000 ms, capped at 300,000 ms.
                 warningMS = (int)loginTimespanRemaining.TotalMilliseconds - WarningTimeInMS;

@@ -182,7 +182,7 @@ namespace Zenlaria.App.Lms.Providers
                 .WithHeader("Authorization", $"Bearer {sessionContext.AuthenticationToken}")
                 .AppendPathSegment("api/document")
                 .AppendPathSegment("GetCustomerRequestedDocument")
-                .AppendPathSegment((uint)customerId)
+                .AppendPathSegment(customerId)
                 .AppendPathSegment((uint)documentType)
                 .GetJsonAsync<CustomerRequestedDocumentResponseModel>(cancellation);
 

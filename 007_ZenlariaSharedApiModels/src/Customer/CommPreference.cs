@@ -29,7 +29,7 @@ namespace Zenlaria.Shared.Api.Models.Customer
 
 
         // Format info.
-        public string Category { get { return ((CommunicationMethod)this.CommunicationMethod).GetDescription().Split()[0]; } }
+        public string Category { get { return this.CommunicationMethod.GetDescription().Split()[0]; } }
         /// <summary>
         /// Takes the text after the first "- " in the description, and an empty string when there
         /// is no match.

@@ -19,7 +19,7 @@ namespace Zenlaria.Shared.Api.Models.System
         public bool Boolean()
         {
             if (this.Value == null) return false;
-            bool parsedValue = Convert.ToBoolean((object)this.Value);
+            bool parsedValue = Convert.ToBoolean(this.Value);
 
             return parsedValue;
         }
@@ -30,7 +30,7 @@ namespace Zenlaria.Shared.Api.Models.System
         public string String()
         {
             if (this.Value == null) return string.Empty;
-            string parsedValue = Convert.ToString((object)this.Value) ?? string.Empty;
+            string parsedValue = Convert.ToString(this.Value) ?? string.Empty;
 
             return parsedValue;
         }
@@ -41,7 +41,7 @@ namespace Zenlaria.Shared.Api.Models.System
         /// </summary>
         public DateTime DateTime()
         {
-            DateTime parsedValue = Convert.ToDateTime((object)this.Value);
+            DateTime parsedValue = Convert.ToDateTime(this.Value);
 
             return parsedValue;
         }
@@ -53,7 +53,7 @@ namespace Zenlaria.Shared.Api.Models.System
         public int Integer()
         {
             if (this.Value == null) return 0;
-            int parsedValue = Convert.ToInt32((object)this.Value);
+            int parsedValue = Convert.ToInt32(this.Value);
 
             return parsedValue;
         }
@@ -64,7 +64,7 @@ namespace Zenlaria.Shared.Api.Models.System
         public decimal Decimal()
         {
             if (this.Value == null) return 0.00m;
-            decimal parsedValue = Convert.ToDecimal((object)this.Value);
+            decimal parsedValue = Convert.ToDecimal(this.Value);
 
             return parsedValue;
         }

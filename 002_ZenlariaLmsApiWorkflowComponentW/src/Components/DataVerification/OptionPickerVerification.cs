@@ -91,7 +91,7 @@ public class OptionPickerVerification : IVerification<OptionPickerVerficiationDa
 
         // An enum is stored as its integer value, so it can be compared with SelectionValue;
         // unboxing to int throws for enums with other underlying types.
-        FieldValue = value is null ? null : (object)(int)value;
+        FieldValue = value is null ? null : (int)value;
         FieldValueEnumType = enumType;
     }
 

@@ -282,7 +282,7 @@ namespace Zenlaria.App.Components.Customer.General_Information
                     await ReturnToParentComp.InvokeAsync(customers);
 
                      Console.WriteLine("Check Legal");
-                    CustomerStatus? status = this.Customer.StatusId.HasValue ? (CustomerStatus?)(int)this.Customer.StatusId.GetValueOrDefault() : (CustomerStatus?)null;
+                    CustomerStatus? status = this.Customer.StatusId.HasValue ? (CustomerStatus?)(int)this.Customer.StatusId.GetValueOrDefault() : null;
                     // legal status
                     if (!newCustomer)
                     {
@@ -464,7 +464,7 @@ namespace Zenlaria.App.Components.Customer.General_Information
         private async Task StatusChanged(uint? value)
         {
             string permission = null;
-            var status = value.HasValue ? (CustomerStatus?)(int)value.GetValueOrDefault() : (CustomerStatus?)null;
+            var status = value.HasValue ? (CustomerStatus?)(int)value.GetValueOrDefault() : null;
 
             // isLegalStatus is recomputed on each change, so moving away from Legal clears it.
             isLegalStatus = false;

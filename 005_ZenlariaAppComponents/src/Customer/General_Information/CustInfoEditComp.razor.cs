@@ -206,7 +206,7 @@ public partial class CustInfoEditComp : ComponentBase
                 var defaultStore = await CustomerService.GetCustomer();
                 if (defaultStore != null && defaultStore.StoreId > 0)
                 {
-                    Customer.StoreId = (uint)defaultStore.StoreId;
+                    Customer.StoreId = defaultStore.StoreId;
                 }
 
                 // Default to "Individual" customer type.
