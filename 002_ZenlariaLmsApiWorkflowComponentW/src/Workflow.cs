@@ -815,8 +815,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow
 
       // The definition is read with the same serializer settings that Save uses to write component
       // data.
-      var workflow = JsonConvert.DeserializeObject<Workflow>(value: json, settings: new WorkflowSerializationSettings());
-      return workflow;
+      return JsonConvert.DeserializeObject<Workflow>(value: json, settings: new WorkflowSerializationSettings());
     }
 
     /// <summary>

@@ -23,8 +23,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
             }
             // The result of Finish, whether success or failure, becomes the event response that
             // WaitForResponse reads.
-            var result = await workflow.Finish(scope, logger, userId, ipAddress, false);
-            return result;
+            return await workflow.Finish(scope, logger, userId, ipAddress, false);
         }
     }
 }

@@ -198,8 +198,7 @@ public abstract class WorkflowComponent : IWorkflowComponent
         // accessor, errors) are not carried into the copy.
         var json = JsonConvert.SerializeObject(this, settings);
         // The root carries no type name, so it is read back as this component's own type.
-        var newComp = JsonConvert.DeserializeObject(json, this.GetType(), settings) as IWorkflowComponent;
-        return newComp;
+        return JsonConvert.DeserializeObject(json, this.GetType(), settings) as IWorkflowComponent;
     }
 
     /// <inheritdoc />

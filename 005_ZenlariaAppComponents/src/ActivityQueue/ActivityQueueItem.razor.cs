@@ -62,13 +62,11 @@ public class ActivityQueueItemUI : ComponentBase
             {
                 // Take keeps the first four in Details' enumeration order; with fewer than four it
                 // returns them all.
-                var collapsed = Item.Details.Take(DetailCollapsedMax);
-                return collapsed;
+                return Item.Details.Take(DetailCollapsedMax);
             }
             else
             {
-                var details = Item.Details;
-                return details;
+                return Item.Details;
             }
         }
     }

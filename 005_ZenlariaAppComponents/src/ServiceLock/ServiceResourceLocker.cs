@@ -32,8 +32,7 @@ public class ServiceResourceLocker
     /// <returns></returns>
     public async Task<Zenlaria.Shared.Api.Models.ServiceLock> Peek(ObjectMaster ResourceType, uint ResourceId)
     {
-        var lockInfo = await serviceLockProvider.GetLockInfo(ResourceId, ResourceType);
-        return lockInfo;
+        return await serviceLockProvider.GetLockInfo(ResourceId, ResourceType);
     }
 
     public async Task<ServiceResourceLock> Acquire(ObjectMaster ResourceType, uint ResourceId)

@@ -56,8 +56,7 @@ namespace Zenlaria.App.Lms.Providers
 				request.SetQueryParam("workflowTypeFilter", workflowTypeFilter);
 			}
 
-			var result = await request.GetJsonAsync<List<WorkflowDefinition>>(cancellationToken);
-			return result;
+			return await request.GetJsonAsync<List<WorkflowDefinition>>(cancellationToken);
 		}
 
 		public async Task<List<WorkflowDefinitionListItem>> GetDefinitionList(bool enabledOnly, string workflowTypeFilter, CancellationToken cancellationToken)
@@ -73,8 +72,7 @@ namespace Zenlaria.App.Lms.Providers
 				request.SetQueryParam("workflowTypeFilter", workflowTypeFilter);
 			}
 
-			var result = await request.GetJsonAsync<List<WorkflowDefinitionListItem>>(cancellationToken);
-			return result;
+			return await request.GetJsonAsync<List<WorkflowDefinitionListItem>>(cancellationToken);
 		}
 
 		/// <summary>

@@ -19,9 +19,7 @@ namespace Zenlaria.Shared.Api.Models.System
         public bool Boolean()
         {
             if (this.Value == null) return false;
-            bool parsedValue = Convert.ToBoolean(this.Value);
-
-            return parsedValue;
+            return Convert.ToBoolean(this.Value);
         }
 
         /// <summary>
@@ -30,9 +28,7 @@ namespace Zenlaria.Shared.Api.Models.System
         public string String()
         {
             if (this.Value == null) return string.Empty;
-            string parsedValue = Convert.ToString(this.Value) ?? string.Empty;
-
-            return parsedValue;
+            return Convert.ToString(this.Value) ?? string.Empty;
         }
 
         /// <summary>
@@ -41,9 +37,7 @@ namespace Zenlaria.Shared.Api.Models.System
         /// </summary>
         public DateTime DateTime()
         {
-            DateTime parsedValue = Convert.ToDateTime(this.Value);
-
-            return parsedValue;
+            return Convert.ToDateTime(this.Value);
         }
 
         /// <summary>
@@ -53,9 +47,7 @@ namespace Zenlaria.Shared.Api.Models.System
         public int Integer()
         {
             if (this.Value == null) return 0;
-            int parsedValue = Convert.ToInt32(this.Value);
-
-            return parsedValue;
+            return Convert.ToInt32(this.Value);
         }
 
         /// <summary>
@@ -64,9 +56,7 @@ namespace Zenlaria.Shared.Api.Models.System
         public decimal Decimal()
         {
             if (this.Value == null) return 0.00m;
-            decimal parsedValue = Convert.ToDecimal(this.Value);
-
-            return parsedValue;
+            return Convert.ToDecimal(this.Value);
         }
     }
 }

@@ -18,9 +18,7 @@ namespace Zenlaria.App.Components.Workflow.Components
 
             // Array covariance lets the WorkflowIndexItem array be exposed as IWorkflowIndexItem
             // without copying.
-            IWorkflowIndexItem[] items = childItems;
-
-            ChildItems = items;
+            ChildItems = childItems;
 
             this.propertiesUpdatedEvent = propertiesUpdatedEvent;
             // Subscribes to a private copy of the delegate; delegates are immutable, so this
