@@ -15,7 +15,7 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
         /// <inheritdoc/>
         protected override async Task<IEventResponse?> ProcessComponentEvent(ILifetimeScope scope, ILogger logger, uint companyId, UserId userId, IWorkflow workflow, Guid? componentGuid, IWorkflowComponent component, string ipAddress)
         {
-            if (userId == null || userId == null)
+            if (userId == null)
             {
                 // A failed result is returned instead of throwing, so the caller always gets a
                 // response object.
