@@ -13,7 +13,7 @@ using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
-/// <summary>Teams, reports, tools, balance types and theme (jobs J24 to J29).</summary>
+/// <summary>Teams, reports, tools, balance types and theme.</summary>
 public class AdminTests(AppHost host) : IClassFixture<AppHost>
 {
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);

@@ -8,7 +8,7 @@ using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
-/// <summary>J16: the customer page's appointments section, its add/edit window (AppointmentComp) and its history.</summary>
+/// <summary>The customer page's appointments section, its add/edit window (AppointmentComp) and its history.</summary>
 public class AppointmentTests(AppHost host) : IClassFixture<AppHost>
 {
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);

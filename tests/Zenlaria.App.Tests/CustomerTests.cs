@@ -14,7 +14,7 @@ using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
-/// <summary>Customer search, the customer page, general information, notes and a new application (J03-J05, J17, J18).</summary>
+/// <summary>Customer search, the customer page, general information, notes and a new application.</summary>
 public class CustomerTests(AppHost host) : IClassFixture<AppHost>
 {
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(15);

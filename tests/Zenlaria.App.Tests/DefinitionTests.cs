@@ -17,7 +17,7 @@ using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
-/// <summary>Workflow definitions (J22): list, new, edit steps and conditions, save, copy; a workflow from one (J23).</summary>
+/// <summary>Workflow definitions: list, new, edit steps and conditions, save, copy; a workflow from one.</summary>
 public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
 {
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);

@@ -17,7 +17,7 @@ using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
-/// <summary>Session extend and expiry warning (J01), and the layout (J02).</summary>
+/// <summary>Session extend and expiry warning, and the layout.</summary>
 public class LayoutTests(AppHost host) : IClassFixture<AppHost>
 {
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(10);

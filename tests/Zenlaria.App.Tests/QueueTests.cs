@@ -20,7 +20,7 @@ using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
-/// <summary>The activity queue (J19), the workflow queue (J20), creating a workflow on the dev page (J23).</summary>
+/// <summary>The activity queue, the workflow queue, creating a workflow on the dev page.</summary>
 public class QueueTests(AppHost host) : IClassFixture<AppHost>
 {
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(15);

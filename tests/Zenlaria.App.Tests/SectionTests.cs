@@ -7,7 +7,7 @@ using static Zenlaria.App.Tests.AppHost;
 
 namespace Zenlaria.App.Tests;
 
-/// <summary>The customer profile sections (J06-J16), each rendered on its own for a seeded customer.</summary>
+/// <summary>The customer profile sections, each rendered on its own for a seeded customer.</summary>
 public class SectionTests(AppHost host) : IClassFixture<AppHost>
 {
     private Store Store => host.Api.Services.GetRequiredService<Store>();

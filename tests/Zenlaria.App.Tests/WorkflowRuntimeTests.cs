@@ -15,7 +15,7 @@ using Zenlaria.Shared.Workflow.Models;
 
 namespace Zenlaria.App.Tests;
 
-/// <summary>J21: a workflow run through WorkflowContainer, with the engine hosted by the stand-in.</summary>
+/// <summary>A workflow run through WorkflowContainer, with the engine hosted by the stand-in.</summary>
 public class WorkflowRuntimeTests(AppHost host) : IClassFixture<AppHost>
 {
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(15);
