@@ -51,8 +51,7 @@ namespace Zenlaria.App.Components.Validation
 
             When(data => fields.IsStateRequired, () =>
             {
-                // IdState is cast to uint, so any value whose unsigned form is zero counts as
-                // missing.
+                // IdState is a uint, so only zero counts as missing.
                 RuleFor(data => data.IdState)
                     .GreaterThan(0u)
                     .WithResourceMessage(lang, "customer_id_state_is_required");

@@ -169,7 +169,7 @@ namespace Zenlaria.App.Lms.Providers
         }
 
         /// <summary>
-        /// The casts to uint make the route use the enum's numeric value rather than its name.
+        /// The cast to uint makes the route use the enum's numeric value rather than its name.
         /// </summary>
         public async Task<CustomerRequestedDocumentResponseModel> GetCustomerRequestedDocument
             (
