@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using Zenlaria.App.Components.Models;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Lms.Providers;
+using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Shared.Api.Models.User;
 
 namespace Zenlaria.App.Lms.Services
@@ -119,22 +120,22 @@ namespace Zenlaria.App.Lms.Services
             {
                 // Find returns null for a missing TypeId, so a missing type is skipped like an
                 // empty value.
-                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == 1)?.Value))
+                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == (uint)LmsStylePreferenceType.Color1)?.Value))
                 {
-                    css += "--color-1: " + this.StylePreferences.Find(x => x.TypeId == 1).Value + "; ";
+                    css += "--color-1: " + this.StylePreferences.Find(x => x.TypeId == (uint)LmsStylePreferenceType.Color1).Value + "; ";
                 }
-                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == 2)?.Value))
+                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == (uint)LmsStylePreferenceType.Color2)?.Value))
                 {
-                    string navColorStyle = this.StylePreferences.Find(x => x.TypeId == 2).Value;
+                    string navColorStyle = this.StylePreferences.Find(x => x.TypeId == (uint)LmsStylePreferenceType.Color2).Value;
                     // Strips the rgb wrapper so the variable holds bare channels. For example,
                     // "rgb(10, 20, 30)" becomes "10, 20, 30", which CSS can reuse inside
                     // rgba(var(--nav-color), a).
                     css += "--nav-color: " + navColorStyle.Replace("rgb(", string.Empty).Replace(")", string.Empty) + "; ";
-                    css += "--color-2: " + this.StylePreferences.Find(x => x.TypeId == 2).Value + "; ";
+                    css += "--color-2: " + this.StylePreferences.Find(x => x.TypeId == (uint)LmsStylePreferenceType.Color2).Value + "; ";
                 }
-                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == 3)?.Value))
+                if (!String.IsNullOrWhiteSpace(this.StylePreferences.Find(x => x.TypeId == (uint)LmsStylePreferenceType.Color3)?.Value))
                 {
-                    css += "--color-3: " + this.StylePreferences.Find(x => x.TypeId == 3).Value + "; ";
+                    css += "--color-3: " + this.StylePreferences.Find(x => x.TypeId == (uint)LmsStylePreferenceType.Color3).Value + "; ";
                 }
 
                 // The closing brace and the SetStyles call sit inside the null check, so nothing

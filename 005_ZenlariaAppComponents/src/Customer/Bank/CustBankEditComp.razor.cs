@@ -672,7 +672,7 @@ public class CustBankEditComp : ComponentBase
         }
         else
         {
-            editModel.TypeId = 1;
+            editModel.TypeId = (uint)BankAccountType.Checking;
             editModel.Status = true;
             editModel.IsHidden = false;
         }
@@ -921,11 +921,11 @@ public class CustBankEditComp : ComponentBase
                         {
                             case "PERSONAL_CHECKING":
                             case "BUSINESS_CHECKING":
-                                editModel.TypeId = 1;
+                                editModel.TypeId = (uint)BankAccountType.Checking;
                                 break;
                             case "PERSONAL_SAVINGS":
                             case "BUSINESS_SAVINGS":
-                                editModel.TypeId = 2;
+                                editModel.TypeId = (uint)BankAccountType.Savings;
                                 break;
                         }
                         editModel.RoutingNum = bankInfo.RoutingNumber;

@@ -61,7 +61,7 @@ namespace Zenlaria.App.Components.Customer.Vehicle
 
             // PropType 2 gets the full vehicle layout. Any other value, including a null
             // ActiveVehicleProp, goes to the shorter property layout.
-            if (ActiveVehicleProp?.PropType == 2)
+            if (ActiveVehicleProp?.PropType == (uint)PropertyType.Vehicle)
             {
                 builder.OpenElement(1642, "div");
                 builder.AddAttribute(1643, "class", "tab-content");

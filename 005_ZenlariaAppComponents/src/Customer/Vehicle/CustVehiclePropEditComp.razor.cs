@@ -432,7 +432,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
             // keep their type.
             if (!allowTitleLoanSecurePersonal && !isEditing)
             {
-                this.ActiveVehicleProp.PropType = 2;
+                this.ActiveVehicleProp.PropType = (uint)PropertyType.Vehicle;
                 this.SetCustomerVehicleTypes();
             }
 
