@@ -198,7 +198,7 @@ namespace Zenlaria.App.Components.Customer.Additional_Info
             {
                 // CloseAfter 0 together with Closable false keeps the warning on screen for as
                 // long as the form is open.
-                var thm = new NotificationModel
+                var notification = new NotificationModel
                 {
                     Text = notificationText,
                     ThemeColor = "warning",
@@ -206,7 +206,7 @@ namespace Zenlaria.App.Components.Customer.Additional_Info
                     Closable = false
                 };
 
-                Notification.Show(thm);
+                Notification.Show(notification);
             }
         }
         void OnButtonClick(GroupButton button)

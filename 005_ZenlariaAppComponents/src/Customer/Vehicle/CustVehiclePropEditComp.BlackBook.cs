@@ -42,24 +42,24 @@ public partial class CustVehiclePropEditComp : ComponentBase, IValidatorFactory
 
             // Both band limits are inclusive. If bands overlap, the first matching band wins.
             // Every band's limits must parse as decimals.
-            var    vehicleMil = vehicleMileages.FirstOrDefault(x => decimal.Parse(x.Beginrange) <= mileage && mileage <= decimal.Parse(x.Endrange));
-            if (vehicleMil != null)
+            var    mileageBand = vehicleMileages.FirstOrDefault(x => decimal.Parse(x.Beginrange) <= mileage && mileage <= decimal.Parse(x.Endrange));
+            if (mileageBand != null)
             {
                 // The adjustment column is found by its JSON property name. Every public property
                 // of VehicleMileage must carry JsonProperty, because the attribute is read on each
                 // property in turn.
-                adjustValue = vehicleMil.GetType().GetProperties().FirstOrDefault(x => x.GetCustomAttribute<JsonPropertyAttribute>().PropertyName == adjustField).GetValue(vehicleMil).ToString();
-                var mvalue = !string.IsNullOrEmpty(adjustValue) ? decimal.Parse(adjustValue) : 0;
+                adjustValue = mileageBand.GetType().GetProperties().FirstOrDefault(x => x.GetCustomAttribute<JsonPropertyAttribute>().PropertyName == adjustField).GetValue(mileageBand).ToString();
+                var mileageAdjustment = !string.IsNullOrEmpty(adjustValue) ? decimal.Parse(adjustValue) : 0;
                 // An adjustment larger in magnitude than half the estimate is replaced by half the
                 // estimate, keeping its sign. For example, an estimate of 10000 with an adjustment of 7000 gives
                 // 15000.
-                if (Math.Abs(mvalue) > estimatedValue / 2)
+                if (Math.Abs(mileageAdjustment) > estimatedValue / 2)
                 {
-                    mvalue = Math.Sign(mvalue) * (estimatedValue / 2);
-                    return  estimatedValue + mvalue;
+                    mileageAdjustment = Math.Sign(mileageAdjustment) * (estimatedValue / 2);
+                    return  estimatedValue + mileageAdjustment;
                 }
 
-                return  estimatedValue + mvalue;
+                return  estimatedValue + mileageAdjustment;
             }
 
             return estimatedValue;

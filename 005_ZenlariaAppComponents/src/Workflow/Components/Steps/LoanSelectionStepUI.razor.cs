@@ -123,11 +123,11 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
         /// Applies a selection made in another session to SelectedLoanIds and rebuilds the grid's
         /// SelectedLoans list from the stored ids.
         /// </summary>
-        private Task ChangedEventHandler(LoansSelectionChanged lsc)
+        private Task ChangedEventHandler(LoansSelectionChanged selectionChanged)
         { 
             Console.WriteLine($"Loan Selection Step: Change Event Handler Fired");
             // A null or empty incoming selection clears every stored id.
-            if (lsc.NewLoanSelection == null || !lsc.NewLoanSelection.Any())
+            if (selectionChanged.NewLoanSelection == null || !selectionChanged.NewLoanSelection.Any())
             {
                 Console.WriteLine($"Loan Selection Step: Change Event Handler: No loans.");
                 this.Component.SelectedLoanIds.Clear();
@@ -139,10 +139,10 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
             // Compares by count plus a one-way Except, so a same-sized list of the same ids in
             // another order does not trigger a rerender. Duplicate ids can make counts differ even
             // when the sets match.
-            if (this.Component.SelectedLoanIds.Count != lsc.NewLoanSelection.Count() || this.Component.SelectedLoanIds.Except(lsc.NewLoanSelection).Any())
+            if (this.Component.SelectedLoanIds.Count != selectionChanged.NewLoanSelection.Count() || this.Component.SelectedLoanIds.Except(selectionChanged.NewLoanSelection).Any())
             {
                 Console.WriteLine($"Loan Selection Step: Change Event Handler: Selecting Loans.");
-                this.Component.SelectedLoanIds = lsc.NewLoanSelection.ToList();
+                this.Component.SelectedLoanIds = selectionChanged.NewLoanSelection.ToList();
                 SelectedLoans = CustomerLoans.Where(IsSelected).ToList();
                 this.StateHasChanged();
             }
