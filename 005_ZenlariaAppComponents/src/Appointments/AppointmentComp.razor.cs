@@ -32,7 +32,7 @@ public partial class AppointmentComp
     [Parameter] public uint CustomerId { get; set; }
     [Parameter] public int ActiveTab { get; set; }
     [Parameter] public bool RequireCommitmentAmount { get; set; }
-    [Parameter] public uint? WorkflowId { get; set; } = (uint?)0;
+    [Parameter] public uint? WorkflowId { get; set; } = 0;
 
     private Models.Appointment Appointment { get; set; } = new Models.Appointment();
     private EditContext EditContext { get; set; } = null!;
@@ -179,7 +179,7 @@ public partial class AppointmentComp
             new () { PeriodId = 2, PeriodText = Lang["customer_appointment_schedule_daily_radio_button_2"] },
         };
 
-        await SystemRequiredFieldsService.SetRequiredFields((uint?)user.CompanyId ?? 0, RequiredFieldsForm.AppointmentsRequiredFields, RequiredFieldsGroup.All);
+        await SystemRequiredFieldsService.SetRequiredFields(user.CompanyId ?? 0, RequiredFieldsForm.AppointmentsRequiredFields, RequiredFieldsGroup.All);
         RequiredFields = SystemRequiredFieldsService.AppointmentsRequiredFields;
         await Show();
         CheckReferenceDropdownOptions();
@@ -345,7 +345,7 @@ public partial class AppointmentComp
                     endAfter != -1)
                 {
                     Appointment.EndDateSchedulePeriod = 2;
-                    Appointment.EndAfterNumberOfOccurences = (int)Appointment.AppointmentSchedule.EndAfterNum;
+                    Appointment.EndAfterNumberOfOccurences = Appointment.AppointmentSchedule.EndAfterNum;
                     Appointment.ScheduledEndDatePickerValue = DateOnly.FromDateTime(DateTime.Now);
                 }
                 else

@@ -70,7 +70,7 @@ public class CustomerTabs : ComponentBase
     {
         // With no Customer the queue filter gets CustomerId 0. It is set before the first await so
         // the queue list has a filter even if rendering starts before the rules load.
-        queueFilter = new WorkflowQueueFilterOptions { CustomerId = (uint)(Customer?.Id ?? 0) };
+        queueFilter = new WorkflowQueueFilterOptions { CustomerId = Customer?.Id ?? 0 };
         await SetRules();
         SetTabsSource();
     }

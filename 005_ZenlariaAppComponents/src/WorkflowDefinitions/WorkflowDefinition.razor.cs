@@ -166,7 +166,7 @@ public partial class WorkflowDefinition
         if (workflow?.Controller != null && definition != null)
         {
             definition.WorkflowType =
-                WorkflowConfiguration.GetDisplayName((IWorkflowComponent)workflow.Controller);
+                WorkflowConfiguration.GetDisplayName(workflow.Controller);
             SetupControllerConfiguration();
             UpdateWorkflowDetails();
         }

@@ -151,7 +151,7 @@ public class CustAddInfoComp : ComponentBase
     // count plus one. For example, 30 days extended twice gives 90, so 10 days after the response
     // this shows 80. If NumDaysResponseExpires is null, daysLeft is null and the text interpolates
     // an empty number.
-    long? daysLeft = (long?)item.NumDaysResponseExpires * multiplier - (DateTime.Today - responseDate).Days;
+    long? daysLeft = item.NumDaysResponseExpires * multiplier - (DateTime.Today - responseDate).Days;
     return $"(Response Expires in {daysLeft} days)";
   }
 

@@ -357,7 +357,7 @@ public class CustEmpEditComp : ComponentBase
 
         // A missing rule or a null value leaves isCanadianCustomization false, so the ZIP label is
         // shown.
-        var checkboxIsCanadianCustomizationValue = ruleValues.FirstOrDefault(x => (Rule)x.Rule is Rule.CanadianPostalCode);
+        var checkboxIsCanadianCustomizationValue = ruleValues.FirstOrDefault(x => x.Rule is Rule.CanadianPostalCode);
         
         if (checkboxIsCanadianCustomizationValue is not null && checkboxIsCanadianCustomizationValue.Value is not null)
         {
