@@ -40,8 +40,7 @@ namespace Zenlaria.App.Components.Helper
                 // Zero-pads single digits by hand.
                 var strDay = intDay >= 10 ? intDay.ToString() : "0" + intDay;
                 var strMonth = intMonth >= 10 ? intMonth.ToString() : "0" + intMonth;
-                var strHumanDate = strMonth + "/" + strDay + "/" + intYear;
-                return strHumanDate;
+                return strMonth + "/" + strDay + "/" + intYear;
             }
 
             return string.Empty;

@@ -122,12 +122,9 @@ public class MainLayout : LayoutComponentBase
             {
                 await UserService.SetCompanyMessages();
             }
-            var user = await UserService.GetUser();
-            User = user;
-            var menu = await UserService.GetNavMenu();
-            this.menu = menu;
-            var companyMessages = await UserService.GetCompanyMessages();
-            CompanyMessages = companyMessages;
+            User = await UserService.GetUser();
+            this.menu = await UserService.GetNavMenu();
+            CompanyMessages = await UserService.GetCompanyMessages();
             // display gates the whole visible layout. It is set only on the authenticated path, so
             // an unauthenticated visit renders just the heartbeat iframe, the loading message and
             // the dialog host.

@@ -70,8 +70,7 @@ public class WorkflowIndexItem : IDisposable, IWorkflowIndexItem
         this.component = component;
         // Array covariance lets the WorkflowIndexItem[] be stored as IWorkflowIndexItem[] without
         // copying; the same array instance is shared.
-        IWorkflowIndexItem[] items = childItems;
-        this.ChildItems = items;
+        this.ChildItems = childItems;
         // This subscription keeps the item reachable from the component until Dispose unsubscribes
         // it.
         this.component.PropertiesUpdated += OnPropertiesUpdated;
