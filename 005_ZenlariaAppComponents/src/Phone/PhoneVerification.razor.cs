@@ -121,24 +121,36 @@ public class PhoneVerification : ComponentBase
         CustomerPhone!.VbtPin = Phone!.VbtPin;
         CustomerPhone!.Number = Phone!.Number;
 
+        // A phone without an id is new and gets the cell-phone type. If that type is
+        // missing, the save is abandoned with an error. The verified flags set above stay
+        // set.
         if (!CustomerPhone!.Id.HasValue)
         {
             var cellPhoneType = await SystemService.GetCellPhoneType();
-            if (cellPhoneType == null)
+            if (cellPhoneType != null)
+            {
+                CustomerPhone!.TypeId = cellPhoneType.OptionItemId;
+            }
+            else
             {
                 ErrorMessage = ZenlariaLocalizer["phone_verification_missing_cell_type"];
                 return;
             }
-            CustomerPhone!.TypeId = cellPhoneType.OptionItemId;
         }
 
+        // Strips every non-digit before saving. For example, "(555) 123-4567" becomes
+        // "5551234567".
         CustomerPhone.Number = Regex.Replace(CustomerPhone.Number, @"[^\d]+", string.Empty);
+        // Only marked primary when the customer had no phone before. An existing primary
+        // flag is never cleared here.
         if (NoPhoneOnRecord == true)
         {
             CustomerPhone.IsPrimary = true;
         }
 
         await CustomerService.ModifyPhone(CustomerPhone);
+
+        // The parent is notified only after the save call returns without throwing.
         await PhoneUpdated.InvokeAsync();
     }
 
@@ -175,41 +187,7 @@ public class PhoneVerification : ComponentBase
 
                 Phone!.IsVerified = confirmed;
 
-                CustomerPhone!.IsVerified = confirmed;
-                CustomerPhone!.VbtPin = Phone!.VbtPin;
-                CustomerPhone!.Number = Phone!.Number;
-
-                // A phone without an id is new and gets the cell-phone type. If that type is
-                // missing, the save is abandoned with an error. The verified flags set above stay
-                // set.
-                if (!CustomerPhone!.Id.HasValue)
-                {
-                    var cellPhoneType = await SystemService.GetCellPhoneType();
-                    if (cellPhoneType != null)
-                    {
-                        CustomerPhone!.TypeId = cellPhoneType.OptionItemId;
-                    }
-                    else
-                    {
-                        ErrorMessage = ZenlariaLocalizer["phone_verification_missing_cell_type"];
-                        return;
-                    }
-                }
-
-                // Strips every non-digit before saving. For example, "(555) 123-4567" becomes
-                // "5551234567".
-                CustomerPhone.Number = Regex.Replace(CustomerPhone.Number, @"[^\d]+", string.Empty);
-                // Only marked primary when the customer had no phone before. An existing primary
-                // flag is never cleared here.
-                if (NoPhoneOnRecord == true)
-                {
-                    CustomerPhone.IsPrimary = true;
-                }                
-                
-                await CustomerService.ModifyPhone(CustomerPhone);
-                
-                // The parent is notified only after the save call returns without throwing.
-                await PhoneUpdated.InvokeAsync();
+                await SaveVerifiedPhone();
             }
             catch (Exception ex)
             {
