@@ -136,7 +136,10 @@ public class CustAddInfoComp : ComponentBase
     StateHasChanged();
   }
 
-  private static string ResponseExpiresText(AddlInfoDetail item, DateTime responseDate)
+  /// <summary>
+  /// The expiry period's multiplier: the extension count plus one, or 1 when never extended.
+  /// </summary>
+  internal static long ExtensionMultiplier(AddlInfoDetail item)
   {
     long multiplier = 1;
     if (item.NumTimesExtended.HasValue)
@@ -147,6 +150,12 @@ public class CustAddInfoComp : ComponentBase
       if (timesExtended >= 1)
         multiplier = timesExtended + 1;
     }
+    return multiplier;
+  }
+
+  private static string ResponseExpiresText(AddlInfoDetail item, DateTime responseDate)
+  {
+    long multiplier = ExtensionMultiplier(item);
     // Days left counts from the response date, with the expiry period multiplied by the extension
     // count plus one. For example, 30 days extended twice gives 90, so 10 days after the response
     // this shows 80. If NumDaysResponseExpires is null, daysLeft is null and the text interpolates
@@ -278,8 +287,7 @@ public class CustAddInfoComp : ComponentBase
           DateTime responseDate = Convert.ToDateTime(item.DateOfResponse);
           // Expiry here multiplies NumDaysResponseExpires by the extension count plus one, as
           // ResponseExpiresText does.
-          long multiplier = item.NumTimesExtended >= 1 ? Convert.ToInt32(item.NumTimesExtended) + 1 : 1;
-          if (DateTime.Today > responseDate.AddDays(Convert.ToDouble(item.NumDaysResponseExpires) * multiplier))
+          if (DateTime.Today > responseDate.AddDays(Convert.ToDouble(item.NumDaysResponseExpires) * ExtensionMultiplier(item)))
           {
             builder.OpenElement(68, "span");
             builder.AddAttribute(69, "class", "addl-info-warning");

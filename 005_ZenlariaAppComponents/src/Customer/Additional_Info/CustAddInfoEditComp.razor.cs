@@ -154,9 +154,7 @@ namespace Zenlaria.App.Components.Customer.Additional_Info
                         // response date plus the current window. On the last day itself it is still
                         // current, so the extend button shows. Each extension adds one more base
                         // period to the window.
-                        if (DateTime.Today > resposneTimeInDays.AddDays(Convert.ToDouble(ActiveAddlInfoDetail.NumTimesExtended >= 1
-                            ? ActiveAddlInfoDetail.NumDaysResponseExpires * (ActiveAddlInfoDetail.NumTimesExtended + 1)
-                            : ActiveAddlInfoDetail.NumDaysResponseExpires)))
+                        if (DateTime.Today > resposneTimeInDays.AddDays(Convert.ToDouble(ActiveAddlInfoDetail.NumDaysResponseExpires) * CustAddInfoComp.ExtensionMultiplier(ActiveAddlInfoDetail)))
                         {
                             notificationText = Lang["customer_additional_response_expired"];
                         }
