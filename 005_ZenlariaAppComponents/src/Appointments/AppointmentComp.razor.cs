@@ -56,6 +56,8 @@ public partial class AppointmentComp
     private List<DaysOfTheWeek> DaysInTheWeek { get; set; } = null!;
     private List<MonthOftheYear> MonthsInTheYear { get; set; } = null!;
     private List<WeekListText> WeekListText { get; set; } = null!;
+    // The words a stored schedule names its week by (week value 1 to 5), which the reload reads back.
+    private static readonly string[] ScheduleWeekWords = { "First", "Second", "Third", "Fourth", "Last" };
     private ObservableCollection<KeyValuePair<uint, string>> Subjects { get; set; } = new();
     private ObservableCollection<KeyValuePair<uint, string>> AssignableUsers { get; set; } = new();
     private ObservableCollection<KeyValuePair<string, uint>> References { get; set; } = new();
@@ -675,7 +677,7 @@ public partial class AppointmentComp
                     }
                     else if (Appointment.MonthlyAppointmentSchedulePeriod == 2)
                     {
-                        Appointment.AppointmentSchedule.MonthlyDayof = new[] { "First", "Second", "Third", "Fourth" }[Appointment.WeekOfTheMonth - 1];
+                        Appointment.AppointmentSchedule.MonthlyDayof = ScheduleWeekWords[Appointment.WeekOfTheMonth - 1];
                         Appointment.AppointmentSchedule.MonthlyDayofNum = Convert.ToInt16(Appointment.DayOfTheWeek);
                         CleanMonthOption1();
                     }
@@ -695,7 +697,7 @@ public partial class AppointmentComp
                     }
                     else
                     {
-                        Appointment.AppointmentSchedule.YearlyMdayof = new[] { "First", "Second", "Third", "Fourth", "Last" }[Appointment.DayOfTheWeekTextFlag - 1];
+                        Appointment.AppointmentSchedule.YearlyMdayof = ScheduleWeekWords[Appointment.DayOfTheWeekTextFlag - 1];
                         Appointment.AppointmentSchedule.YearlyMonthOfWDN = Convert.ToInt16(Appointment.YearlyDayOfTheWeek);
                         Appointment.AppointmentSchedule.YearlyMonthof = Convert.ToInt16(Appointment.YearlyMonthOfTheYear);
                         CleanYearOption1();
