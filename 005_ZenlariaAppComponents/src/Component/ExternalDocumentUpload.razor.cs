@@ -122,7 +122,7 @@ namespace Zenlaria.App.Components.Component
         {
             foreach (FileSelectFileInfo file in args.Files)
             {
-                if (file.Size > maxSize)
+                if (file.InvalidMaxFileSize)
                     continue;
 
                 // The whole file is buffered in memory before upload; with the 128 MB limit one
