@@ -30,8 +30,8 @@ public class CustomerBankAddress
     public uint StateId { get; set; }
     [Column("zip")]
     public string? Zip { get; set; }
-    public CustomerAddress Clone()
+    public CustomerBankAddress Clone()
     {
-        return (CustomerAddress)this.MemberwiseClone();
+        return (CustomerBankAddress)this.MemberwiseClone();
     }
 }

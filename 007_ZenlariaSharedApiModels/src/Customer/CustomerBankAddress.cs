@@ -21,10 +21,10 @@ namespace Zenlaria.Shared.Api.Models.Customer
         /// </summary>
         // This method creates a new instance of the current object
         // and copies the non-static fields from the original to the new instance
-        public CustomerAddress Clone()
+        public CustomerBankAddress Clone()
         {
             // Shallow copy of this object through MemberwiseClone.
-            return (CustomerAddress)this.MemberwiseClone();
+            return (CustomerBankAddress)this.MemberwiseClone();
         }
     }
 }
