@@ -56,11 +56,10 @@ namespace Zenlaria.Database.Model
         public string StoreCity { get; set; } = default!;
 
         /// <summary>
-        /// This is a single char, so only one character of the state column is mapped. Reading a
-        /// two-letter abbreviation would need a string property.
+        /// The state abbreviation from store_state, which StoreListView maps as a string too.
         /// </summary>
         [Column("store_state")]
-        public char StoreStateAbbreviation { get; set; }
+        public string StoreStateAbbreviation { get; set; }
 
         /// <summary>
         /// This is mapped directly from inet_only, which is separate from the status and is_active
