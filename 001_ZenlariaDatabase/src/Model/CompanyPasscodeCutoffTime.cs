@@ -72,7 +72,7 @@ public class CompanyPasscodeCutoffTime
     /// Field: expire_date.
     /// </remarks>
     [Column("expire_date")]
-    public TimeOnly? ExpirationDateUTC { get; set; }
+    public DateTime? ExpirationDateUTC { get; set; }
     /// <summary>
     /// Gets or sets a value indicating whether [ignore cutoff for expiration].
     /// </summary>
