@@ -37,6 +37,18 @@ public class ComponentTests
     }
 
     [Fact]
+    public async Task GenericDataInputEvent_AValueForAnEmptyStep_MakesItStepComplete()
+    {
+        var step = new GenericDataInputStep { WorkflowComponentId = Guid.NewGuid() };
+        using var scope = host.Container.BeginLifetimeScope();
+
+        await new GenericDataInputStepPropertiesChangedEvent { NewVerificationStatus = YesNoType.Yes, GenericValue = "42" }
+            .ProcessEvent(scope, Log.Logger, 1, host.AdminId, new Workflow { WorkflowComponents = { step } }, step.WorkflowComponentId, "127.0.0.1");
+
+        Assert.True(step.StepComplete);
+    }
+
+    [Fact]
     public void MobileMoneyController_SavesItsQueueDetails()
     {
         var controller = new MobileMoneyApprovalController { InstanceProperties = new WorkflowInstanceProperties { CompanyId = 1, WorkflowId = 7 } };

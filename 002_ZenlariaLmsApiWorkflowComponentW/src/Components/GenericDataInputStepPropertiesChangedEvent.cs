@@ -47,13 +47,12 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
 				throw new ArgumentException(nameof(componentGuid), $"Component with guid {componentGuid} in workflow id {workflowId} is not of type GenericDataInputStep.");
 			}
 
-			// Status is set first. Its setter on GenericDataInputStep recalculates StepComplete
-			// through PropertiesUpdated, which reads GenericValue before the new value is assigned
-			// below.
-			genericDataInputStep.VerificationStatus = this.NewVerificationStatus;
 			// These setters only store the values and do not recalculate completion.
 			genericDataInputStep.GenericValue = this.GenericValue;
 			genericDataInputStep.CustomFieldText = this.CustomFieldText;
+			// Status is set last. Its setter on GenericDataInputStep recalculates StepComplete
+			// through PropertiesUpdated, which then reads the new GenericValue assigned above.
+			genericDataInputStep.VerificationStatus = this.NewVerificationStatus;
 
 			var workflowRepository = scope.Resolve<IWorkflowRepository>();
 			// The log records only the status from ToString. The entered value and the custom text
