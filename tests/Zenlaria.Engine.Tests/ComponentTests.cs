@@ -1,10 +1,12 @@
 using Autofac;
 using Serilog;
+using Zenlaria.Abstractions;
 using Zenlaria.Lms.Api.Enumeration;
 using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
 using Zenlaria.Shared.Api.Models.Workflow;
 using Zenlaria.Shared.Workflow.Models;
+using Zenlaria.Shared.Workflow.Models.DataProviders;
 using Workflow = Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Workflow;
 
 namespace Zenlaria.Engine.Tests;
@@ -46,6 +48,21 @@ public class ComponentTests
             .ProcessEvent(scope, Log.Logger, 1, host.AdminId, new Workflow { WorkflowComponents = { step } }, step.WorkflowComponentId, "127.0.0.1");
 
         Assert.True(step.StepComplete);
+    }
+
+    [Fact]
+    public async Task LoanTermsStep_ListenersSeeTheCompletionOfANewSigningStatus()
+    {
+        host.Data.SigningStatuses.Add(new LoanSigningStatus { TransHdrId = 9501, FinalExpirationDateUTC = DateTime.UtcNow.AddDays(1) });
+        var step = new LoanTermsStep { InstanceProperties = new WorkflowInstanceProperties { CompanyId = 1 } };
+        step.InstanceProperties.AppendAttachmentPoint(WorkflowAttachmentType.TransactionHeaderId, 9501);
+        var seen = new List<bool>();
+        step.PropertiesUpdated += (_, _) => seen.Add(step.StepComplete);
+        using var scope = host.Container.BeginLifetimeScope();
+
+        await scope.Resolve<IDataProvider>().Process(new[] { step });
+
+        Assert.Equal(new[] { true }, seen);
     }
 
     [Fact]

@@ -124,13 +124,13 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components
                 IsSigningComplete = response.IsComplete;
             }
 
-            // Listeners are notified before StepComplete is set, so they see the new flags but the
-            // old completion value.
-            OnPropertiesUpdated();
-
             // This uses the same rule as Status, kept in sync here when the signing status
             // arrives.
             StepComplete = InstanceProperties?.LoanId is not null && IsFinalExpired is not null && IsFinalExpired is false;
+
+            // Listeners are notified after StepComplete is set, so they see the new flags and the
+            // new completion value.
+            OnPropertiesUpdated();
         }
     }
 
