@@ -62,6 +62,16 @@ public class ConditionTests
     }
 
     [Fact]
+    public void StepPropertyCondition_NotEntered_IsTrueForAGenericStepWithNoValue()
+    {
+        var step = new GenericDataInputStep { GenericValue = null };
+        var instance = new WorkflowInstanceProperties { Workflow = new Workflow { WorkflowComponents = { step } } };
+        var condition = new StepPropertyCondition { InstanceProperties = instance, DefinitionComponentId = step.DefinitionComponentId, ExpectedStepPropertyId = "AnswerValue", StepPropertyOperator = WorkflowConditionOperators.NotEntered };
+
+        Assert.True(condition.EvaluateCondition());
+    }
+
+    [Fact]
     public void StepConditions_AreFalseForAStepNotInTheWorkflow()
     {
         var (instance, _) = ChecklistWorkflow(YesNoType.Yes);

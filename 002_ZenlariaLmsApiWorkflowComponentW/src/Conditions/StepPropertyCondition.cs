@@ -64,10 +64,11 @@ namespace Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions
                         }
 
                         // The IsEntered and IsMissing operators are honoured only on generic input
-                        // steps with a non-null value; in every other case the result stays false.
+                        // steps, where a null value counts as missing; in every other case the
+                        // result stays false.
                         if (workflowComponent is GenericDataInputStep genericStep && this.StepPropertyOperator != WorkflowConditionOperators.Equals && this.StepPropertyOperator != WorkflowConditionOperators.NotEquals)
                         {
-                            if ((this.StepPropertyOperator == WorkflowConditionOperators.Entered || this.StepPropertyOperator == WorkflowConditionOperators.NotEntered) && genericStep.GenericValue != null)
+                            if (this.StepPropertyOperator == WorkflowConditionOperators.Entered || this.StepPropertyOperator == WorkflowConditionOperators.NotEntered)
                             {
                                 return this.CompareEntered(genericStep.GenericValue);
                             }
