@@ -112,6 +112,21 @@ public class WorkflowLifecycleTests
     }
 
     [Fact]
+    public async Task CallLogFinish_LogsTheContactTypeSpokenTo()
+    {
+        var id = await host.Create(3);
+        var (scope, workflow) = await host.Load(id);
+        workflow.WorkflowComponents.OfType<Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components.LoanSelectionStep.LoanSelectionStep>().Single().SaveLoanChanges();
+        var call = workflow.WorkflowComponents.OfType<CallInformationStep>().Single();
+        call.ContactType = "Borrower";
+        call.PhoneNumberCalled = "1";
+        call.CallResult = "2";
+
+        Assert.True((await workflow.Finish(scope, Log.Logger, host.AdminId, "127.0.0.1")).IsSuccessful);
+        Assert.Equal("Borrower", Assert.Single(host.Data.CallLogs).SpokeTo);
+    }
+
+    [Fact]
     public async Task Finish_IsRefusedWhileAStepIsIncomplete()
     {
         var id = await host.Create(1);

@@ -158,7 +158,7 @@ public class CallLogController : WorkflowController
                 // A value that does not parse gives 0. For example "12" gives 12, while "" or
                 // "abc" gives 0.
                 uint.TryParse(callInfo.CallResult, out callResult);
-                spokeTo = callInfo.ContactName??string.Empty;
+                spokeTo = callInfo.ContactType??string.Empty;
                 uint.TryParse(callInfo.PhoneNumberCalled, out phoneNumberCalledId);
             }
         }
