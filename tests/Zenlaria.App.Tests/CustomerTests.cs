@@ -146,6 +146,26 @@ public class CustomerTests(AppHost host) : IClassFixture<AppHost>
     }
 
     [Fact]
+    public async Task TheActionsOfACustomerWithoutATypeStillOfferAQuote()
+    {
+        var customer = CustomerEndpoints.Customers(Store).Find(1007);
+        var type = customer.CustomerType;
+        customer.CustomerType = null;
+        try
+        {
+            await using var context = await SignedIn();
+            await context.Services.GetRequiredService<ICustomerService>().SetCustomerData(1007);
+            var actions = context.Render<CustActionsComp>();
+
+            actions.WaitForAssertion(() => Assert.Contains(actions.FindAll("#CustActionsComp button"), b => b.TextContent == Text(context, "customer_button_new_quote")), Wait);
+        }
+        finally
+        {
+            customer.CustomerType = type;
+        }
+    }
+
+    [Fact]
     public async Task ANumberAnotherCustomerHoldsIsListedAsDuplicateAndNotSaved()
     {
         CultureInfo.CurrentCulture = new CultureInfo("en-US");

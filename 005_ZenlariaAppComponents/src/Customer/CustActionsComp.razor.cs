@@ -52,7 +52,7 @@ namespace Zenlaria.App.Components.Customer
             {
                 // The header format depends on the customer type: a person gets last name, last
                 // four and birthdate, and any other type gets only FirstName.
-                if ((CustomerType)customerDetails?.CustomerType == CustomerType.Individual)
+                if ((CustomerType?)customerDetails?.CustomerType == CustomerType.Individual)
                 {
                     // The separator is added only when a birthdate exists, so the header has no
                     // dangling dash when it is missing.
@@ -87,7 +87,7 @@ namespace Zenlaria.App.Components.Customer
                 // Both conditions must hold: the rule value must read as true and the customer
                 // must be a person. Convert.ToBoolean accepts "true"/"false" text and throws on
                 // other strings.
-                newAppButtonVisible = Convert.ToBoolean(newAppRule.Value) && (CustomerType?)customerDetails.CustomerType == CustomerType.Individual;
+                newAppButtonVisible = Convert.ToBoolean(newAppRule.Value) && (CustomerType?)customerDetails?.CustomerType == CustomerType.Individual;
             }
 
             var quoteRule = rules.Where(x => (int)x.Rule == (int)Rule.UsesIcashQuote).FirstOrDefault();
