@@ -106,8 +106,9 @@ namespace Zenlaria.App.Components.Customer
             {
                 dialogContent.OpenElement(50, "iframe");
                 dialogContent.AddAttribute(51, "class", "action-iframe");
-                // The URL is built once during initialization. It is null until then, but the
-                // dialog cannot be opened before the buttons become visible.
+                // The URL is built once during initialization. It is null until then (and stays
+                // null when no customer was found), but the dialog cannot be opened before the
+                // buttons become visible.
                 dialogContent.AddAttribute(52, "src", quoteWindowUrl);
                 dialogContent.CloseElement();
             }));

@@ -70,10 +70,10 @@ namespace Zenlaria.App.Components.Customer
             }
 
             // A nonzero store on the signed-in user takes precedence. The customer's own store is
-            // used only when the user's store is 0.
+            // used only when the user's store is 0, and store 0 when no customer was found.
             uint storeId = user.StoreId != 0
                 ? user.StoreId
-                : Customer.StoreId;
+                : Customer?.StoreId ?? 0;
 
             var rules = await RulesService.GetRuleValues(RulesService.CustomerRules(), storeId, 0, false);
 
@@ -99,11 +99,14 @@ namespace Zenlaria.App.Components.Customer
             }
 
             var url = CustomerService.GetLegacyLmsUrl();
-            // The customer id and the quote flag go through the service encoder rather than into
-            // the query as plain text.
-            var query = await CustomerService.EncodeString($"cid={ Customer.Id }&quote=1", CancellationToken.None);
+            if (Customer != null)
+            {
+                // The customer id and the quote flag go through the service encoder rather than into
+                // the query as plain text.
+                var query = await CustomerService.EncodeString($"cid={ Customer.Id }&quote=1", CancellationToken.None);
 
-            quoteWindowUrl = $"{url}/loan/new.aspx?{query}";
+                quoteWindowUrl = $"{url}/loan/new.aspx?{query}";
+            }
         }
 
         public NewApplicationContext ApplicationContext { get; set; } = new NewApplicationContext();
