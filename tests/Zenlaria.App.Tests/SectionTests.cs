@@ -214,6 +214,30 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         Assert.Contains(CustomerSectionEndpoints.EmployersOf(Store, 1006), e => e.Name == "Bolt Works Ltd" && e.PayFreqName == "Bi-Weekly");
     }
 
+    /// <summary>An employer panel taken off the page stops answering the update event (it no longer fetches the list again).</summary>
+    [Fact]
+    public async Task ARemovedEmployerPanelNoLongerReloadsOnAnUpdate()
+    {
+        var added = new Zenlaria.Shared.Api.Models.Customer.EmployerDetail { CustomerId = 1001, CompanyId = 1, Name = "Late Works", IsActive = true };
+        await using var context = await Open(1001);
+        var service = context.Services.GetRequiredService<ICustomerService>();
+        var section = context.Render<Zenlaria.App.Components.Customer.Employer.CustEmpComp>();
+        section.WaitForAssertion(() => Assert.Contains("Acme Hospital", section.Find("#Employer-CustEmpComp").TextContent), Wait);
+        await context.DisposeComponentsAsync();
+
+        CustomerSectionEndpoints.Employers(Store).Save(added);
+        try
+        {
+            await context.Renderer.Dispatcher.InvokeAsync(service.RefreshCustomerEmployers);
+            await Task.Delay(500);
+            Assert.DoesNotContain(await service.GetCustomerEmployers(), e => e.Name == "Late Works");
+        }
+        finally
+        {
+            CustomerSectionEndpoints.Employers(Store).Delete(added.Id);
+        }
+    }
+
     [Fact]
     public async Task IdentificationsAreAddedEditedDeletedAndRequireTheirFields()
     {

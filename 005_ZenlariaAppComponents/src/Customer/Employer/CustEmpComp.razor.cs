@@ -27,7 +27,7 @@ namespace Zenlaria.App.Components.Customer.Employer
     /// Panel listing a customer's employers and income sources. Add and edit go through dialogs,
     /// and saving an entry marked primary clears the primary flag on every other entry in the list.
     /// </summary>
-    public class CustEmpComp : ComponentBase
+    public class CustEmpComp : ComponentBase, IDisposable
     {
         private List<EmployerDetail> Employers { get; set; } = new List<EmployerDetail>();
         private bool display = false;
@@ -136,6 +136,11 @@ namespace Zenlaria.App.Components.Customer.Employer
             Employers = await CustomerService.GetCustomerEmployers(forceRefresh: true);
 
             StateHasChanged();
+        }
+
+        public void Dispose()
+        {
+            CustomerService.CustomerEmployerUpdated -= HandleDataUpdated;
         }
 
         private void EditEmployer(EmployerDetail employer)
