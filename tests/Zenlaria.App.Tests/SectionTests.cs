@@ -214,6 +214,30 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         Assert.Contains(CustomerSectionEndpoints.EmployersOf(Store, 1006), e => e.Name == "Bolt Works Ltd" && e.PayFreqName == "Bi-Weekly");
     }
 
+    /// <summary>An employer update (a save, or the pay stub date a workflow step sets) keeps ActiveOnly's filter.</summary>
+    [Fact]
+    public async Task AnActiveOnlyEmployerListStaysActiveAfterAnUpdate()
+    {
+        var added = new[] { new Zenlaria.Shared.Api.Models.Customer.EmployerDetail { CustomerId = 1001, CompanyId = 1, Name = "Old Diner", IsActive = false }, new Zenlaria.Shared.Api.Models.Customer.EmployerDetail { CustomerId = 1001, CompanyId = 1, Name = "Pier Works", IsActive = true } };
+        CustomerSectionEndpoints.Employers(Store).Save(added[0]);
+        try
+        {
+            await using var context = await Open(1001);
+            var section = context.Render<Zenlaria.App.Components.Customer.Employer.CustEmpComp>(p => p.Add(e => e.ActiveOnly, true));
+            section.WaitForAssertion(() => Assert.Contains("Acme Hospital", section.Find("#Employer-CustEmpComp").TextContent), Wait);
+            Assert.DoesNotContain("Old Diner", section.Find("#Employer-CustEmpComp").TextContent);
+
+            CustomerSectionEndpoints.Employers(Store).Save(added[1]);
+            await section.InvokeAsync(context.Services.GetRequiredService<ICustomerService>().RefreshCustomerEmployers);
+            section.WaitForAssertion(() => Assert.Contains("Pier Works", section.Find("#Employer-CustEmpComp").TextContent), Wait);
+            Assert.DoesNotContain("Old Diner", section.Find("#Employer-CustEmpComp").TextContent);
+        }
+        finally
+        {
+            foreach (var employer in added) CustomerSectionEndpoints.Employers(Store).Delete(employer.Id);
+        }
+    }
+
     /// <summary>An employer panel taken off the page stops answering the update event (it no longer fetches the list again).</summary>
     [Fact]
     public async Task ARemovedEmployerPanelNoLongerReloadsOnAnUpdate()

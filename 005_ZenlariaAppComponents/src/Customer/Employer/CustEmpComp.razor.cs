@@ -113,9 +113,7 @@ namespace Zenlaria.App.Components.Customer.Employer
             // filtered out.
             if (ActiveOnly)
             {
-                // This filter runs only in OnInitializedAsync. HandleDataUpdated replaces
-                // Employers with the unfiltered list, so after an update inactive entries show
-                // again even when ActiveOnly is set.
+                // HandleDataUpdated filters the reloaded list the same way.
                 Employers = Employers.Where(employer => employer.IsActive.GetValueOrDefault(true)).ToList();
             }
 
@@ -134,6 +132,10 @@ namespace Zenlaria.App.Components.Customer.Employer
         {
             // refresh: true forces a fresh fetch rather than reusing the list already held.
             Employers = await CustomerService.GetCustomerEmployers(forceRefresh: true);
+            if (ActiveOnly)
+            {
+                Employers = Employers.Where(employer => employer.IsActive.GetValueOrDefault(true)).ToList();
+            }
 
             StateHasChanged();
         }
