@@ -375,6 +375,36 @@ public class SectionTests(AppHost host) : IClassFixture<AppHost>
         Assert.Contains(CustomerSectionEndpoints.Vehicles(Store).All(), v => v.CustomerId == 1003 && v.VehicleModel == "Maverick");
     }
 
+    /// <summary>A personal property item is checked by the personal property rules as its fields change, as it is when saved.</summary>
+    [Fact]
+    public async Task APersonalPropertyItemIsCheckedByThePropertyRules()
+    {
+        var rules = Store.Table<DocumentEndpoints.RuleRecord>("ruleValues");
+        var rule = rules.Save(new() { Name = "TitleLoanRuleAllowTitleLoanSecurePersonalPropery", Value = true });
+        Zenlaria.App.Lms.Providers.RulesProviderMemoryCache.ClearCache();
+        try
+        {
+            await using var context = await Open(1006);
+            var section = context.Render<Zenlaria.App.Components.Customer.Vehicle.CustVehiclePropComp>();
+            IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> view = section;
+            section.WaitForAssertion(() => section.Find("#vehicle-add").Click(), Wait);
+            ClickButton(view, Text(context, "Personal"));
+            Set(view, ".k-dialog #customer_vehicle_make", "Yamaha");
+            Set(view, ".k-dialog #customer_vehicle_model", "U1 Piano");
+            Set(view, ".k-dialog #InsuranceDeductibleAmount", "-50");
+            Assert.Empty(section.FindAll(".k-dialog .k-form-error"));
+
+            section.Find(".k-dialog form").Submit();
+            section.WaitForAssertion(() => Assert.Contains("U1 Piano", section.Find("#Vehicle-CustVehiclePropComp").TextContent), Wait);
+            Assert.Contains(CustomerSectionEndpoints.Vehicles(Store).All(), v => v.CustomerId == 1006 && v.VehicleModel == "U1 Piano" && v.PropType == 1);
+        }
+        finally
+        {
+            rules.Delete(rule);
+            Zenlaria.App.Lms.Providers.RulesProviderMemoryCache.ClearCache();
+        }
+    }
+
     /// <summary>Black Book fills the form from a VIN it holds, clears it for one it does not, and shows its error for a malformed one.</summary>
     [Theory]
     [InlineData("1HGCV1F30KA000456", "Honda", null)]

@@ -139,7 +139,7 @@ public partial class CustVehiclePropEditComp : ComponentBase, vNext.BlazorCompon
 
     /// <summary>
     /// Matches on the model's full type name as a string, so renaming or moving any of these model
-    /// classes silently drops it to the default vehicle validator.
+    /// classes silently drops it to the item's own validator (personal property or vehicle).
     /// </summary>
     public FluentValidation.IValidator CreateValidator(ValidatorFactoryContext ctx) {
         if(ctx.FieldIdentifier.Model != null) {
@@ -153,7 +153,8 @@ public partial class CustVehiclePropEditComp : ComponentBase, vNext.BlazorCompon
                 case "Zenlaria.Shared.Api.Models.System.CustomFields.CustomFieldValueDataModel":
                     return new CustomerVehicleCustomFieldValidator(Lang, SystemRequiredFieldsService);
             }
-        } else if(ActiveVehicleProp?.PropType == (byte)PropertyType.Personal) {
+        }
+        if(ActiveVehicleProp?.PropType == (byte)PropertyType.Personal) {
             return new CustomerPropertyDetailValidator(Lang, SystemRequiredFieldsService);
         }
 
