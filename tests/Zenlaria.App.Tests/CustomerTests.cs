@@ -196,4 +196,16 @@ public class CustomerTests(AppHost host) : IClassFixture<AppHost>
         page.WaitForAssertion(() => Assert.Contains("The loan amount must be greater than zero.", page.Markup), Wait);
         Assert.Empty(CustomerEndpoints.Applications(Store).Where(a => a.CustomerId == 1006));
     }
+
+    [Fact]
+    public async Task AStoreWhoseFetchWasCancelledIsFetchedWhenAskedForAgain()
+    {
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        var stores = context.Services.GetRequiredService<IStoreService>();
+        Assert.Equal("Main Street", (await stores.GetStoreDetails(10)).StoreName);
+
+        await Assert.ThrowsAnyAsync<Exception>(() => stores.GetStoreDetails(11, new CancellationToken(true)));
+
+        Assert.Equal("Riverside", (await stores.GetStoreDetails(11)).StoreName);
+    }
 }

@@ -29,11 +29,11 @@ public class StoreService: IStoreService
     public async Task<Store> GetStoreDetails(uint storeId, CancellationToken cancellation = default)
     {
         // Only the last requested store is kept. Switching ids refetches every time, and the same
-        // id never refetches, even if the earlier result was null.
+        // id never refetches, even if the earlier result was null; a fetch that failed is made again.
         if (this.StoreId != storeId)
         {
-            this.StoreId = storeId;
             this.Store = await this.storeProvider.GetStore(storeId, cancellation);
+            this.StoreId = storeId;
         }
 
         return this.Store;
