@@ -1,3 +1,4 @@
+using System.Globalization;
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
@@ -137,5 +138,23 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
         Assert.Equal(before.Count, after.Count);
         var components = JsonConvert.DeserializeObject<Workflow>(after.Single(d => d.Id == 2).ConfigurationJson, new WorkflowSerializationSettings())!.WorkflowComponents;
         Assert.Equal(rows - 1, components.Count(c => c is not IWorkflowController));
+    }
+
+    [Fact]
+    public async Task AStepConditionOnAChecklistAnswerOffersTheAnswersOperator()
+    {
+        CultureInfo.CurrentCulture = new CultureInfo("en-US"); // the component list shows each step's header in the app's culture
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        var editor = NewChecklistDefinition(context);
+        Pick(editor, "#componentHeader select", "workflow_definition_component_step_checklist");
+        editor.WaitForAssertion(() => editor.Find("#componentHeader button").Click(), Wait);
+        editor.WaitForAssertion(() => editor.FindAll("input#header-text").First().Change("Check identity"), Wait);
+        editor.FindAll("button").First(b => b.TextContent.Contains("workflow_defintion_condition_add_button")).Click();
+        Pick(editor, "#Conditions select", "workflow_definition_condition_step_property");
+        Pick(editor, ".active-step-property-conditions select", "Check identity");
+        Pick(editor, ".active-secondary-conditions select", "workflow_definition_checklist_property_answervalue");
+
+        editor.WaitForAssertion(() => Assert.Equal(["workflow_condition_operator_equals"],
+            editor.FindAll(".conditional-operator option").Select(o => o.TextContent).Where(t => t.StartsWith("workflow_condition_operator_"))), Wait);
     }
 }

@@ -264,7 +264,9 @@ public class StepPropertyConfiguration : ComponentBase
     {
         try
         {
-
+            // Component is set again below only for a generic data input step, so no earlier
+            // pick lingers.
+            Component = null!;
             if (selectedComponentDefinitionId != null && Definition != null)
             {
                 ComponentConfigurationInformation componentConfigurationInformation = GetComponentInformationConfiguration();
@@ -361,20 +363,17 @@ public class StepPropertyConfiguration : ComponentBase
             .Select(x => x.PossibleOperators).FirstOrDefault();
             Console.WriteLine($"Start Set Operators: {possibleOperators}");
             IEnumerable<WorkflowConditionOperators>? operators = possibleOperators.GetFlags().ToList();
-            // Operators are listed only once Component has been set by a generic data input step.
-            // Component keeps its last value when another step is picked afterwards.
-            if (Component != null)
+            // Component is set only for a generic data input step; every other step lists its
+            // operators as the other topics do.
+            if (Component != null && Component.Topic == Zenlaria.Lms.Api.Enumeration.Workflow.TopicList.YesNo)
             {
-                if (Component.Topic == Zenlaria.Lms.Api.Enumeration.Workflow.TopicList.YesNo)
-                {
-                    // Yes/No topics drop the empty-string and case-insensitive string operators.
-                    operatorList = operators.Where(x => x != WorkflowConditionOperators.IsEmptyString && x != WorkflowConditionOperators.IsEqualsCaseInsensitiveString).Select(x => new KeyValuePair<WorkflowConditionOperators, string>(x, ZenlariaLocalizer[x.GetDescription()])).ToList();
-                }
-                else if (operators != null && operators.Count() > 0)
-                {
-                    // All other topics drop the within and not-within operators.
-                    operatorList = operators.Where(x => x != WorkflowConditionOperators.IsWithinDouble && x != WorkflowConditionOperators.IsNotWithinDouble).Select(x => new KeyValuePair<WorkflowConditionOperators, string>(x, ZenlariaLocalizer[x.GetDescription()])).ToList();
-                }
+                // Yes/No topics drop the empty-string and case-insensitive string operators.
+                operatorList = operators.Where(x => x != WorkflowConditionOperators.IsEmptyString && x != WorkflowConditionOperators.IsEqualsCaseInsensitiveString).Select(x => new KeyValuePair<WorkflowConditionOperators, string>(x, ZenlariaLocalizer[x.GetDescription()])).ToList();
+            }
+            else if (operators != null && operators.Count() > 0)
+            {
+                // All other topics drop the within and not-within operators.
+                operatorList = operators.Where(x => x != WorkflowConditionOperators.IsWithinDouble && x != WorkflowConditionOperators.IsNotWithinDouble).Select(x => new KeyValuePair<WorkflowConditionOperators, string>(x, ZenlariaLocalizer[x.GetDescription()])).ToList();
             }
 
         }
