@@ -132,4 +132,26 @@ public class WorkflowRuntimeTests(AppHost host) : IClassFixture<AppHost>
         Assert.All(components, type => Assert.Equal(uis[type.Name + "UI"].Single(),
             UITypeResolver.GetUIType((IWorkflowComponent)RuntimeHelpers.GetUninitializedObject(type))));
     }
+
+    /// <summary>An index entry as the workflow page lists it.</summary>
+    private static IRenderedComponent<WorkflowIndexListItem> IndexEntry(BunitContext context, IWorkflowIndexItem item) =>
+        context.Render<WorkflowIndexListItem>(p => p.Add(c => c.Value, item));
+
+    private static ChecklistStep NewStep() => new() { WorkflowComponentId = Guid.NewGuid(), HeaderText = [new MultiLingualValue { CultureName = "en-US", Value = "Check identity" }] };
+
+    private static bool Checked(IRenderedComponent<WorkflowIndexListItem> entry) =>
+        entry.Find(".workflow-index-item-icon").ClassList.Contains("k-i-checkbox-checked");
+
+    [Fact]
+    public async Task AnIndexEntryIsCheckedWhenItsStepIsAnsweredOffTheRenderersThreadAsAHubEventIs()
+    {
+        await using var context = await host.CreateContext();
+        var step = NewStep();
+        var entry = IndexEntry(context, new WorkflowIndexItem(step));
+        Assert.False(Checked(entry));
+
+        await Task.Run(() => step.AnswerValue = YesNoType.Yes);
+
+        entry.WaitForAssertion(() => Assert.True(Checked(entry)), Wait);
+    }
 }

@@ -71,9 +71,9 @@ public partial class WorkflowIndexListItem : ComponentBase, IDisposable
 
     private void OnStatusChanged(object? sender, EventArgs e)
     {
-        // StatusChanged may be raised outside the renderer's context; StateHasChanged is called
-        // directly and not through InvokeAsync.
-        StateHasChanged();
+        // StatusChanged may be raised outside the renderer's context, so the render goes through
+        // the dispatcher.
+        InvokeAsync(StateHasChanged);
     }
 
     private FontIcon? GetIconName(WorkflowStepStatus? status)
