@@ -154,4 +154,17 @@ public class WorkflowRuntimeTests(AppHost host) : IClassFixture<AppHost>
 
         entry.WaitForAssertion(() => Assert.True(Checked(entry)), Wait);
     }
+
+    [Fact]
+    public async Task AGenericIndexEntryIsCheckedWhenItsOwnerReportsItsPropertiesUpdated()
+    {
+        await using var context = await host.CreateContext();
+        var step = NewStep();
+        var entry = IndexEntry(context, new GenericWorkflowIndexItem(step.HeaderText, "comp-1", () => step.Status, step));
+        Assert.False(Checked(entry));
+
+        await entry.InvokeAsync(() => step.AnswerValue = YesNoType.Yes);
+
+        entry.WaitForAssertion(() => Assert.True(Checked(entry)), Wait);
+    }
 }

@@ -11,7 +11,7 @@ namespace Zenlaria.App.Components.Workflow.Components
     /// </summary>
     public class GenericWorkflowIndexItem : IDisposable, IWorkflowIndexItem
     {
-        public GenericWorkflowIndexItem(List<MultiLingualValue> displayName, string anchorId, Func<WorkflowStepStatus?> statusProviderFunction, EventHandler<EventArgs> propertiesUpdatedEvent, WorkflowIndexItem[] childItems)
+        public GenericWorkflowIndexItem(List<MultiLingualValue> displayName, string anchorId, Func<WorkflowStepStatus?> statusProviderFunction, IWorkflowComponent owner, WorkflowIndexItem[] childItems)
         {
             DisplayName = displayName;
             AnchorId = anchorId;
@@ -20,23 +20,22 @@ namespace Zenlaria.App.Components.Workflow.Components
             // without copying.
             ChildItems = childItems;
 
-            this.propertiesUpdatedEvent = propertiesUpdatedEvent;
-            // Subscribes to a private copy of the delegate; delegates are immutable, so this
-            // handler is only reached if that stored delegate is invoked.
-            this.propertiesUpdatedEvent += OnPropertiesUpdated;
+            // Subscribes to the owner's event itself, so each properties update reaches this item.
+            this.owner = owner;
+            this.owner.PropertiesUpdated += OnPropertiesUpdated;
             this.statusProviderFunction = statusProviderFunction;
         }
 
         /// <summary>
         /// Leaves ChildItems null, so callers must check it before walking children.
         /// </summary>
-        public GenericWorkflowIndexItem(List<MultiLingualValue> displayName, string anchorId, Func<WorkflowStepStatus?> statusProviderFunction, EventHandler<EventArgs> propertiesUpdatedEvent)
+        public GenericWorkflowIndexItem(List<MultiLingualValue> displayName, string anchorId, Func<WorkflowStepStatus?> statusProviderFunction, IWorkflowComponent owner)
         {
             DisplayName = displayName;
             AnchorId = anchorId;
 
-            this.propertiesUpdatedEvent = propertiesUpdatedEvent;
-            this.propertiesUpdatedEvent += OnPropertiesUpdated;
+            this.owner = owner;
+            this.owner.PropertiesUpdated += OnPropertiesUpdated;
             this.statusProviderFunction = statusProviderFunction;
         }
 
@@ -61,7 +60,7 @@ namespace Zenlaria.App.Components.Workflow.Components
         #region IDisposable
 
         private Func<WorkflowStepStatus?> statusProviderFunction;
-        private EventHandler<EventArgs> propertiesUpdatedEvent;
+        private IWorkflowComponent owner;
 
         private bool disposedValue;
 
@@ -82,9 +81,9 @@ namespace Zenlaria.App.Components.Workflow.Components
             {
                 
 
-                if (propertiesUpdatedEvent != null)
+                if (owner != null)
                 {
-                    propertiesUpdatedEvent -= OnPropertiesUpdated;
+                    owner.PropertiesUpdated -= OnPropertiesUpdated;
                 }
                 
                 disposedValue = true;
