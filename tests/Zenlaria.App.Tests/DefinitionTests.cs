@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Zenlaria.App.Components.Providers;
+using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Lms.Pages.Workflow;
 using Zenlaria.App.Lms.Shared;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow;
@@ -156,5 +157,16 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
 
         editor.WaitForAssertion(() => Assert.Equal(["workflow_condition_operator_equals"],
             editor.FindAll(".conditional-operator option").Select(o => o.TextContent).Where(t => t.StartsWith("workflow_condition_operator_"))), Wait);
+    }
+
+    [Fact]
+    public void AnEmptyLabelListTakesTheGivenDefaultInEveryCultureAsAMissingCultureDoes()
+    {
+        var empty = new List<MultiLingualValue>();
+        LocalizationInformation.EnsureMultilingualValueCultures(null, empty, "Check");
+        var partial = new List<MultiLingualValue> { new() { CultureName = "en-US", Value = "Check" } };
+        LocalizationInformation.EnsureMultilingualValueCultures(null, partial, "Check");
+
+        Assert.Equal(partial.Select(v => (v.CultureName, v.Value)), empty.Select(v => (v.CultureName, v.Value)));
     }
 }

@@ -27,9 +27,9 @@ public static class LocalizationInformation
     {
         if (source == null || !source.Any())
         {
-            // An empty list is filled without the defaults, so every value starts empty; a null
+            // An empty list is filled with the defaults, as missing cultures are below; a null
             // list stays null and nothing is added.
-            source?.AddRange(InitializeMultiLingualValues(localizer));
+            source?.AddRange(InitializeMultiLingualValues(localizer, defaultValue, defaultValueToken));
         }
         else
         {
