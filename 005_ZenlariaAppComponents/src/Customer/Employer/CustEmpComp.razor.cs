@@ -108,14 +108,7 @@ namespace Zenlaria.App.Components.Customer.Employer
 
             customer = await CustomerService.GetCustomer();
             Employers = await CustomerService.GetCustomerEmployers();
-
-            // Entries with a null IsActive count as active here. Only an explicit false is
-            // filtered out.
-            if (ActiveOnly)
-            {
-                // HandleDataUpdated filters the reloaded list the same way.
-                Employers = Employers.Where(employer => employer.IsActive.GetValueOrDefault(true)).ToList();
-            }
+            FilterActiveOnly();
 
             await IsPermittedToAddAndEdit();
 
@@ -132,12 +125,23 @@ namespace Zenlaria.App.Components.Customer.Employer
         {
             // refresh: true forces a fresh fetch rather than reusing the list already held.
             Employers = await CustomerService.GetCustomerEmployers(forceRefresh: true);
+            FilterActiveOnly();
+
+            StateHasChanged();
+        }
+
+        /// <summary>
+        /// Keeps only the active employers when ActiveOnly is set, on the first load and on each
+        /// reload.
+        /// </summary>
+        private void FilterActiveOnly()
+        {
+            // Entries with a null IsActive count as active here. Only an explicit false is
+            // filtered out.
             if (ActiveOnly)
             {
                 Employers = Employers.Where(employer => employer.IsActive.GetValueOrDefault(true)).ToList();
             }
-
-            StateHasChanged();
         }
 
         public void Dispose()
