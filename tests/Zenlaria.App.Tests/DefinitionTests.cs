@@ -7,6 +7,7 @@ using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Lms.Pages.Workflow;
 using Zenlaria.App.Lms.Shared;
+using Zenlaria.Lms.Api.Enumeration.Workflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Components;
 using Zenlaria.Lms.Api.Workflow.ComponentWorkflow.Conditions;
@@ -157,6 +158,30 @@ public class DefinitionTests(AppHost host) : IClassFixture<AppHost>
 
         editor.WaitForAssertion(() => Assert.Equal(["workflow_condition_operator_equals"],
             editor.FindAll(".conditional-operator option").Select(o => o.TextContent).Where(t => t.StartsWith("workflow_condition_operator_"))), Wait);
+    }
+
+    [Fact]
+    public async Task TheValueTypedForAStepConditionOnAYesNoDataInputStepIsSaved()
+    {
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        await using var context = await host.CreateContext("admin", "zenlaria");
+        var editor = NewChecklistDefinition(context);
+        editor.Find("#workflow-name").Change("Yes/No answer");
+        Pick(editor, "#componentHeader select", "workflow_steps_generic_data_input");
+        editor.WaitForAssertion(() => editor.Find("#componentHeader button").Click(), Wait);
+        editor.WaitForAssertion(() => editor.FindAll("input#header-text").First().Change("Has a car"), Wait);
+        Pick(editor, "select[id^=Topic]", nameof(TopicList.YesNo));
+        editor.FindAll("button").First(b => b.TextContent.Contains("workflow_defintion_condition_add_button")).Click();
+        Pick(editor, "#Conditions select", "workflow_definition_condition_step_property");
+        Pick(editor, ".active-step-property-conditions select", "Has a car");
+        Pick(editor, ".active-secondary-conditions select", "workflow_definition_genericdatainput_property_answervalue");
+        Set(editor, "#Conditions .k-textbox input", "Yes");
+        EditorForm(editor).Submit();
+
+        editor.WaitForAssertion(() => Assert.EndsWith("/workflow/definitions/", context.Services.GetRequiredService<NavigationManager>().Uri), Wait);
+        var saved = (await Stored(context)).Single(d => d.Name == "Yes/No answer");
+        var step = JsonConvert.DeserializeObject<Workflow>(saved.ConfigurationJson, new WorkflowSerializationSettings())!.WorkflowComponents.OfType<GenericDataInputStep>().Single();
+        Assert.Equal("Yes", Assert.IsType<StepPropertyCondition>(step.InclusionCondition).ExpectedStepPropertyValue);
     }
 
     [Fact]

@@ -239,6 +239,9 @@ public class StepPropertyConfiguration : ComponentBase
                     Console.WriteLine("OnValueChanged: " + selectedDropdownValue);
                     ((StepPropertyCondition)BoundValue!).ExpectedStepPropertyValue = selectedDropdownValue;
                     break;
+                case StepPropertyInputType.Text:
+                    ((StepPropertyCondition)BoundValue!).ExpectedStepPropertyValue = selectedTextValue;
+                    break;
             }
         }
         catch (Exception ex)
@@ -449,7 +452,7 @@ public class StepPropertyConfiguration : ComponentBase
             selectedOperator, value => selectedOperator = value, () => selectedOperator,
             OperatorHeight);
 
-        // TextInput and None match no case, so no value input is rendered for them.
+        // None matches no case, so no value input is rendered for it.
         switch (inputType)
         {
             case StepPropertyInputType.Dropdown:
