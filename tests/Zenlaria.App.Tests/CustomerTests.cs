@@ -198,6 +198,21 @@ public class CustomerTests(AppHost host) : IClassFixture<AppHost>
     }
 
     [Fact]
+    public async Task AnAmountThatIsNoNumberIsReportedAndTheApplicationDialogComesBack()
+    {
+        await using var context = await SignedIn();
+        var page = OpenCustomer(context, 1006);
+
+        page.WaitForAssertion(() => page.FindAll("#CustActionsComp button")[0].Click(), Wait);
+        page.WaitForElement("#loan_amount", Wait).Change("abc");
+        page.FindAll(".k-dialog button").First(b => b.TextContent.Contains("eview")).Click();
+
+        page.WaitForAssertion(() => Assert.Contains("'abc' was not in a correct format", page.Markup), Wait);
+        page.WaitForElement(".k-dialog #loan_amount", Wait);
+        Assert.Empty(CustomerEndpoints.Applications(Store).Where(a => a.CustomerId == 1006));
+    }
+
+    [Fact]
     public async Task AStoreWhoseFetchWasCancelledIsFetchedWhenAskedForAgain()
     {
         await using var context = await host.CreateContext("admin", "zenlaria");

@@ -157,7 +157,8 @@ public class CustNewAppComp : ComponentBase
 
     /// <summary>
     /// async void, so exceptions after the first await cannot be awaited by the click handler. The
-    /// modal is told to hide before the submit starts.
+    /// modal is told to hide before the submit starts. A failed submit hides the loader, brings the
+    /// modal back and shows the error.
     /// </summary>
     private async void SubmitApplicationForReview()
 	{
@@ -170,14 +171,13 @@ public class CustNewAppComp : ComponentBase
 
             await OnShowHideModal.InvokeAsync(applicationResponse);
 
-            // Not awaited, because SendInitialSubmit is async void. Its failures therefore never
-            // reach the catch below, and the method returns before the application is created.
-            SendInitialSubmit();
+            await SendInitialSubmit();
         }
         catch (Exception ex)
 		{
+			applicationResponse.ShowHide = LoaderAction.Hide;
 			await OnShowHideModal.InvokeAsync(applicationResponse);
-			throw new Exception(ex.Message);
+			NotificationMessagingHandler.ShowError(ex);
 		}
 	}
 
@@ -198,12 +198,13 @@ public class CustNewAppComp : ComponentBase
 
                 await OnShowHideModal.InvokeAsync(applicationResponse);
 
-                SendInitialSubmit();
+                await SendInitialSubmit();
             }
             catch (Exception ex)
             {
+                applicationResponse.ShowHide = LoaderAction.Hide;
                 await OnShowHideModal.InvokeAsync(applicationResponse);
-                throw new Exception(ex.Message);
+                NotificationMessagingHandler.ShowError(ex);
             }
         }
         catch (Exception ex)
@@ -221,7 +222,7 @@ public class CustNewAppComp : ComponentBase
 	{
 	}
 
-	private async void SendInitialSubmit()
+	private async Task SendInitialSubmit()
 	{
 		// Only an exactly empty string becomes 0. Null becomes 0 through Convert, while whitespace
 		// or non-numeric text throws FormatException before the try block. Parsing uses the
