@@ -58,6 +58,31 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
         page.WaitForAssertion(() => Assert.Empty(page.FindAll(".workflow-queue-item")), Wait);
     }
 
+    [Fact]
+    public async Task AnUnassignTheApiNeverReceivesLeavesTheSlotWithItsUser()
+    {
+        var own = new AppHost();
+        await own.InitializeAsync();
+        try
+        {
+            await using var context = await own.CreateContext("casey", "zenlaria2");
+            var first = (await context.Services.GetRequiredService<IWorkflowProvider>().GetPaginatedWorkflowQueueItems(new WorkflowQueueFilterOptions(), 1, 10)).Items.ToList();
+            var at = first.FindIndex(w => w.AssignmentSlots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
+            var page = InLayout<WorkflowQueuePage>(context);
+            page.WaitForAssertion(() => page.FindAll(".workflow-queue-item")[at].QuerySelectorAll(".assignment-slot-item-action").First(a => a.TextContent.Contains(Text(context, "assignment_assign_self"))).Click(), Wait);
+            page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-footer")!.TextContent), Wait);
+
+            await own.Api.StopAsync();
+            page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-item-user span")!.Click();
+
+            page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-footer")!.TextContent), Wait);
+        }
+        finally
+        {
+            await own.DisposeAsync();
+        }
+    }
+
     /// <summary>The queue item as the stand-in holds it now.</summary>
     private static async Task<ActivityQueueItem> Stored(IActivityQueueService queue, ActivityQueueItem item)
         => (await queue.GetQueueItems(1, 100)).Queue!.Single(q => q.Topic == item.Topic && q.TopicItemId == item.TopicItemId);
@@ -87,6 +112,31 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
         var open = (OpenWorkflow)second[at].ActionItems[0].Arguments;
         page.FindAll(".activity-queue-item")[at].QuerySelectorAll("button").First(b => b.TextContent == "Open workflow").Click();
         Assert.EndsWith($"/customernew/{open.CustomerId}/workflow/{open.WorkflowId}", context.Services.GetRequiredService<NavigationManager>().Uri);
+    }
+
+    [Fact]
+    public async Task AnActivitySlotUnassignTheApiNeverReceivesLeavesTheSlotWithItsUser()
+    {
+        var own = new AppHost();
+        await own.InitializeAsync();
+        try
+        {
+            await using var context = await own.CreateContext("casey", "zenlaria2");
+            var items = (await context.Services.GetRequiredService<IActivityQueueService>().GetQueueItems(1, 10)).Queue!.ToList();
+            var at = items.FindIndex(q => q.Slots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
+            var page = InLayout<ActivityQueuePage>(context);
+            page.WaitForAssertion(() => page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-action")!.Click(), Wait);
+            page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".activity-queue-item")[at].TextContent), Wait);
+
+            await own.Api.StopAsync();
+            page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-user span")!.Click();
+
+            page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".activity-queue-item")[at].TextContent), Wait);
+        }
+        finally
+        {
+            await own.DisposeAsync();
+        }
     }
 
     [Fact]

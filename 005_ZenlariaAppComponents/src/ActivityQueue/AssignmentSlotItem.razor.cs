@@ -107,12 +107,23 @@ namespace Zenlaria.App.Components.ActivityQueue
             if (AssignmentSlot.UserId == user?.UserId)
                 return;
 
-            // The slot is updated and re-rendered before the service call completes, so the screen
-            // shows the new assignee even if the call then fails.
+            // The slot is updated and re-rendered before the service call completes; if the call
+            // fails, the slot shows its stored user again.
+            var storedUserId = AssignmentSlot.UserId;
+            var storedUserFullName = AssignmentSlot.UserFullName;
             AssignmentSlot.UserId = user?.UserId;
             AssignmentSlot.UserFullName = user?.FullName;
             StateHasChanged();
-            await ActivityQueueService.Assign(Topic, TopicItemId, AssignmentSlot.SlotGuid, AssignmentSlot.UserId);
+            try
+            {
+                await ActivityQueueService.Assign(Topic, TopicItemId, AssignmentSlot.SlotGuid, AssignmentSlot.UserId);
+            }
+            catch (Exception)
+            {
+                AssignmentSlot.UserId = storedUserId;
+                AssignmentSlot.UserFullName = storedUserFullName;
+                StateHasChanged();
+            }
         }
 
         /// <summary>

@@ -186,7 +186,7 @@ namespace Zenlaria.App.Components.Workflow.Components
         /// Central path for both assigning and unassigning: an empty selection clears the slot by
         /// sending a null UserId.
         /// </summary>
-        private void Selection_SelectedUsersChanged(object? sender, SelectedUsersChangedEventArgs e)
+        private async void Selection_SelectedUsersChanged(object? sender, SelectedUsersChangedEventArgs e)
         {
             UserSearchUser? user = e.Users.FirstOrDefault();
 
@@ -194,6 +194,8 @@ namespace Zenlaria.App.Components.Workflow.Components
             // resending the same assignment.
             if (AssignmentSlot.UserId == user?.UserId) { return; }
 
+            uint? storedUserId = AssignmentSlot.UserId;
+            string? storedUserFullName = AssignmentSlot.UserFullName;
             AssignmentSlot.UserId = user?.UserId;
             // Local state is updated and rendered before the server call, so the UI shows the
             // change right away.
@@ -206,9 +208,17 @@ namespace Zenlaria.App.Components.Workflow.Components
                 UserId = user?.UserId
             };
 
-            // The returned task is not awaited, so failures are not seen here and the local slot
-            // keeps the new user.
-            WorkflowProvider.AssignWorkflowSlot(WorkflowId, assignSlot);
+            try
+            {
+                await WorkflowProvider.AssignWorkflowSlot(WorkflowId, assignSlot);
+            }
+            catch (Exception)
+            {
+                // The server did not store the change, so the slot shows its stored user again.
+                AssignmentSlot.UserId = storedUserId;
+                AssignmentSlot.UserFullName = storedUserFullName;
+                StateHasChanged();
+            }
         }
 
         private bool CanUnassign
