@@ -167,4 +167,18 @@ public class WorkflowRuntimeTests(AppHost host) : IClassFixture<AppHost>
 
         entry.WaitForAssertion(() => Assert.True(Checked(entry)), Wait);
     }
+
+    [Fact]
+    public async Task AWorkflowConnectionThatCouldNotConnectIsStillClosed()
+    {
+        var own = new AppHost();
+        await own.InitializeAsync();
+        await using var context = await own.CreateContext("admin", "zenlaria");
+        var connection = context.Services.GetRequiredService<WorkflowConnection>();
+        await own.DisposeAsync();
+
+        await Assert.ThrowsAnyAsync<Exception>(() => connection.Start(1));
+
+        await connection.DisposeAsync();
+    }
 }

@@ -55,13 +55,17 @@ public class WorkflowConnection : IAsyncDisposable
 
     /// <summary>
     /// The workflow is left before the listeners and the hub connection are disposed, because the
-    /// leave call needs the connection still open.
+    /// leave call needs the connection still open. A connection that never connected, or has
+    /// dropped, is no longer in the workflow, so the leave call is skipped for it.
     /// </summary>
     public async ValueTask DisposeAsync()
     {
         if (workflowId is not null)
         {
-            await hubConnection.InvokeAsync("LeaveWorkflow", workflowId.Value);
+            if (hubConnection.State == HubConnectionState.Connected)
+            {
+                await hubConnection.InvokeAsync("LeaveWorkflow", workflowId.Value);
+            }
             workflowId = null;
         }
 
