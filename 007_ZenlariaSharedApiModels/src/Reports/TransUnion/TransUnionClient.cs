@@ -1094,16 +1094,26 @@ public class TransUnionClient
     }
 
     /// <summary>
-    /// val is passed by ref but only read. The StringWriter reports UTF-16, so the XML declaration
-    /// written into the string says utf-16 even though StringContent later sends the text as UTF-8.
+    /// val is passed by ref but only read. The writer reports UTF-8, so the XML declaration
+    /// written into the string says utf-8, as StringContent sends the text in SendRequest.
     /// </summary>
     public static string SerializeToXml<T>(ref T val)
     {
         var serializer = new XmlSerializer(typeof(T));
         var sb = new StringBuilder();
-        using var writer = new StringWriter(sb);
+        using var writer = new Utf8StringWriter(sb);
         serializer.Serialize(writer, val);
         return sb.ToString();
+    }
+
+    /// <summary>
+    /// A StringWriter that reports UTF-8 rather than UTF-16 as the encoding of what it holds.
+    /// </summary>
+    private sealed class Utf8StringWriter : StringWriter
+    {
+        public Utf8StringWriter(StringBuilder sb) : base(sb) { }
+
+        public override Encoding Encoding => Encoding.UTF8;
     }
 
     /// <summary>
