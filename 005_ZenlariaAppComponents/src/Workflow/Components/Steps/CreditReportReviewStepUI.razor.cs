@@ -190,7 +190,7 @@ namespace Zenlaria.App.Components.Workflow.Components.Steps
 
         }
 
-        private async void ViewCreditReport()
+        private async Task ViewCreditReport()
         {
             CreditReportLog? chosenReport = previousReports.Where(x => x.Id == selectedReportId).FirstOrDefault();
             CreditReportType reportType = (CreditReportType)chosenReport.ReportType;
