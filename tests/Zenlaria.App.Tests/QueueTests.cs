@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
@@ -5,6 +7,7 @@ using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Components.Workflow;
 using Zenlaria.App.Components.Workflow.Components.Queue;
+using Zenlaria.App.Lms.Core;
 using Zenlaria.App.Lms.Pages;
 using Zenlaria.App.Lms.Shared;
 using Zenlaria.Lms.Api.Enumeration;
@@ -59,28 +62,48 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
     }
 
     [Fact]
-    public async Task AnUnassignTheApiNeverReceivesLeavesTheSlotWithItsUser()
+    public async Task AnUnassignTheApiNeverReceivedLeavesTheSlotWithItsUserAndCanBeMadeAgain()
     {
+        // A stand-in of its own: the queue keeps the filter an earlier test left in casey's preferences.
         var own = new AppHost();
         await own.InitializeAsync();
         try
         {
             await using var context = await own.CreateContext("casey", "zenlaria2");
-            var first = (await context.Services.GetRequiredService<IWorkflowProvider>().GetPaginatedWorkflowQueueItems(new WorkflowQueueFilterOptions(), 1, 10)).Items.ToList();
+            var workflows = context.Services.GetRequiredService<IWorkflowProvider>();
+            var first = (await workflows.GetPaginatedWorkflowQueueItems(new WorkflowQueueFilterOptions(), 1, 10)).Items.ToList();
             var at = first.FindIndex(w => w.AssignmentSlots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
+            var slot = first[at].AssignmentSlots.First(s => !s.IsAssigned && s.CanAssignToSelf).SlotGuid;
             var page = InLayout<WorkflowQueuePage>(context);
+            string Footer() => page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-footer")!.TextContent;
             page.WaitForAssertion(() => page.FindAll(".workflow-queue-item")[at].QuerySelectorAll(".assignment-slot-item-action").First(a => a.TextContent.Contains(Text(context, "assignment_assign_self"))).Click(), Wait);
-            page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-footer")!.TextContent), Wait);
+            page.WaitForAssertion(() => Assert.Contains("Casey Collector", Footer()), Wait);
 
-            await own.Api.StopAsync();
+            var products = context.Services.GetRequiredService<SessionContext>().RelatedProducts;
+            var apiUrl = products.ApiUrl;
+            products.ApiUrl = Unreachable();
             page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-item-user span")!.Click();
+            page.WaitForAssertion(() => Assert.Contains("Casey Collector", Footer()), Wait);
 
-            page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-footer")!.TextContent), Wait);
+            products.ApiUrl = apiUrl;
+            page.FindAll(".workflow-queue-item")[at].QuerySelector(".assignment-slot-item-user span")!.Click();
+            page.WaitForAssertion(() => Assert.DoesNotContain("Casey Collector", Footer()), Wait);
+            await Eventually(async () => Assert.False((await workflows.GetWorkflowQueueItems(new WorkflowQueueFilterOptions())).Single(w => w.WorkflowId == first[at].WorkflowId).AssignmentSlots.Single(s => s.SlotGuid == slot).IsAssigned));
         }
         finally
         {
             await own.DisposeAsync();
         }
+    }
+
+    /// <summary>An address on this machine where nothing listens, so a call to it fails as a call to an unreachable API does.</summary>
+    private static string Unreachable()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return $"http://127.0.0.1:{port}";
     }
 
     /// <summary>The queue item as the stand-in holds it now.</summary>
@@ -115,28 +138,25 @@ public class QueueTests(AppHost host) : IClassFixture<AppHost>
     }
 
     [Fact]
-    public async Task AnActivitySlotUnassignTheApiNeverReceivesLeavesTheSlotWithItsUser()
+    public async Task AnActivitySlotUnassignTheApiNeverReceivedLeavesTheSlotWithItsUserAndCanBeMadeAgain()
     {
-        var own = new AppHost();
-        await own.InitializeAsync();
-        try
-        {
-            await using var context = await own.CreateContext("casey", "zenlaria2");
-            var items = (await context.Services.GetRequiredService<IActivityQueueService>().GetQueueItems(1, 10)).Queue!.ToList();
-            var at = items.FindIndex(q => q.Slots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
-            var page = InLayout<ActivityQueuePage>(context);
-            page.WaitForAssertion(() => page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-action")!.Click(), Wait);
-            page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".activity-queue-item")[at].TextContent), Wait);
+        await using var context = await host.CreateContext("casey", "zenlaria2");
+        var queue = context.Services.GetRequiredService<IActivityQueueService>();
+        var items = (await queue.GetQueueItems(1, 10)).Queue!.ToList();
+        var at = items.FindIndex(q => q.Slots.Any(s => !s.IsAssigned && s.CanAssignToSelf));
+        var page = InLayout<ActivityQueuePage>(context);
+        page.WaitForAssertion(() => page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-action")!.Click(), Wait);
+        page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".activity-queue-item")[at].TextContent), Wait);
 
-            await own.Api.StopAsync();
-            page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-user span")!.Click();
+        var products = context.Services.GetRequiredService<SessionContext>().RelatedProducts;
+        var apiUrl = products.ApiUrl;
+        products.ApiUrl = Unreachable();
+        page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-user span")!.Click();
+        page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".activity-queue-item")[at].TextContent), Wait);
 
-            page.WaitForAssertion(() => Assert.Contains("Casey Collector", page.FindAll(".activity-queue-item")[at].TextContent), Wait);
-        }
-        finally
-        {
-            await own.DisposeAsync();
-        }
+        products.ApiUrl = apiUrl;
+        page.FindAll(".activity-queue-item")[at].QuerySelector(".assignment-slot-item-user span")!.Click();
+        await Eventually(async () => Assert.DoesNotContain((await Stored(queue, items[at])).Slots, s => s.UserFullName == "Casey Collector"));
     }
 
     [Fact]

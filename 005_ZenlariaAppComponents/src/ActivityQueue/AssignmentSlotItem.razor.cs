@@ -11,6 +11,7 @@ using Zenlaria.App.Components.ResourceFiles;
 using Zenlaria.App.Components.Services;
 using Zenlaria.App.Components.Providers;
 using Zenlaria.App.Components.Users;
+using Zenlaria.Shared.Api.Models.Administration;
 using Zenlaria.Shared.Api.Models.User;
 using Zenlaria.Shared.Api.Models.ActivityQueue;
 using Zenlaria.Lms.Api.Enumeration;
@@ -108,7 +109,8 @@ namespace Zenlaria.App.Components.ActivityQueue
                 return;
 
             // The slot is updated and re-rendered before the service call completes; if the call
-            // fails, the slot shows its stored user again.
+            // fails, the slot shows its stored user again, and an unassigned user goes back into the
+            // picker, so the slot can still be unassigned.
             var storedUserId = AssignmentSlot.UserId;
             var storedUserFullName = AssignmentSlot.UserFullName;
             AssignmentSlot.UserId = user?.UserId;
@@ -122,6 +124,8 @@ namespace Zenlaria.App.Components.ActivityQueue
             {
                 AssignmentSlot.UserId = storedUserId;
                 AssignmentSlot.UserFullName = storedUserFullName;
+                if (user is null && storedUserId is not null)
+                    userPickerContext.Selection.AddSelection(new UserSearchUser { UserId = storedUserId.Value, FullName = storedUserFullName });
                 StateHasChanged();
             }
         }

@@ -214,9 +214,14 @@ namespace Zenlaria.App.Components.Workflow.Components
             }
             catch (Exception)
             {
-                // The server did not store the change, so the slot shows its stored user again.
+                // The server did not store the change, so the slot shows its stored user again. An
+                // unassigned user goes back into the picker, so the slot can still be unassigned.
                 AssignmentSlot.UserId = storedUserId;
                 AssignmentSlot.UserFullName = storedUserFullName;
+                if (user is null && storedUserId is not null)
+                {
+                    userPickerContext.Selection.AddSelection(new UserSearchUser { UserId = storedUserId.Value, FullName = storedUserFullName });
+                }
                 StateHasChanged();
             }
         }
